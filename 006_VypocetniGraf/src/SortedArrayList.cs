@@ -1,0 +1,178 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace VypocetniGraf {
+    //dedi od rodice ArrayList (Pole dynamické délky)
+    public class SortedArrayList:System.Collections.ArrayList {
+        /// <summary>
+        /// Replacing the comparer does not reset Sorted.
+        /// </summary>
+        public IComparer Comparer {
+            get {
+                return comparer;
+            }
+            set {
+                comparer = value;
+            }
+        }
+
+        public SortedArrayList() {
+            comparer = new DefaultComparer();
+        }
+        //udává, zda je ArrayList setřízen
+        public bool Sorted {
+            get {
+                return sorted;
+            }
+            set {
+                sorted = value;
+            }
+        }
+
+        public override void Sort() {
+            //pokud je sorted už je setrizený
+            if (this.sorted) return;
+
+            //rodič setřídí list ArrayList.
+            base.Sort(this.comparer);
+            //vrácen příznak že byl setřídit
+            this.sorted = true; 
+        }
+
+        public override void Sort(System.Collections.IComparer comparer) {
+            //třídí se podle přijatého comparatoru, který se zároveň uloží
+            this.comparer = comparer;
+            base.Sort(comparer);
+            this.sorted = true;
+        }
+
+        public override int IndexOf(object value) {
+            return this.IndexOf(value, this.comparer);
+        }
+
+        public override int IndexOf(object value, int startIndex) {
+            return this.IndexOf(value,this.comparer,startIndex,base.Count);
+        }
+
+        public override int IndexOf(object value, int startIndex, int count) {
+            return this.IndexOf(value, this.comparer, startIndex, count);
+        }
+
+        public int IndexOf(object value, System.Collections.IComparer comparer) {
+            // Clearing Sorted forces a sequential search, which works with a comparer different
+            // from the sort order.
+            this.sorted = false;
+            return IndexOf(value, comparer, 0, base.Count);
+        }
+
+        //binární hledání jen pokud je sorted true, jinak se prohledává sekvenčně
+        public int IndexOf(object value, System.Collections.IComparer comparer, int startIndex, int count) {
+            // Binary search is valid only when the list is ordered by the same comparer.
+            if (this.sorted) return base.BinarySearch(startIndex, count, value, comparer);
+
+            return SekvencniProhledavani(value, comparer, startIndex, count);
+        }
+        //sekvenční prohledávání od začátku ke konci
+        private int SekvencniProhledavani(object value, System.Collections.IComparer comparer, int startIndex, int count) {
+            int i;
+            int j = startIndex;
+            // count is compared with j as an end index, so it acts as an end bound; -1 means not
+            // found.
+            while (j < count) {
+                i = comparer.Compare(base[j], value);
+
+                if (i == 0) return j;
+                j++;
+            }
+
+            return -1;
+        }
+
+        //Insert na zadaný index ruší setřízení
+        public override void Insert(int index, object value) {
+            base.Insert(index, value);
+            this.sorted = false;
+        }
+
+        //vloží hodnotu na správné místo setřízeného listu
+        public int Insert(object value) {
+            // The list is sorted first because the binary position search needs ordered contents.
+            if (!this.sorted) Sort();
+            int i = this.NajdiPozici(value);
+            base.Insert(i,value);
+            this.sorted = true;
+            return i;
+        }
+
+        public override int Add(object value) {
+            this.sorted = false;
+            // Appending may break the order, so Sorted is cleared.
+            return base.Add(value);
+        }
+
+        //binárně najde pozici, na kterou se má hodnota vložit
+        private int NajdiPozici(object value) {
+            int pocetPrvku = base.Count;
+            int xa = 0, xb = pocetPrvku - 1, nalezen = 0;
+            int n = 0;
+            bool hotovo = false;
+
+            if (pocetPrvku == 0) return 0;
+            if (pocetPrvku == 1) {
+                // Equal items go after the existing one, so inserts among equal keys keep arrival
+                // order.
+                return (this.comparer.Compare(base[0], value) <= 0) ? 1 : 0;
+            }
+            if (this.comparer.Compare(base[0], value) > 0) return 0;
+            // A value above the last item goes at the end, e.g. count 3 gives index 3.
+            if (this.comparer.Compare(base[xb], value) < 0) return pocetPrvku;
+
+            
+
+            do {
+                nalezen = (xa + xb) / 2;
+                if(this.comparer.Compare(base[nalezen],value)==0) {
+                    hotovo = true;
+                    n = nalezen;
+                }
+                else if(this.comparer.Compare(base[nalezen],value) < 0) {
+                    xa = nalezen;
+                    // Returns the first slot whose item is not less than the value.
+                    if(this.comparer.Compare(base[nalezen+1],value) >= 0) {
+                        hotovo = true;
+                        n = nalezen + 1;
+                    }
+                }
+
+                else if(this.comparer.Compare(base[nalezen],value) >0) {
+                    xb = nalezen;
+                    if(this.comparer.Compare(base[nalezen - 1],value) < 0) {
+                        hotovo = true;
+                        n = nalezen;
+                    }
+                }
+            } while (xa <= xb && !hotovo && xa<pocetPrvku-1);
+            
+            return n;
+        }
+
+        public override void Remove(object obj) {
+            if (!this.sorted)
+                //pokud neni setriden, pouzije se puvodni remove
+                base.Remove(obj);
+            else {
+                //pokud je setrideny, prvek se najde binarne
+                base.RemoveAt(this.BinarySearch(obj,this.comparer));
+            }
+        }
+
+        //atributy
+        IComparer comparer;
+        bool sorted;
+    }
+
+    
+
+}
