@@ -331,7 +331,7 @@ namespace formulare
                         GisSharpBlog.NetTopologySuite.Geometries.Point souradnice = Zobrazeni.Vykresleni.PointSharpMapToNTS(vykresleni.ImageToWorld(new PointF(e.X, e.Y)));
                         int poradi = 0;
 
-                        souradnice = vykresleni.NejblizsiBod(souradnice, new GisSharpBlog.NetTopologySuite.Geometries.GeometryCollection(((ISouradnice)spravaSbernychMist).DejBody()), ref poradi);
+                        souradnice = vykresleni.NejblizsiBod(souradnice, new GisSharpBlog.NetTopologySuite.Geometries.GeometryCollection(((ISouradnice)spravaSbernychMist).DejBody()), out poradi);
                         bool prvniMisto;
                         // The nearest point's index picks the record to edit; index 0 is the
                         // depot.
@@ -367,7 +367,7 @@ namespace formulare
                         GisSharpBlog.NetTopologySuite.Geometries.Point souradnice = Zobrazeni.Vykresleni.PointSharpMapToNTS(vykresleni.ImageToWorld(new PointF(e.X, e.Y)));
                         int poradi = 0;
 
-                        souradnice = vykresleni.NejblizsiBod(souradnice, new GisSharpBlog.NetTopologySuite.Geometries.GeometryCollection(((ISouradnice)spravaSbernychMist).DejBody()), ref poradi);
+                        souradnice = vykresleni.NejblizsiBod(souradnice, new GisSharpBlog.NetTopologySuite.Geometries.GeometryCollection(((ISouradnice)spravaSbernychMist).DejBody()), out poradi);
 
                         // The depot can be removed only when it is the last point left, since
                         // every route starts and ends at it.
@@ -419,7 +419,7 @@ namespace formulare
                 double B = 0;
                 double L = 0;
                 double H = 0;
-                PrepoctySouradnic.SJTSK_WGS84_transformation_XY_BLH(x, y, ref B, ref L, ref H);
+                PrepoctySouradnic.SJTSK_WGS84_transformation_XY_BLH(x, y, out B, out L, out H);
 
                 // The transformation returns radians; the status bar shows degrees.
                 double B1 = PrepoctySouradnic.RadianyNaStupne(B);
@@ -1797,7 +1797,7 @@ namespace formulare
                         double B = PrepoctySouradnic.StupneNaRadiany(v.X);
                         double L = PrepoctySouradnic.StupneNaRadiany(v.Y);
 
-                        PrepoctySouradnic.WGS84_SJTSK_transformation_BLH_XY(B, L, 0, ref x, ref y);
+                        PrepoctySouradnic.WGS84_SJTSK_transformation_BLH_XY(B, L, 0, out x, out y);
 
                         // Reverses the map convention: negates S-JTSK x, y and swaps them into
                         // Point(y, x), the inverse of the mapping in pbMap_MouseMove.
@@ -1927,7 +1927,7 @@ namespace formulare
                     double B = PrepoctySouradnic.StupneNaRadiany(x);
                     double L = PrepoctySouradnic.StupneNaRadiany(y);
 
-                    PrepoctySouradnic.WGS84_SJTSK_transformation_BLH_XY(B, L, 0, ref x, ref y);
+                    PrepoctySouradnic.WGS84_SJTSK_transformation_BLH_XY(B, L, 0, out x, out y);
                     x = x * -1;
                     y = y * -1;
                     GisSharpBlog.NetTopologySuite.Geometries.Point prepocet = new GisSharpBlog.NetTopologySuite.Geometries.Point(y, x);
