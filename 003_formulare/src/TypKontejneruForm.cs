@@ -520,7 +520,7 @@ namespace formulare
                         int a = vozidla.DejVozidla( cisla[ i ] ).Count;
                         for ( int k = 0; k < a; k++ )
                         {
-                            if ( vozidla.DejVozidla( cisla[ i ] )[ k ].TypVozu.TypKont.Equals( kont ) )
+                            if ( vozidla.DejVozidla( cisla[ i ] )[ k ].TypVozu.TypKont.Contains( kont ) )
                                 smazanaVozidla.Add( vozidla.DejVozidla( cisla[ i ] )[ k ] );
                         }
                     }
