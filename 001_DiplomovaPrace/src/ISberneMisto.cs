@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using GeoAPI.CoordinateSystems.Transformations;
-using GeoAPI.CoordinateSystems;
 using GeoAPI.Geometries;
 using GisSharpBlog.NetTopologySuite.Geometries;
 

@@ -10,13 +10,10 @@ using System.Xml.Serialization;
 using System.Xml.Schema;
 
 
-using GeoAPI.CoordinateSystems.Transformations;
-using GeoAPI.CoordinateSystems;
 using GeoAPI.Geometries;
 
 using GisSharpBlog.NetTopologySuite.Geometries;
 using GisSharpBlog.NetTopologySuite.GeometriesGraph;
-using GisSharpBlog.NetTopologySuite.Precision;
 using GisSharpBlog.NetTopologySuite.IO;
 using GisSharpBlog.NetTopologySuite.Operation.Distance;
 
