@@ -62,8 +62,7 @@ namespace GisSharpBlog.NetTopologySuite.IO
 
         /// <summary>
         /// Writes the features (Feature objects, geometries all of one kind) to name.shp, name.shx
-        /// and name.dbf, replacing existing files. NetTopologySuite.IO.Esri also writes name.cpg
-        /// (the .dbf text encoding).
+        /// and name.dbf, replacing existing files.
         /// </summary>
         public void Write(IList featureCollection)
         {
@@ -113,6 +112,9 @@ namespace GisSharpBlog.NetTopologySuite.IO
                     writer.Write(new NtsFeatures.Feature(ShapefileFiles.ToNtsShape(f.Geometry, type), table));
                 }
             }
+            // The old library wrote only .shp, .shx and .dbf; the .cpg of the Esri writer is dropped so
+            // that nothing else is left in the working directory.
+            System.IO.File.Delete(baseName + ".cpg");
         }
 
         /// <summary>The feature's value for the column, converted to the column's type (null when missing).</summary>
