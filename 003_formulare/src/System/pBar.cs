@@ -1,0 +1,117 @@
+using System;
+using System.Windows.Forms;
+
+namespace System
+{
+    /// <summary>
+    /// Malé modální okno "Probíhá výpočet...". HlavniOkno a Plany ho otevírají v DoWork svého
+    /// BackgroundWorkeru (new pBar(); ShowDialog()) a zavírají ho z vlákna formuláře nastavením
+    /// DialogResult. Okno tedy běží ve vlákně workeru a výpočet ve vlákně formuláře.
+    /// </summary>
+    public class pBar : Form
+    {
+        private Label lPrubeh;
+        private ProgressBar pbPrubeh;
+        private System.Windows.Forms.Timer tmKontrola;
+
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// Konstruktor
+        /// </summary>
+        public pBar()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// DialogResult is set from another thread. The modal loop of this window's thread
+        /// notices that only when a message arrives, so the timer sends one every 100 ms and closes
+        /// the window once a result is set.
+        /// </summary>
+        private void tmKontrola_Tick(object sender, EventArgs e)
+        {
+            if (this.DialogResult != DialogResult.None)
+            {
+                tmKontrola.Stop();
+                this.Close();
+            }
+        }
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            this.lPrubeh = new System.Windows.Forms.Label();
+            this.pbPrubeh = new System.Windows.Forms.ProgressBar();
+            this.tmKontrola = new System.Windows.Forms.Timer(this.components);
+            this.SuspendLayout();
+            // 
+            // lPrubeh
+            // 
+            this.lPrubeh.AutoSize = true;
+            this.lPrubeh.Location = new System.Drawing.Point(12, 12);
+            this.lPrubeh.Name = "lPrubeh";
+            this.lPrubeh.Size = new System.Drawing.Size(100, 13);
+            this.lPrubeh.TabIndex = 0;
+            this.lPrubeh.Text = "Probíhá výpočet...";
+            // 
+            // pbPrubeh
+            // 
+            this.pbPrubeh.Location = new System.Drawing.Point(12, 34);
+            this.pbPrubeh.MarqueeAnimationSpeed = 30;
+            this.pbPrubeh.Name = "pbPrubeh";
+            this.pbPrubeh.Size = new System.Drawing.Size(236, 20);
+            this.pbPrubeh.Style = System.Windows.Forms.ProgressBarStyle.Marquee;
+            this.pbPrubeh.TabIndex = 1;
+            // 
+            // tmKontrola
+            // 
+            this.tmKontrola.Enabled = true;
+            this.tmKontrola.Interval = 100;
+            this.tmKontrola.Tick += new System.EventHandler(this.tmKontrola_Tick);
+            // 
+            // pBar
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(260, 66);
+            this.Controls.Add(this.pbPrubeh);
+            this.Controls.Add(this.lPrubeh);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "pBar";
+            this.ShowInTaskbar = false;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.Text = "Čekejte prosím";
+            this.TopMost = true;
+            this.ResumeLayout(false);
+            this.PerformLayout();
+
+        }
+
+        #endregion
+    }
+}
