@@ -1,0 +1,214 @@
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using MySql.Data.MySqlClient;
+using Xunit;
+
+// Testy sdili pracovni adresar procesu a databazi, proto bezi jeden po druhem.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace formulare.Tests
+{
+    /// <summary>
+    /// Prostredi programu, jak ho ma po cistem checkoutu: slozky WorkLayer, Cursors, Nastaveni
+    /// a Statistiky v docasnem koreni a pracovni adresar dve urovne pod nim (jako bin/Debug).
+    /// Koren je jeden na cely beh, protoze program si slozky vrstev pamatuje ve statickych polich;
+    /// kazdy test ho vyprazdni a naplni znovu. Tabulka vozidla se vyprazdni.
+    /// </summary>
+    public class Prostredi : IDisposable
+    {
+        public static readonly string Repozitar = NajdiRepozitar();
+        public static readonly string Koren = Path.Combine(Path.GetTempPath(), "formulare-testy-" + System.Diagnostics.Process.GetCurrentProcess().Id);
+        public static readonly string PracovniAdresar = Path.Combine(Koren, "bin", "Debug");
+
+        private readonly List<Form> okna = new List<Form>();
+
+        public Prostredi()
+        {
+            if (Directory.Exists(Koren))
+                Directory.Delete(Koren, true);
+
+            foreach (string slozka in new[] { "WorkLayer", "Cursors" })
+            {
+                Directory.CreateDirectory(Path.Combine(Koren, slozka));
+                foreach (string soubor in Directory.GetFiles(Path.Combine(Repozitar, "003_formulare", slozka)))
+                    File.Copy(soubor, Path.Combine(Koren, slozka, Path.GetFileName(soubor)));
+            }
+            Directory.CreateDirectory(Path.Combine(Koren, "Nastaveni"));
+            Directory.CreateDirectory(Path.Combine(Koren, "Statistiky"));
+            Directory.CreateDirectory(PracovniAdresar);
+            Directory.SetCurrentDirectory(PracovniAdresar);
+
+            NastavPripojeni();
+            Sql("DELETE FROM vozidla");
+        }
+
+        public static string Cesta(params string[] casti)
+        {
+            return Path.Combine(new[] { Koren }.Concat(casti).ToArray());
+        }
+
+        /// <summary>
+        /// Otevre hlavni okno programu; zavre se na konci testu.
+        /// </summary>
+        public HlavniOkno Otevri()
+        {
+            HlavniOkno okno = new HlavniOkno();
+            okno.Show();
+            Application.DoEvents();
+            okna.Add(okno);
+            return okno;
+        }
+
+        public void Dispose()
+        {
+            foreach (Form okno in okna)
+                if (!okno.IsDisposed)
+                    okno.Close();
+            Application.DoEvents();
+        }
+
+        #region Databaze
+        public static string Pripojeni
+        {
+            get { return ConfigurationManager.ConnectionStrings["System.Properties.Settings.dpConnectionString"].ConnectionString; }
+        }
+
+        /// <summary>
+        /// Mono cte nastaveni programu z konfigurace spusteneho programu, kterou testovaci
+        /// prostredi nema; retezec z App.config programu se proto preda nastaveni primo.
+        /// </summary>
+        private static void NastavPripojeni()
+        {
+            Type typ = typeof(HlavniOkno).Assembly.GetType("System.Properties.Settings", true);
+            SettingsBase nastaveni = (SettingsBase)typ.GetProperty("Default").GetValue(null);
+            nastaveni["dpConnectionString"] = Pripojeni;
+        }
+
+        public static object Sql(string prikaz, params object[] hodnoty)
+        {
+            using (MySqlConnection spojeni = new MySqlConnection(Pripojeni))
+            using (MySqlCommand cmd = new MySqlCommand(prikaz, spojeni))
+            {
+                for (int i = 0; i < hodnoty.Length; i++)
+                    cmd.Parameters.AddWithValue("@p" + i, hodnoty[i]);
+                spojeni.Open();
+                return cmd.ExecuteScalar();
+            }
+        }
+        #endregion
+
+        #region Reflexe
+        public static T Pole<T>(object objekt, string nazev)
+        {
+            return (T)objekt.GetType().GetField(nazev, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(objekt);
+        }
+
+        public static void NastavPole(object objekt, string nazev, object hodnota)
+        {
+            objekt.GetType().GetField(nazev, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(objekt, hodnota);
+        }
+
+        public static object Vyvolej(object objekt, string nazev, params object[] argumenty)
+        {
+            MethodInfo metoda = objekt.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+                .First(m => m.Name == nazev && m.GetParameters().Length == argumenty.Length);
+            try
+            {
+                return metoda.Invoke(objekt, argumenty);
+            }
+            catch (TargetInvocationException chyba)
+            {
+                throw chyba.InnerException;
+            }
+        }
+
+        /// <summary>
+        /// Udalost, jak ji posle ovladaci prvek (napr. klik na tlacitko).
+        /// </summary>
+        public static void Klik(object okno, string handler)
+        {
+            Vyvolej(okno, handler, null, EventArgs.Empty);
+        }
+
+        public static T Prvek<T>(Control okno, string nazev) where T : Control
+        {
+            return (T)okno.Controls.Find(nazev, true).First();
+        }
+
+        private static string NajdiRepozitar()
+        {
+            DirectoryInfo adresar = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+            while (!Directory.Exists(Path.Combine(adresar.FullName, "003_formulare")))
+                adresar = adresar.Parent;
+            return adresar.FullName;
+        }
+        #endregion
+    }
+
+    /// <summary>
+    /// Obsluhuje modalni okna, jako by je obsluhoval uzivatel: casovac ve vlakne testu najde
+    /// otevrene okno dalsiho kroku a provede s nim akci. Hlaseni (MessageBox) potvrdi prvnim
+    /// tlacitkem (OK, Ano) a zapamatuje si jejich text.
+    /// </summary>
+    public class Robot : IDisposable
+    {
+        private readonly Queue<Func<Form, bool>> kroky = new Queue<Func<Form, bool>>();
+        private readonly Timer casovac = new Timer();
+        public readonly List<string> Hlaseni = new List<string>();
+
+        public Robot()
+        {
+            casovac.Interval = 50;
+            casovac.Tick += Tik;
+            casovac.Start();
+        }
+
+        public Robot Okno<T>(Action<T> akce) where T : Form
+        {
+            kroky.Enqueue(okno =>
+            {
+                T hledane = okno as T;
+                if (hledane == null || !hledane.Visible)
+                    return false;
+                akce(hledane);
+                return true;
+            });
+            return this;
+        }
+
+        public int ZbyvaKroku
+        {
+            get { return kroky.Count; }
+        }
+
+        private void Tik(object sender, EventArgs e)
+        {
+            foreach (Form okno in Application.OpenForms.Cast<Form>().ToList())
+            {
+                if (!okno.Visible)
+                    continue;
+
+                if (okno.GetType().FullName == "System.Windows.Forms.MessageBox+MessageBoxForm")
+                {
+                    Hlaseni.Add(Prostredi.Pole<string>(okno, "msgbox_text"));
+                    okno.Controls.OfType<Button>().OrderBy(b => b.Left).First().PerformClick();
+                    continue;
+                }
+
+                if (kroky.Count > 0 && kroky.Peek()(okno))
+                    kroky.Dequeue();
+            }
+        }
+
+        public void Dispose()
+        {
+            casovac.Stop();
+            casovac.Dispose();
+        }
+    }
+}
