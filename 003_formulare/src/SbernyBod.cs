@@ -25,7 +25,6 @@ namespace formulare
         private ISpravaSbernychMist spravaSbernychMist;
         private SpravaTypKontejneru spravaTypKontejneru;
         private int index;
-        private bool prvniMisto;
 
         // vysledek dialogu
         private ISberneMisto sberneMisto = null;
@@ -100,7 +99,6 @@ namespace formulare
             this.spravaSbernychMist = spravaMist;
             this.spravaTypKontejneru = spravaKontejneru;
             this.index = index;
-            this.prvniMisto = prvniMisto;
 
             cbFrekvence.Items.AddRange(nazvyFrekvenci);
             // vychozi frekvence 1x tydne
@@ -138,16 +136,7 @@ namespace formulare
                 }
             }
 
-            if (prvniMisto)
-            {
-                // depo nema kontejnery
-                lDepo.Visible = true;
-                cbTypKontejneru.Enabled = false;
-                cbFrekvence.Enabled = false;
-                btnPridejKontejner.Enabled = false;
-                btnOdeberKontejner.Enabled = false;
-                lvKontejnery.Enabled = false;
-            }
+            lDepo.Visible = prvniMisto;
 
             NastavMajitele();
         }
@@ -330,11 +319,8 @@ namespace formulare
                     }
 
                     Dictionary<TypKontejneru, IKontejner> kont = new Dictionary<TypKontejneru, IKontejner>();
-                    if (!prvniMisto)
-                    {
-                        for (int i = 0; i < typyKontejneru.Count; i++)
-                            kont.Add(typyKontejneru[i], new Kontejner(typyKontejneru[i], frekvence[i]));
-                    }
+                    for (int i = 0; i < typyKontejneru.Count; i++)
+                        kont.Add(typyKontejneru[i], new Kontejner(typyKontejneru[i], frekvence[i]));
 
                     sberneMisto = new DiplomovaPrace.SberneMisto(majitel, kont);
                     nazev = sberneMisto.Nazev;
@@ -344,28 +330,24 @@ namespace formulare
                     ISberneMisto misto = spravaSbernychMist.SeznamSbernychMist[index];
                     misto.Majitel = majitel;
 
-                    // The depot keeps its containers as they are.
-                    if (!prvniMisto)
+                    Dictionary<TypKontejneru, IKontejner> stare = misto.Kontejner;
+                    Dictionary<TypKontejneru, IKontejner> kont = new Dictionary<TypKontejneru, IKontejner>();
+                    for (int i = 0; i < typyKontejneru.Count; i++)
                     {
-                        Dictionary<TypKontejneru, IKontejner> stare = misto.Kontejner;
-                        Dictionary<TypKontejneru, IKontejner> kont = new Dictionary<TypKontejneru, IKontejner>();
-                        for (int i = 0; i < typyKontejneru.Count; i++)
+                        // A container that stays keeps its pickup dates; only its frequency
+                        // changes.
+                        if (stare != null && stare.ContainsKey(typyKontejneru[i]))
                         {
-                            // A container that stays keeps its pickup dates; only its frequency
-                            // changes.
-                            if (stare != null && stare.ContainsKey(typyKontejneru[i]))
-                            {
-                                IKontejner k = stare[typyKontejneru[i]];
-                                k.Frekvence = frekvence[i];
-                                kont.Add(typyKontejneru[i], k);
-                            }
-                            else
-                            {
-                                kont.Add(typyKontejneru[i], new Kontejner(typyKontejneru[i], frekvence[i]));
-                            }
+                            IKontejner k = stare[typyKontejneru[i]];
+                            k.Frekvence = frekvence[i];
+                            kont.Add(typyKontejneru[i], k);
                         }
-                        misto.Kontejner = kont;
+                        else
+                        {
+                            kont.Add(typyKontejneru[i], new Kontejner(typyKontejneru[i], frekvence[i]));
+                        }
                     }
+                    misto.Kontejner = kont;
 
                     sberneMisto = misto;
                     nazev = misto.Nazev;
@@ -698,7 +680,7 @@ namespace formulare
             this.lDepo.Name = "lDepo";
             this.lDepo.Size = new System.Drawing.Size(380, 13);
             this.lDepo.TabIndex = 3;
-            this.lDepo.Text = "Depo je začátkem a koncem všech tras, kontejnery se na něm nevybírají.";
+            this.lDepo.Text = "Depo je začátkem a koncem všech tras.";
             this.lDepo.Visible = false;
             // 
             // btnOK

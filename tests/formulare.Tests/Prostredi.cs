@@ -102,6 +102,46 @@ namespace formulare.Tests
         }
         #endregion
 
+        #region Sberna mista
+        /// <summary>
+        /// Prida sberne misto kliknutim do mapy v rezimu Pridej vrchol; dialog vyplni jako
+        /// uzivatel. Kontejner je dvojice (index typu kontejneru, index frekvence v nabidce).
+        /// </summary>
+        public static void PridejMisto(HlavniOkno okno, double x, double y, string ulice, int cp, params int[][] kontejnery)
+        {
+            Klik(okno, "btnPridej_Click");
+            using (new Robot().Okno<SbernyBod>(dialog =>
+            {
+                Prvek<TextBox>(dialog, "tbJmeno").Text = "Jan";
+                Prvek<TextBox>(dialog, "tbPrijmeni").Text = "Novak";
+                Prvek<TextBox>(dialog, "tbUlice").Text = ulice;
+                Prvek<TextBox>(dialog, "tbCP").Text = cp.ToString();
+                Prvek<TextBox>(dialog, "tbMesto").Text = "Praha";
+                Prvek<TextBox>(dialog, "tbPSC").Text = "11000";
+                foreach (int[] kontejner in kontejnery)
+                {
+                    Prvek<ComboBox>(dialog, "cbTypKontejneru").SelectedIndex = kontejner[0];
+                    Prvek<ComboBox>(dialog, "cbFrekvence").SelectedIndex = kontejner[1];
+                    Prvek<Button>(dialog, "btnPridejKontejner").PerformClick();
+                }
+                Prvek<Button>(dialog, "btnOK").PerformClick();
+            }))
+            {
+                KlikDoMapy(okno, x, y);
+            }
+        }
+
+        /// <summary>
+        /// Klik levym tlacitkem do mapy na misto se souradnicemi mapy x, y.
+        /// </summary>
+        public static void KlikDoMapy(HlavniOkno okno, double x, double y)
+        {
+            PictureBox mapa = Pole<PictureBox>(okno, "pbMap");
+            System.Drawing.PointF bod = Pole<Zobrazeni.IZobrazeni>(okno, "vykresleni").WorldToImage(new SharpMap.Geometries.Point(x, y));
+            Vyvolej(okno, "pbMap_MouseDown", mapa, new MouseEventArgs(MouseButtons.Left, 1, (int)Math.Round(bod.X), (int)Math.Round(bod.Y), 0));
+        }
+        #endregion
+
         #region Reflexe
         public static T Pole<T>(object objekt, string nazev)
         {
