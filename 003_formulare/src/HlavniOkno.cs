@@ -1223,6 +1223,10 @@ namespace formulare
                     NacteniSeznamuVozidel();
                 }
             }
+            catch (ApplicationException err)
+            {
+                MessageBox.Show(err.Message, "Chyba!", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            }
             catch (Exception err)
             {
                 ChybaPripojeniDatabaze();
