@@ -1780,19 +1780,20 @@ namespace formulare
                     }
                     else
                     {
-                        // kontrolaPohybuVozidel and the glVozy rows are matched by position. This
-                        // only holds while DejVozidla returns vehicles in the same order and
-                        // number as when NacteniSeznamuVozidel filled them.
-                        if (vozs[i].X == kontrolaPohybuVozidel[i].X && vozs[i].Y == kontrolaPohybuVozidel[i].Y) continue;
+                        // kontrolaPohybuVozidel and the glVozy rows are matched by vehicle name
+                        // (Vozidlo.Equals), so vehicles added or removed since NacteniSeznamuVozidel
+                        // filled them do not shift the rows; a vehicle not in the list is skipped.
+                        int j = kontrolaPohybuVozidel.IndexOf(vozs[i]);
+                        if (j == -1 || vozs[i].X == kontrolaPohybuVozidel[j].X && vozs[i].Y == kontrolaPohybuVozidel[j].Y) continue;
 
                         // Stores the latest position so an unchanged vehicle is skipped on the
                         // next tick.
-                        kontrolaPohybuVozidel[i] = vozs[i];
+                        kontrolaPohybuVozidel[j] = vozs[i];
 
                         // Sub-items 2 and 3 are the X and Y columns. Sub-item 0 is the name and 1
                         // is the Aktivni checkbox.
-                        glVozy.Items[i].SubItems[2].Text = vozs[i].X.ToString();
-                        glVozy.Items[i].SubItems[3].Text = vozs[i].Y.ToString();
+                        glVozy.Items[j].SubItems[2].Text = vozs[i].X.ToString();
+                        glVozy.Items[j].SubItems[3].Text = vozs[i].Y.ToString();
 
                         IVozidlo v = vozs[i];
                         double x = 0;
