@@ -19,7 +19,7 @@ namespace DiplomovaPrace
         }
 
         /// <summary>
-        /// X and Y are the base position the route starts from. They are stored as Float in the
+        /// X and Y are the base position the route starts from. They are stored as Double in the
         /// database.
         /// </summary>
         double X // souradnice sídla vozidla

@@ -50,9 +50,9 @@ namespace DiplomovaPrace
             // Only the type name is stored. The readers rebuild the full TypVozidla by that name
             // through SpravaTypuVozidel.
             itemCommand.Parameters["@typVozu"].Value = vozidlo.TypVozu.Nazev;
-            itemCommand.Parameters.Add(new MySqlParameter("@x", MySqlDbType.Float));
+            itemCommand.Parameters.Add(new MySqlParameter("@x", MySqlDbType.Double));
             itemCommand.Parameters["@x"].Value = vozidlo.X;
-            itemCommand.Parameters.Add(new MySqlParameter("@y", MySqlDbType.Float));
+            itemCommand.Parameters.Add(new MySqlParameter("@y", MySqlDbType.Double));
             itemCommand.Parameters["@y"].Value = vozidlo.Y;
             itemCommand.Parameters.Add(new MySqlParameter("@aktivni", MySqlDbType.Bit));
             itemCommand.Parameters["@aktivni"].Value = vozidlo.Aktivni;
@@ -335,9 +335,9 @@ namespace DiplomovaPrace
             itemCommand.Parameters["@nazev"].Value = vozidlo.Nazev;
             itemCommand.Parameters.Add(new MySqlParameter("@typVozu", MySqlDbType.VarString, 20));
             itemCommand.Parameters["@typVozu"].Value = vozidlo.TypVozu.Nazev;
-            itemCommand.Parameters.Add(new MySqlParameter("@x", MySqlDbType.Float));
+            itemCommand.Parameters.Add(new MySqlParameter("@x", MySqlDbType.Double));
             itemCommand.Parameters["@x"].Value = vozidlo.X;
-            itemCommand.Parameters.Add(new MySqlParameter("@y", MySqlDbType.Float));
+            itemCommand.Parameters.Add(new MySqlParameter("@y", MySqlDbType.Double));
             itemCommand.Parameters["@y"].Value = vozidlo.Y;
             itemCommand.Parameters.Add(new MySqlParameter("@aktivni", MySqlDbType.Bit));
             itemCommand.Parameters["@aktivni"].Value = vozidlo.Aktivni;
