@@ -1831,14 +1831,14 @@ namespace formulare
         private void TabNastaveni_TabIndexChanged(object sender, EventArgs e)
         {
             // The handler is wired to both Click and SelectedIndexChanged of the tab control.
-            // Leaving the tracking tab always stops the timer.
+            // Leaving the tracking tab always stops the timer, and the button offers to start it again.
             if (((TabControl)sender).SelectedTab.Name == "tabSledovaniVozidel")
             {
                 NacteniSeznamuVozidel();
             }
             else
             {
-                if (timerSledovaniVozidel.Enabled) timerSledovaniVozidel.Stop();
+                if (timerSledovaniVozidel.Enabled) { timerSledovaniVozidel.Stop(); btStartSledovani.Text = "Zapnout sledování"; }
             }
         }
 
