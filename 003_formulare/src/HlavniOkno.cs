@@ -1414,6 +1414,9 @@ namespace formulare
                         // the imported file.
                         nastaveniCteni.DtdProcessing = DtdProcessing.Prohibit;
                         nastaveniCteni.XmlResolver = null;
+                        // The export is indented; ReadXml reads elements by position, so the
+                        // whitespace between them is skipped.
+                        nastaveniCteni.IgnoreWhitespace = true;
                         using (XmlReader xmlReader = XmlReader.Create(myReader, nastaveniCteni))
                         {
                             ulozisteNacitane = (DiplomovaPrace.SpravaSbernychMist)mySerializer.Deserialize(xmlReader);
