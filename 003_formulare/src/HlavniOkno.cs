@@ -124,8 +124,6 @@ namespace formulare
 
             vypocty = new Algoritmy.SpravaVypocetnichPrvku();
 
-            spravaTras = new List<ISpravaTras>();
-
             // A matrix saved by a previous session is loaded here and reused if the point count
             // still matches.
             NactiDM();
