@@ -1378,9 +1378,9 @@ namespace formulare
                         StreamWriter myWriter = new StreamWriter(myStream, System.Text.Encoding.GetEncoding("Windows-1250"));
                         mySerializer.Serialize(myWriter, spravaSbernychMist);
                         myWriter.Close();
+                        MessageBox.Show("Sběrná místa byla úspěšně vyexportována.", "Upozornění", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
                 }
-                MessageBox.Show("Sběrná místa byla úspěšně vyexportována.", "Upozornění", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             catch
             {
