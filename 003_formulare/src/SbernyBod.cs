@@ -12,7 +12,7 @@ namespace formulare
     /// Index -1 makes a new point, read after OK from Nazev and SberneMisto. Any other index edits
     /// that point of the list in place and keeps its name, because the point's map layer is named
     /// after it. The first point is the depot: routes start and end there and the computation
-    /// never collects from it, so the depot gets no containers.
+    /// never collects from it; the dialog only titles it as the depot.
     /// </summary>
     public class SbernyBod : Form
     {
