@@ -124,8 +124,6 @@ namespace formulare
 
             vypocty = new Algoritmy.SpravaVypocetnichPrvku();
 
-            spravaTras = new List<ISpravaTras>();
-
             // A matrix saved by a previous session is loaded here and reused if the point count
             // still matches.
             NactiDM();
@@ -1384,9 +1382,9 @@ namespace formulare
                         StreamWriter myWriter = new StreamWriter(myStream, System.Text.Encoding.GetEncoding("Windows-1250"));
                         mySerializer.Serialize(myWriter, spravaSbernychMist);
                         myWriter.Close();
+                        MessageBox.Show("Sběrná místa byla úspěšně vyexportována.", "Upozornění", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
                 }
-                MessageBox.Show("Sběrná místa byla úspěšně vyexportována.", "Upozornění", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             catch
             {
@@ -1418,6 +1416,9 @@ namespace formulare
                         // the imported file.
                         nastaveniCteni.DtdProcessing = DtdProcessing.Prohibit;
                         nastaveniCteni.XmlResolver = null;
+                        // The export is indented; ReadXml reads elements by position, so the
+                        // whitespace between them is skipped.
+                        nastaveniCteni.IgnoreWhitespace = true;
                         using (XmlReader xmlReader = XmlReader.Create(myReader, nastaveniCteni))
                         {
                             ulozisteNacitane = (DiplomovaPrace.SpravaSbernychMist)mySerializer.Deserialize(xmlReader);
