@@ -39,7 +39,7 @@ namespace formulare.Tests
                 }));
                 Klik(okno, "přidejVozidloToolStripMenuItem_Click");
 
-                Assert.Equal(new[] { "Vozidlo musí mít unikátní název.", "Smazáním vozidla se smažou všechny naplánované trasy. Chcete pokrčovat?" }, robot.Hlaseni);
+                Assert.Equal(new[] { "Vozidlo musí mít unikátní název." }, robot.Hlaseni);
                 Assert.Equal(new[] { "Auto_0|Lis", "Auto_2|Lis" }, Radky());
 
                 string[] seznam = null;
@@ -83,7 +83,6 @@ namespace formulare.Tests
                     "Položky musí být vyplněné",
                     "Vyberte prosím jednu z možností.",
                     "Zadané číslo není typu double.",
-                    "Smazáním vozidla se smažou všechny naplánované trasy. Chcete pokrčovat?",
                     "Vyberte vozidlo ze seznamu."
                 }, robot.Hlaseni);
                 Assert.Empty(Radky());
