@@ -107,6 +107,7 @@ namespace formulare
             vykresleni = new Zobrazeni.Vykresleni();
             pbMap.Image = vykresleni.DejObrazekMapy(pbMap.Size);
             vykresleni.Priblizeni(new PointF(pbMap.Width / 2, pbMap.Height / 2));
+            pbMap.Image = vykresleni.DejObrazekMapy(pbMap.Size);
             TimeSpan rozdil = DateTime.Now - cas;
 
             //-------------------------------------------
