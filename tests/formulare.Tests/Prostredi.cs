@@ -250,5 +250,21 @@ namespace formulare.Tests
             casovac.Stop();
             casovac.Dispose();
         }
+
+        /// <summary>
+        /// Krok s oknem, jehoz typ neni dostupny, podle titulku: OpenFileDialog, SaveFileDialog
+        /// a ColorDialog jsou pod Mono formulare CommonDialog+DialogForm.
+        /// </summary>
+        public Robot Okno(string titulek, Action<Form> akce)
+        {
+            kroky.Enqueue(okno =>
+            {
+                if (okno.Text != titulek || okno.GetType().FullName != "System.Windows.Forms.CommonDialog+DialogForm")
+                    return false;
+                akce(okno);
+                return true;
+            });
+            return this;
+        }
     }
 }
