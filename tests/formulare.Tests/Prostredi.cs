@@ -45,6 +45,11 @@ namespace formulare.Tests
 
             NastavPripojeni();
             Sql("DELETE FROM vozidla");
+
+            // Mono si pamatuje posledni slozku dialogu souboru; slozka predchoziho behu uz neexistuje.
+            string pametDialogu = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), ".mono", "mwf_config");
+            if (File.Exists(pametDialogu))
+                File.Delete(pametDialogu);
         }
 
         public static string Cesta(params string[] casti)
