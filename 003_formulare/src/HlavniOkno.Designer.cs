@@ -705,6 +705,7 @@ namespace formulare
             // 
             // bwForm
             // 
+            this.bwForm.WorkerSupportsCancellation = true;
             this.bwForm.DoWork += new System.ComponentModel.DoWorkEventHandler(this.bwForm_DoWork);
             this.bwForm.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.bwForm_RunWorkerCompleted);
             // 

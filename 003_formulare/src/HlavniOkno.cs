@@ -871,19 +871,19 @@ namespace formulare
                 spravaSbernychMist.RestartDataPlanu();
 
                 //Ukonceni dialogu
-                barCekej.DialogResult = DialogResult.Cancel;
+                bwForm.CancelAsync();
                 Prekresli();
             }
             catch (MySql.Data.MySqlClient.MySqlException kon)
             {
-                barCekej.DialogResult = DialogResult.Cancel;
+                bwForm.CancelAsync();
                 lvTrasy.Items.Clear();
                 lvInfo.Items.Clear();
                 ChybaPripojeniDatabaze();
             }
             catch (Exception err)
             {
-                barCekej.DialogResult = DialogResult.Cancel;
+                bwForm.CancelAsync();
                 lvTrasy.Items.Clear();
                 lvInfo.Items.Clear();
                 MessageBox.Show(err.Message, "Varovani", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -1315,19 +1315,19 @@ namespace formulare
                     NaplnListView(tv);
                 }
 
-                barCekej.DialogResult = DialogResult.Cancel;
+                bwForm.CancelAsync();
 
                 pbMap.Image = vykresleni.DejObrazekMapy(pbMap.Size);
                 pbMap.Refresh();
             }
             catch (MySql.Data.MySqlClient.MySqlException kon)
             {
-                barCekej.DialogResult = DialogResult.Cancel;
+                bwForm.CancelAsync();
                 ChybaPripojeniDatabaze();
             }
             catch (Exception er)
             {
-                barCekej.DialogResult = DialogResult.Cancel;
+                bwForm.CancelAsync();
                 MessageBox.Show(er.Message, "Chyba!", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
             finally
@@ -1349,7 +1349,7 @@ namespace formulare
             NacteniDM();
             plany = new Plany(spravaSbernychMist, distancniMatice, spravaKontejneru, spravaTypuVozidel, vozidla);
 
-            barCekej.DialogResult = DialogResult.Cancel;
+            bwForm.CancelAsync();
 
             if (plany.ShowDialog() == DialogResult.OK)
             {
@@ -1569,7 +1569,7 @@ namespace formulare
                             sw.WriteLine("</body></html>");
                         }
                         // Closes the wait dialog started before writing.
-                        barCekej.DialogResult = DialogResult.Cancel;
+                        bwForm.CancelAsync();
 
                     }
                 }
@@ -1718,7 +1718,7 @@ namespace formulare
         /// </summary>
         private void bwForm_DoWork(object sender, DoWorkEventArgs e)
         {
-            barCekej = new pBar();
+            barCekej = new pBar(bwForm);
             if (barCekej.ShowDialog() == DialogResult.Cancel)
             {
 

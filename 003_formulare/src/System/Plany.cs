@@ -105,7 +105,7 @@ namespace System
             // still go through RozdelVypocet but produce no output.
             DateTime datum = DateTime.Now;
             // The worker only shows the modal wait dialog. The planning below runs on the UI
-            // thread, and the dialog is closed at the end through barCekej.DialogResult.
+            // thread, and the dialog is closed at the end through bwPlany.CancelAsync().
             bwPlany.RunWorkerAsync();
             lvPlany.Items.Clear();
             lvVozidla.Items.Clear();
@@ -272,7 +272,7 @@ namespace System
                 MessageBox.Show(ex.Message, "Varovani", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
             // Closes the wait dialog even after an error, so the modal dialog does not stay open.
-            barCekej.DialogResult = DialogResult.Cancel;
+            bwPlany.CancelAsync();
         }
 
         /// <summary>
@@ -496,7 +496,7 @@ namespace System
                     }
                     // Closes the wait dialog only on the export path. When the dialog is
                     // cancelled, the worker was never started.
-                    barCekej.DialogResult = DialogResult.Cancel;
+                    bwPlany.CancelAsync();
                 }
             }
             // Runs even when the save dialog is cancelled, so the plan data is reset whether or
@@ -506,11 +506,11 @@ namespace System
 
         /// <summary>
         /// Runs on a worker thread and blocks there until the wait dialog is closed. The click
-        /// handlers close it by setting DialogResult, and RunWorkerCompleted closes it again.
+        /// handlers close it by cancelling the worker, and RunWorkerCompleted closes it again.
         /// </summary>
         private void bwPlany_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
-            barCekej = new pBar();
+            barCekej = new pBar(bwPlany);
             barCekej.ShowDialog();
         }
 
@@ -819,6 +819,7 @@ namespace System
             // 
             // bwPlany
             // 
+            this.bwPlany.WorkerSupportsCancellation = true;
             this.bwPlany.DoWork += new System.ComponentModel.DoWorkEventHandler(this.bwPlany_DoWork);
             this.bwPlany.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.bwPlany_RunWorkerCompleted);
             // 

@@ -5,14 +5,17 @@ namespace System
 {
     /// <summary>
     /// Malé modální okno "Probíhá výpočet...". HlavniOkno a Plany ho otevírají v DoWork svého
-    /// BackgroundWorkeru (new pBar(); ShowDialog()) a zavírají ho z vlákna formuláře nastavením
-    /// DialogResult. Okno tedy běží ve vlákně workeru a výpočet ve vlákně formuláře.
+    /// BackgroundWorkeru (new pBar(worker); ShowDialog()) a zavírají ho z vlákna formuláře voláním
+    /// CancelAsync workeru. Okno tedy běží ve vlákně workeru a výpočet ve vlákně formuláře.
+    /// Příznak zrušení má worker už od RunWorkerAsync, takže okno se zavře, i když výpočet skončí
+    /// dřív, než ho worker stihne vytvořit.
     /// </summary>
     public class pBar : Form
     {
         private Label lPrubeh;
         private ProgressBar pbPrubeh;
         private System.Windows.Forms.Timer tmKontrola;
+        private ComponentModel.BackgroundWorker worker;
 
         /// <summary>
         /// Required designer variable.
@@ -28,13 +31,21 @@ namespace System
         }
 
         /// <summary>
-        /// DialogResult is set from another thread. The modal loop of this window's thread
-        /// notices that only when a message arrives, so the timer sends one every 100 ms and closes
-        /// the window once a result is set.
+        /// Okno, které se zavře, jakmile se zruší práce workeru.
+        /// </summary>
+        public pBar(ComponentModel.BackgroundWorker worker) : this()
+        {
+            this.worker = worker;
+        }
+
+        /// <summary>
+        /// The worker is cancelled (or DialogResult set) from another thread. The modal loop of this
+        /// window's thread notices that only when a message arrives, so the timer sends one every
+        /// 100 ms and closes the window once either is seen.
         /// </summary>
         private void tmKontrola_Tick(object sender, EventArgs e)
         {
-            if (this.DialogResult != DialogResult.None)
+            if (this.DialogResult != DialogResult.None || (worker != null && worker.CancellationPending))
             {
                 tmKontrola.Stop();
                 this.Close();
