@@ -777,7 +777,7 @@ namespace formulare
             {                
                 //------------------------------------------
                 // 0.) Zobrazi barCekej
-                bwForm.RunWorkerAsync();
+                if (!bwForm.IsBusy) bwForm.RunWorkerAsync();
                 
                 //------------------------------------------
                 // 1.) Nacteni distancni matice.
@@ -1272,7 +1272,7 @@ namespace formulare
                 int vs = 0;
                 int pop = 0;
                 /* pBar */
-                bwForm.RunWorkerAsync();
+                if (!bwForm.IsBusy) bwForm.RunWorkerAsync();
                 /* pBar */
                 if (spravaTras == null)
                 {
@@ -1343,7 +1343,7 @@ namespace formulare
         private void plányToolStripMenuItem1_Click(object sender, EventArgs e)
         {
             /* pBar */
-            bwForm.RunWorkerAsync();
+            if (!bwForm.IsBusy) bwForm.RunWorkerAsync();
             /* pBar */
             Plany plany = null;
             NacteniDM();
@@ -1504,7 +1504,7 @@ namespace formulare
                 {
                     if ((myStream = saveFileDialog.OpenFile()) != null)
                     {
-                        bwForm.RunWorkerAsync();
+                        if (!bwForm.IsBusy) bwForm.RunWorkerAsync();
                         using (StreamWriter sw = new StreamWriter(myStream, Encoding.UTF8))
                         {
                             int den = 0;

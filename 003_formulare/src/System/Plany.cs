@@ -106,7 +106,7 @@ namespace System
             DateTime datum = DateTime.Now;
             // The worker only shows the modal wait dialog. The planning below runs on the UI
             // thread, and the dialog is closed at the end through bwPlany.CancelAsync().
-            bwPlany.RunWorkerAsync();
+            if (!bwPlany.IsBusy) bwPlany.RunWorkerAsync();
             lvPlany.Items.Clear();
             lvVozidla.Items.Clear();
             lvOdpady.Items.Clear();
@@ -322,7 +322,7 @@ namespace System
                 if ((soubor = dialog.OpenFile()) != null)
                 {
                     soubor.Dispose();
-                    bwPlany.RunWorkerAsync();
+                    if (!bwPlany.IsBusy) bwPlany.RunWorkerAsync();
                     string zaklad = Path.ChangeExtension(dialog.FileName, null);
                     string cestaPlany = zaklad + "_plany.html";
                     string cestaStatistiky = zaklad + "_statistiky.html";
