@@ -41,14 +41,20 @@ namespace System
         /// <summary>
         /// The worker is cancelled (or DialogResult set) from another thread. The modal loop of this
         /// window's thread notices that only when a message arrives, so the timer sends one every
-        /// 100 ms and closes the window once either is seen.
+        /// 100 ms and closes the window once either is seen. Under Mono a Close alone is ignored
+        /// while another window is modal (e.g. Plany opened right after the computation) or while
+        /// this one is still being shown, so a cancellation sets DialogResult here, which ends the
+        /// modal loop, and the timer stops only once the window is hidden.
         /// </summary>
         private void tmKontrola_Tick(object sender, EventArgs e)
         {
-            if (this.DialogResult != DialogResult.None || (worker != null && worker.CancellationPending))
+            if (worker != null && worker.CancellationPending)
+                this.DialogResult = DialogResult.Cancel;
+            if (this.DialogResult != DialogResult.None)
             {
-                tmKontrola.Stop();
                 this.Close();
+                if (!this.Visible)
+                    tmKontrola.Stop();
             }
         }
 
