@@ -133,6 +133,15 @@ namespace formulare
                     // below must match types by name alone for this to find anything.
                     TypVozidla tV = new TypVozidla(nazev, 1, new List<TypKontejneru>(), 0);
 
+                    // Hands the removed type's container types back to the combo box and clears their
+                    // assigned flag in the store, so other vehicle types can use them again.
+                    foreach (TypKontejneru tk in vozidlaTyp.DejTypVozidla(nazev).TypKont)
+                    {
+                        int ind = kontejnery.SeznamTypuKontejneru.FindIndex(typK => typK.Equals(tk));
+                        kontejnery.SeznamTypuKontejneru[ind].Prirazen = false;
+                        cbTypKontejneru.Items.Add(kontejnery.SeznamTypuKontejneru[ind]);
+                    }
+
                     vozidlaTyp.OdeberTypVozidla(tV);
                     lvTypVozidla.Items.RemoveAt(index);
 
