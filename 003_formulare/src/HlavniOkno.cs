@@ -776,7 +776,7 @@ namespace formulare
             {                
                 //------------------------------------------
                 // 0.) Zobrazi barCekej
-                bwForm.RunWorkerAsync();
+                if (!bwForm.IsBusy) bwForm.RunWorkerAsync();
                 
                 //------------------------------------------
                 // 1.) Nacteni distancni matice.
@@ -870,19 +870,19 @@ namespace formulare
                 spravaSbernychMist.RestartDataPlanu();
 
                 //Ukonceni dialogu
-                barCekej.DialogResult = DialogResult.Cancel;
+                bwForm.CancelAsync();
                 Prekresli();
             }
             catch (MySql.Data.MySqlClient.MySqlException kon)
             {
-                barCekej.DialogResult = DialogResult.Cancel;
+                bwForm.CancelAsync();
                 lvTrasy.Items.Clear();
                 lvInfo.Items.Clear();
                 ChybaPripojeniDatabaze();
             }
             catch (Exception err)
             {
-                barCekej.DialogResult = DialogResult.Cancel;
+                bwForm.CancelAsync();
                 lvTrasy.Items.Clear();
                 lvInfo.Items.Clear();
                 MessageBox.Show(err.Message, "Varovani", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -1275,7 +1275,7 @@ namespace formulare
                 int vs = 0;
                 int pop = 0;
                 /* pBar */
-                bwForm.RunWorkerAsync();
+                if (!bwForm.IsBusy) bwForm.RunWorkerAsync();
                 /* pBar */
                 if (spravaTras == null)
                 {
@@ -1318,19 +1318,19 @@ namespace formulare
                     NaplnListView(tv);
                 }
 
-                barCekej.DialogResult = DialogResult.Cancel;
+                bwForm.CancelAsync();
 
                 pbMap.Image = vykresleni.DejObrazekMapy(pbMap.Size);
                 pbMap.Refresh();
             }
             catch (MySql.Data.MySqlClient.MySqlException kon)
             {
-                barCekej.DialogResult = DialogResult.Cancel;
+                bwForm.CancelAsync();
                 ChybaPripojeniDatabaze();
             }
             catch (Exception er)
             {
-                barCekej.DialogResult = DialogResult.Cancel;
+                bwForm.CancelAsync();
                 MessageBox.Show(er.Message, "Chyba!", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
             finally
@@ -1346,13 +1346,13 @@ namespace formulare
         private void plányToolStripMenuItem1_Click(object sender, EventArgs e)
         {
             /* pBar */
-            bwForm.RunWorkerAsync();
+            if (!bwForm.IsBusy) bwForm.RunWorkerAsync();
             /* pBar */
             Plany plany = null;
             NacteniDM();
             plany = new Plany(spravaSbernychMist, distancniMatice, spravaKontejneru, spravaTypuVozidel, vozidla);
 
-            barCekej.DialogResult = DialogResult.Cancel;
+            bwForm.CancelAsync();
 
             if (plany.ShowDialog() == DialogResult.OK)
             {
@@ -1510,7 +1510,7 @@ namespace formulare
                 {
                     if ((myStream = saveFileDialog.OpenFile()) != null)
                     {
-                        bwForm.RunWorkerAsync();
+                        if (!bwForm.IsBusy) bwForm.RunWorkerAsync();
                         using (StreamWriter sw = new StreamWriter(myStream, Encoding.UTF8))
                         {
                             int den = 0;
@@ -1575,7 +1575,7 @@ namespace formulare
                             sw.WriteLine("</body></html>");
                         }
                         // Closes the wait dialog started before writing.
-                        barCekej.DialogResult = DialogResult.Cancel;
+                        bwForm.CancelAsync();
 
                     }
                 }
@@ -1724,7 +1724,7 @@ namespace formulare
         /// </summary>
         private void bwForm_DoWork(object sender, DoWorkEventArgs e)
         {
-            barCekej = new pBar();
+            barCekej = new pBar(bwForm);
             if (barCekej.ShowDialog() == DialogResult.Cancel)
             {
 
