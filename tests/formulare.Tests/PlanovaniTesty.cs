@@ -122,7 +122,7 @@ namespace formulare.Tests
                     // vyber typu pred vypoctem (handler vyber sam rusi, proto hlasi dvakrat)
                     PripravaDat.VyberVNabidce(Prostredi.Pole<ComboBox>(okno, "cbTypVozidla"), "Lis");
                     Pockej();
-                    Assert.Equal(new[] { "Pro tento den nejsou naplánovan žádné trasy" }, robot.Hlaseni.Distinct());
+                    Assert.Equal(new[] { "Trasy jeste nebyly spocteny." }, robot.Hlaseni.Distinct());
                     robot.Hlaseni.Clear();
 
                     NastavDatum(okno, PripravaDat.Pondeli.AddDays(-2));

@@ -222,6 +222,7 @@ namespace formulare.Tests
             using (new Robot())
             {
                 Prostredi.Pole<DateTimePicker>(okno, "dtpDatum").Value = PristiUtery();
+                Assert.True(PripravaDat.CekaniSkoncilo());
             }
             return Prostredi.Pole<double[,]>(okno, "distancniMatice");
         }
