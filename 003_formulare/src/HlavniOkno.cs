@@ -1725,10 +1725,7 @@ namespace formulare
         private void bwForm_DoWork(object sender, DoWorkEventArgs e)
         {
             barCekej = new pBar(bwForm);
-            if (barCekej.ShowDialog() == DialogResult.Cancel)
-            {
-
-            }
+            Application.Run(barCekej);
         }
 
         //------------------

@@ -50,9 +50,15 @@ namespace SharpMap.Styles
             Bottom
         }
 
+        /// <summary>
+        /// One default font for all label styles: under Mono a font left to the finalizer thread
+        /// is freed by libgdiplus while the window thread makes new ones, which corrupts its heap.
+        /// </summary>
+        private static readonly Font DefaultFont = new Font(FontFamily.GenericSansSerif, 8);
+
         public LabelStyle()
         {
-            Font = new Font(FontFamily.GenericSansSerif, 8);
+            Font = DefaultFont;
             ForeColor = Color.Black;
             BackColor = null;
             Offset = new PointF(0, 0);

@@ -167,10 +167,15 @@ namespace formulare.Tests
         }
 
         /// <summary>
-        /// Pocka, az zmizi okno cekani pBar; vrati, zda zmizelo.
+        /// Pocka, az zmizi okno cekani pBar a dobehnou workery oken (okno cekani se muze ukazat
+        /// az po volani); vrati, zda zmizelo.
         /// </summary>
         public static bool CekaniSkoncilo() =>
-            CekejDokud(() => Application.OpenForms.Cast<Form>().ToList().Any(f => f is pBar && f.Visible));
+            CekejDokud(() => Application.OpenForms.Cast<Form>().ToList().Any(f => f is pBar && f.Visible || Prace(f).Any(p => p.IsBusy)));
+
+        private static List<BackgroundWorker> Prace(Form okno) =>
+            okno.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
+                .Where(f => f.FieldType == typeof(BackgroundWorker)).Select(f => (BackgroundWorker)f.GetValue(okno)).ToList();
 
         /// <summary>
         /// Stiskne tlacitko okna, az dopocita: do te doby je videt okno cekani a okno pod nim
@@ -179,8 +184,7 @@ namespace formulare.Tests
         public static void Klikni(Form okno, string tlacitko)
         {
             Button button = Prostredi.Prvek<Button>(okno, tlacitko);
-            List<BackgroundWorker> prace = okno.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
-                .Where(f => f.FieldType == typeof(BackgroundWorker)).Select(f => (BackgroundWorker)f.GetValue(okno)).ToList();
+            List<BackgroundWorker> prace = Prace(okno);
             CekejDokud(() => !button.CanSelect || prace.Any(p => p.IsBusy));
             button.PerformClick();
         }

@@ -29,6 +29,9 @@ namespace formulare.Tests
 
         public Prostredi()
         {
+            // Okno cekani bezi ve vlakne workeru z fondu vlaken; jedno vlakno fondu drzi spojeni
+            // testovaciho hostitele, a pri dvou jadrech by worker cekal na nove vlakno fondu.
+            System.Threading.ThreadPool.SetMinThreads(8, 8);
             if (Directory.Exists(Koren))
                 Directory.Delete(Koren, true);
 
@@ -75,6 +78,10 @@ namespace formulare.Tests
                 if (!okno.IsDisposed)
                     okno.Close();
             Application.DoEvents();
+            // Objekty GDI+ zahozene testem uvolni finalizer ted, ne behem kresleni dalsiho testu
+            // (libgdiplus pod Mono neni na soubezne uvolnovani stavene).
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
         }
 
         #region Databaze

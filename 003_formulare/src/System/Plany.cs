@@ -104,7 +104,7 @@ namespace System
             // The day loop starts from today, not from the chosen start date. Days before zacatek
             // still go through RozdelVypocet but produce no output.
             DateTime datum = DateTime.Now;
-            // The worker only shows the modal wait dialog. The planning below runs on the UI
+            // The worker only shows the wait dialog. The planning below runs on the UI
             // thread, and the dialog is closed at the end through bwPlany.CancelAsync().
             if (!bwPlany.IsBusy) bwPlany.RunWorkerAsync();
             lvPlany.Items.Clear();
@@ -271,7 +271,7 @@ namespace System
             {
                 MessageBox.Show(ex.Message, "Varovani", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
-            // Closes the wait dialog even after an error, so the modal dialog does not stay open.
+            // Closes the wait dialog even after an error, so the dialog does not stay open.
             bwPlany.CancelAsync();
         }
 
@@ -511,7 +511,7 @@ namespace System
         private void bwPlany_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
             barCekej = new pBar(bwPlany);
-            barCekej.ShowDialog();
+            Application.Run(barCekej);
         }
 
         private void bwPlany_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)

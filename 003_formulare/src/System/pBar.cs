@@ -4,16 +4,18 @@ using System.Windows.Forms;
 namespace System
 {
     /// <summary>
-    /// Malé modální okno "Probíhá výpočet...". HlavniOkno a Plany ho otevírají v DoWork svého
-    /// BackgroundWorkeru (new pBar(worker); ShowDialog()) a zavírají ho z vlákna formuláře voláním
-    /// CancelAsync workeru. Okno tedy běží ve vlákně workeru a výpočet ve vlákně formuláře.
+    /// Malé okno "Probíhá výpočet...". HlavniOkno a Plany ho otevírají v DoWork svého
+    /// BackgroundWorkeru (new pBar(worker); Application.Run) a zavírají ho z vlákna formuláře voláním
+    /// CancelAsync workeru. Okno tedy běží ve vlastní smyčce zpráv vlákna workeru a výpočet ve vlákně
+    /// formuláře. Pod Mono nesnese libgdiplus kreslení ze dvou vláken najednou a modální okno by
+    /// sdílelo zásobník modálních oken s dialogy vlákna formuláře: okno proto není modální a nemá
+    /// nic, co by se překreslovalo (jen popisek, žádný běžící ukazatel průběhu).
     /// Příznak zrušení má worker už od RunWorkerAsync, takže okno se zavře, i když výpočet skončí
     /// dřív, než ho worker stihne vytvořit.
     /// </summary>
     public class pBar : Form
     {
         private Label lPrubeh;
-        private ProgressBar pbPrubeh;
         private System.Windows.Forms.Timer tmKontrola;
         private ComponentModel.BackgroundWorker worker;
 
@@ -39,12 +41,10 @@ namespace System
         }
 
         /// <summary>
-        /// The worker is cancelled (or DialogResult set) from another thread. The modal loop of this
-        /// window's thread notices that only when a message arrives, so the timer sends one every
-        /// 100 ms and closes the window once either is seen. Under Mono a Close alone is ignored
-        /// while another window is modal (e.g. Plany opened right after the computation) or while
-        /// this one is still being shown, so a cancellation sets DialogResult here, which ends the
-        /// modal loop, and the timer stops only once the window is hidden.
+        /// The worker is cancelled (or DialogResult set) from another thread. The message loop of
+        /// this window's thread notices that only when a message arrives, so the timer sends one
+        /// every 100 ms and closes the window once either is seen. Under Mono a Close alone can be
+        /// ignored while this window is still being shown, so the timer stops only once it is hidden.
         /// </summary>
         private void tmKontrola_Tick(object sender, EventArgs e)
         {
@@ -81,7 +81,6 @@ namespace System
         {
             this.components = new System.ComponentModel.Container();
             this.lPrubeh = new System.Windows.Forms.Label();
-            this.pbPrubeh = new System.Windows.Forms.ProgressBar();
             this.tmKontrola = new System.Windows.Forms.Timer(this.components);
             this.SuspendLayout();
             // 
@@ -94,15 +93,6 @@ namespace System
             this.lPrubeh.TabIndex = 0;
             this.lPrubeh.Text = "Probíhá výpočet...";
             // 
-            // pbPrubeh
-            // 
-            this.pbPrubeh.Location = new System.Drawing.Point(12, 34);
-            this.pbPrubeh.MarqueeAnimationSpeed = 30;
-            this.pbPrubeh.Name = "pbPrubeh";
-            this.pbPrubeh.Size = new System.Drawing.Size(236, 20);
-            this.pbPrubeh.Style = System.Windows.Forms.ProgressBarStyle.Marquee;
-            this.pbPrubeh.TabIndex = 1;
-            // 
             // tmKontrola
             // 
             this.tmKontrola.Enabled = true;
@@ -113,8 +103,7 @@ namespace System
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(260, 66);
-            this.Controls.Add(this.pbPrubeh);
+            this.ClientSize = new System.Drawing.Size(260, 37);
             this.Controls.Add(this.lPrubeh);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
