@@ -84,7 +84,7 @@ namespace DiplomovaPrace
         public void UpravKontejnery(TypKontejneru tkOld, TypKontejneru tkNew)
         {
             IKontejner kontejner;
-            for (int i = 0; i < sbernaMista.Count; i++)
+            for (int i = 1; i < sbernaMista.Count; i++)
             {
                 if (sbernaMista[i].Kontejner.Count != 0)
                 {                    

@@ -12,7 +12,7 @@ namespace formulare
     /// Index -1 makes a new point, read after OK from Nazev and SberneMisto. Any other index edits
     /// that point of the list in place and keeps its name, because the point's map layer is named
     /// after it. The first point is the depot: routes start and end there and the computation
-    /// never collects from it; the dialog only titles it as the depot.
+    /// never collects from it, so the depot gets no containers.
     /// </summary>
     public class SbernyBod : Form
     {
@@ -25,6 +25,7 @@ namespace formulare
         private ISpravaSbernychMist spravaSbernychMist;
         private SpravaTypKontejneru spravaTypKontejneru;
         private int index;
+        private bool prvniMisto;
 
         // vysledek dialogu
         private ISberneMisto sberneMisto = null;
@@ -99,6 +100,7 @@ namespace formulare
             this.spravaSbernychMist = spravaMist;
             this.spravaTypKontejneru = spravaKontejneru;
             this.index = index;
+            this.prvniMisto = prvniMisto;
 
             cbFrekvence.Items.AddRange(nazvyFrekvenci);
             // vychozi frekvence 1x tydne
@@ -136,7 +138,16 @@ namespace formulare
                 }
             }
 
-            lDepo.Visible = prvniMisto;
+            if (prvniMisto)
+            {
+                // depo nema kontejnery
+                lDepo.Visible = true;
+                cbTypKontejneru.Enabled = false;
+                cbFrekvence.Enabled = false;
+                btnPridejKontejner.Enabled = false;
+                btnOdeberKontejner.Enabled = false;
+                lvKontejnery.Enabled = false;
+            }
 
             NastavMajitele();
         }
@@ -319,8 +330,11 @@ namespace formulare
                     }
 
                     Dictionary<TypKontejneru, IKontejner> kont = new Dictionary<TypKontejneru, IKontejner>();
-                    for (int i = 0; i < typyKontejneru.Count; i++)
-                        kont.Add(typyKontejneru[i], new Kontejner(typyKontejneru[i], frekvence[i]));
+                    if (!prvniMisto)
+                    {
+                        for (int i = 0; i < typyKontejneru.Count; i++)
+                            kont.Add(typyKontejneru[i], new Kontejner(typyKontejneru[i], frekvence[i]));
+                    }
 
                     sberneMisto = new DiplomovaPrace.SberneMisto(majitel, kont);
                     nazev = sberneMisto.Nazev;
@@ -330,24 +344,28 @@ namespace formulare
                     ISberneMisto misto = spravaSbernychMist.SeznamSbernychMist[index];
                     misto.Majitel = majitel;
 
-                    Dictionary<TypKontejneru, IKontejner> stare = misto.Kontejner;
-                    Dictionary<TypKontejneru, IKontejner> kont = new Dictionary<TypKontejneru, IKontejner>();
-                    for (int i = 0; i < typyKontejneru.Count; i++)
+                    // The depot keeps its containers as they are.
+                    if (!prvniMisto)
                     {
-                        // A container that stays keeps its pickup dates; only its frequency
-                        // changes.
-                        if (stare != null && stare.ContainsKey(typyKontejneru[i]))
+                        Dictionary<TypKontejneru, IKontejner> stare = misto.Kontejner;
+                        Dictionary<TypKontejneru, IKontejner> kont = new Dictionary<TypKontejneru, IKontejner>();
+                        for (int i = 0; i < typyKontejneru.Count; i++)
                         {
-                            IKontejner k = stare[typyKontejneru[i]];
-                            k.Frekvence = frekvence[i];
-                            kont.Add(typyKontejneru[i], k);
+                            // A container that stays keeps its pickup dates; only its frequency
+                            // changes.
+                            if (stare != null && stare.ContainsKey(typyKontejneru[i]))
+                            {
+                                IKontejner k = stare[typyKontejneru[i]];
+                                k.Frekvence = frekvence[i];
+                                kont.Add(typyKontejneru[i], k);
+                            }
+                            else
+                            {
+                                kont.Add(typyKontejneru[i], new Kontejner(typyKontejneru[i], frekvence[i]));
+                            }
                         }
-                        else
-                        {
-                            kont.Add(typyKontejneru[i], new Kontejner(typyKontejneru[i], frekvence[i]));
-                        }
+                        misto.Kontejner = kont;
                     }
-                    misto.Kontejner = kont;
 
                     sberneMisto = misto;
                     nazev = misto.Nazev;
@@ -680,7 +698,7 @@ namespace formulare
             this.lDepo.Name = "lDepo";
             this.lDepo.Size = new System.Drawing.Size(380, 13);
             this.lDepo.TabIndex = 3;
-            this.lDepo.Text = "Depo je začátkem a koncem všech tras.";
+            this.lDepo.Text = "Depo je začátkem a koncem všech tras, kontejnery se na něm nevybírají.";
             this.lDepo.Visible = false;
             // 
             // btnOK

@@ -131,7 +131,7 @@ namespace formulare.Tests
 
         /// <summary>
         /// Mestecko: typy Lis (Plast 1100) a Dodavka (Papir 240), vozidla lis_i a dod_i, depo
-        /// Hlavni 1 (jeho kontejner se nesbira) a mista Hlavni 2 (Plast, Papir), Skolni 3 (Plast),
+        /// Hlavni 1 (bez kontejneru) a mista Hlavni 2 (Plast, Papir), Skolni 3 (Plast),
         /// Polni 4 (Papir), Nadrazni 5 (Plast, Papir), vse denne. Pak restart: teprve po nem
         /// nabidka typu vozidel v planovaci zna nove typy.
         /// </summary>
@@ -145,7 +145,7 @@ namespace formulare.Tests
                 Vozidla(okno, "lis", "Lis", vozidlaLisu);
             if (vozidlaDodavky > 0)
                 Vozidla(okno, "dod", "Dodavka", vozidlaDodavky);
-            Prostredi.PridejMisto(okno, -743250, -1043000, "Hlavni", 1, new[] { 0, 0 });
+            Prostredi.PridejMisto(okno, -743250, -1043000, "Hlavni", 1);
             Prostredi.PridejMisto(okno, -742700, -1043000, "Hlavni", 2, new[] { 0, 0 }, new[] { 1, 0 });
             Prostredi.PridejMisto(okno, -742700, -1042600, "Skolni", 3, new[] { 0, 0 });
             Prostredi.PridejMisto(okno, -742500, -1042800, "Polni", 4, new[] { 1, 0 });

@@ -43,7 +43,8 @@ namespace formulare.Tests
                 // prichyceno k ulici Hlavni (y = -1043000) a Polni (x = -742500)
                 Assert.Equal(-1043000, Mista(okno)[0].Souradnice.Y, 3);
                 Assert.Equal(-742500, Mista(okno)[1].Souradnice.X, 3);
-                Assert.Single(Mista(okno)[0].Kontejner);
+                // depo kontejnery neprijme (dialog je ma zakazane)
+                Assert.Empty(Mista(okno)[0].Kontejner);
                 Assert.Equal(2, Mista(okno)[2].Kontejner.Count);
                 Assert.True(Mapa(okno).ExistujeBod("nádražní 3"));
                 Assert.Contains(Mapa(okno).Mapa.Layers, v => v.LayerName == "nádražní 3popisek");
@@ -76,7 +77,7 @@ namespace formulare.Tests
 
                 Assert.Equal(new[] { "Hlavní 1", "Polní 2", "Školní 4" }, SbernaMistaPomoc.Nazvy(znovu));
                 Assert.Equal("Petr", Mista(znovu)[1].Majitel.Jmeno);
-                Assert.Single(Mista(znovu)[0].Kontejner);
+                Assert.Empty(Mista(znovu)[0].Kontejner);
                 Assert.True(Mapa(znovu).ExistujeBod("polní 2"));
                 Assert.False(Mapa(znovu).ExistujeBod("nádražní 3"));
             }

@@ -9,6 +9,7 @@ namespace formulare.Tests
     /// <summary>
     /// Sprava typu kontejneru a typu vozidel v okne programu.
     /// </summary>
+    [Collection("Program")]
     public class TypyTesty
     {
         private static List<string> TypyKontejneru(HlavniOkno okno) =>
@@ -60,14 +61,14 @@ namespace formulare.Tests
         }
 
         [Fact]
-        public void UpravaTypuKontejneru_DojdeKTypumVozidelAKeVsemMistumVcetneDepa()
+        public void UpravaTypuKontejneru_DojdeKTypumVozidelAKMistum()
         {
             using (Prostredi prostredi = new Prostredi())
             {
                 HlavniOkno okno = prostredi.Otevri();
                 PripravaDat.TypyKontejneru(okno, "Plast 1100 2", "Sklo 120 3");
                 PripravaDat.TypVozidla(okno, "Lis", "5000", "2", "Plast", "Sklo");
-                Prostredi.PridejMisto(okno, -743250, -1043000, "Hlavni", 1, new[] { 1, 2 });
+                Prostredi.PridejMisto(okno, -743250, -1043000, "Hlavni", 1);
                 Prostredi.PridejMisto(okno, -742700, -1043000, "Hlavni", 2, new[] { 0, 0 }, new[] { 1, 2 });
 
                 PripravaDat.VDialogu<TypKontejneruForm>(okno, PripravaDat.SpravaKontejneru, dialog =>
@@ -78,10 +79,10 @@ namespace formulare.Tests
                     PripravaDat.Stiskni(dialog, "btnOKTypKontejneru");
                 });
 
-                // i po restartu: typ vozidla i obe mista (prvni je depo) maji upraveny typ
+                // i po restartu: typ vozidla i misto maji upraveny typ (depo je bez kontejneru)
                 okno = PripravaDat.Restart(prostredi, okno);
                 Assert.Equal(new[] { "Plast 1100", "Sklo 150" }, TypyVozidel(okno).Single().TypKont.Select(t => t.ToString()));
-                Assert.Equal(new[] { "Sklo 150/3", "Plast 1100/1, Sklo 150/3" }, KontejneryMist(okno));
+                Assert.Equal(new[] { "", "Plast 1100/1, Sklo 150/3" }, KontejneryMist(okno));
             }
         }
 
@@ -96,7 +97,7 @@ namespace formulare.Tests
                 PripravaDat.TypVozidla(okno, "Dodavka", "2000", "1", "Papir", "Sklo");
                 PripravaDat.Vozidla(okno, "lis", "Lis", 2);
                 PripravaDat.Vozidla(okno, "dod", "Dodavka", 1);
-                Prostredi.PridejMisto(okno, -743250, -1043000, "Hlavni", 1, new[] { 0, 0 }, new[] { 2, 2 });
+                Prostredi.PridejMisto(okno, -743250, -1043000, "Hlavni", 1);
                 Prostredi.PridejMisto(okno, -742700, -1043000, "Hlavni", 2, new[] { 0, 0 }, new[] { 1, 0 });
 
                 List<string> hlaseni = PripravaDat.VDialogu<TypKontejneruForm>(okno, PripravaDat.SpravaKontejneru, dialog =>
