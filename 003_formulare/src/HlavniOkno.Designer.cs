@@ -149,6 +149,7 @@ namespace formulare
             this.konecToolStripMenuItem.Name = "konecToolStripMenuItem";
             this.konecToolStripMenuItem.Size = new System.Drawing.Size(173, 22);
             this.konecToolStripMenuItem.Text = "Konec";
+            this.konecToolStripMenuItem.Click += new System.EventHandler(this.konecToolStripMenuItem_Click);
             // 
             // správaToolStripMenuItem
             // 

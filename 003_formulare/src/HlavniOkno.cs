@@ -2014,6 +2014,11 @@ namespace formulare
             }
         }
 
+        private void konecToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
