@@ -4,7 +4,8 @@
 #  1. installs the Debian packages the program and its tests need, only those that are missing;
 #  2. starts MariaDB if it is not running (no systemd needed) and waits until it answers;
 #  3. creates the database dp, the table vozidla (001_DiplomovaPrace/sql/vozidla.sql) and the
-#     user dp (password dpheslo) that 003_formulare/App.config connects with over TCP.
+#     user dp (password dpheslo) that 003_formulare/App.config connects with over TCP; the same
+#     for the tests' own database dp_testy, so that a test run leaves the program's data alone.
 # Running it again changes nothing that is already in place.
 set -euo pipefail
 cd "$(dirname "$0")"
@@ -68,8 +69,10 @@ if ! db_answers; then
 fi
 echo "setup.sh: MariaDB answers"
 
-mariadb -e "CREATE DATABASE IF NOT EXISTS dp CHARACTER SET utf8mb4"
-mariadb dp < 001_DiplomovaPrace/sql/vozidla.sql
+for db in dp dp_testy; do
+    mariadb -e "CREATE DATABASE IF NOT EXISTS $db CHARACTER SET utf8mb4"
+    mariadb "$db" < 001_DiplomovaPrace/sql/vozidla.sql
+done
 
 # The program connects over TCP to 127.0.0.1; the user exists for both host names that such a
 # connection can be seen as.
@@ -80,9 +83,13 @@ ALTER USER 'dp'@'localhost' IDENTIFIED BY 'dpheslo';
 ALTER USER 'dp'@'127.0.0.1' IDENTIFIED BY 'dpheslo';
 GRANT ALL PRIVILEGES ON dp.* TO 'dp'@'localhost';
 GRANT ALL PRIVILEGES ON dp.* TO 'dp'@'127.0.0.1';
+GRANT ALL PRIVILEGES ON dp_testy.* TO 'dp'@'localhost';
+GRANT ALL PRIVILEGES ON dp_testy.* TO 'dp'@'127.0.0.1';
 FLUSH PRIVILEGES;
 SQL
 
 # Check that the user really gets in over TCP.
-mariadb --protocol=TCP -h 127.0.0.1 -P 3306 -u dp -pdpheslo dp -e "SELECT COUNT(*) FROM vozidla" >/dev/null
-echo "setup.sh: database dp, table vozidla and user dp ready"
+for db in dp dp_testy; do
+    mariadb --protocol=TCP -h 127.0.0.1 -P 3306 -u dp -pdpheslo "$db" -e "SELECT COUNT(*) FROM vozidla" >/dev/null
+done
+echo "setup.sh: databases dp and dp_testy, table vozidla and user dp ready"

@@ -11,6 +11,7 @@ using BodMapy = SharpMap.Geometries.Point;
 
 namespace formulare.Tests
 {
+    [Collection("Program")]
     public class MapaTesty
     {
         [Fact]

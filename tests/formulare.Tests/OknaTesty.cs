@@ -9,6 +9,7 @@ namespace formulare.Tests
     /// <summary>
     /// Okna Statistiky (uloha 12) a O programu (uloha 15), Soubor -> Konec (uloha 16).
     /// </summary>
+    [Collection("Program")]
     public class OknaTesty
     {
         /// <summary>

@@ -14,6 +14,7 @@ namespace formulare.Tests
     /// Trasy dne, jejich ulozeni do HTML a plany na obdobi v mestecku z PripravaDat: v pondeli
     /// jede lis_0 Hlavni 2, Skolni 3, Nadrazni 5 a dod_0 Hlavni 2, Polni 4, Nadrazni 5.
     /// </summary>
+    [Collection("Program")]
     public class PlanovaniTesty
     {
         private static List<string[]> Radky(Control okno, string seznam) => Prostredi.Prvek<ListView>(okno, seznam).Items.Cast<ListViewItem>()

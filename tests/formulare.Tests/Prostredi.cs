@@ -17,13 +17,15 @@ namespace formulare.Tests
     /// Prostredi programu, jak ho ma po cistem checkoutu: slozky WorkLayer, Cursors, Nastaveni
     /// a Statistiky v docasnem koreni a pracovni adresar dve urovne pod nim (jako bin/Debug).
     /// Koren je jeden na cely beh, protoze program si slozky vrstev pamatuje ve statickych polich;
-    /// kazdy test ho vyprazdni a naplni znovu. Tabulka vozidla se vyprazdni.
+    /// kazdy test ho vyprazdni a naplni znovu. Tabulka vozidla testovaci databaze dp_testy se vyprazdni.
     /// </summary>
     public class Prostredi : IDisposable
     {
         public static readonly string Repozitar = NajdiRepozitar();
         public static readonly string Koren = Path.Combine(Path.GetTempPath(), "formulare-testy-" + System.Diagnostics.Process.GetCurrentProcess().Id);
         public static readonly string PracovniAdresar = Path.Combine(Koren, "bin", "Debug");
+        // Mono si pamatuje posledni slozku dialogu souboru; slozka predchoziho testu uz nemusi existovat.
+        public static readonly string PametDialogu = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), ".mono", "mwf_config");
 
         private readonly List<Form> okna = new List<Form>();
 
@@ -49,10 +51,8 @@ namespace formulare.Tests
             NastavPripojeni();
             Sql("DELETE FROM vozidla");
 
-            // Mono si pamatuje posledni slozku dialogu souboru; slozka predchoziho behu uz neexistuje.
-            string pametDialogu = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), ".mono", "mwf_config");
-            if (File.Exists(pametDialogu))
-                File.Delete(pametDialogu);
+            if (File.Exists(PametDialogu))
+                File.Delete(PametDialogu);
         }
 
         public static string Cesta(params string[] casti)
@@ -85,9 +85,17 @@ namespace formulare.Tests
         }
 
         #region Databaze
+        /// <summary>
+        /// Retezec z App.config programu, ale na vlastni databazi testu dp_testy (setup.sh): data
+        /// programu v dp zustanou, jak jsou.
+        /// </summary>
         public static string Pripojeni
         {
-            get { return ConfigurationManager.ConnectionStrings["System.Properties.Settings.dpConnectionString"].ConnectionString; }
+            get
+            {
+                return new MySqlConnectionStringBuilder(ConfigurationManager.ConnectionStrings["System.Properties.Settings.dpConnectionString"].ConnectionString)
+                    { Database = "dp_testy" }.ConnectionString;
+            }
         }
 
         /// <summary>
@@ -200,6 +208,39 @@ namespace formulare.Tests
             return adresar.FullName;
         }
         #endregion
+    }
+
+    /// <summary>
+    /// Vsechny testy jsou v jedne kolekci, aby po poslednim z nich uklidil KonecBehu.
+    /// </summary>
+    [CollectionDefinition("Program")]
+    public class KolekceProgramu : ICollectionFixture<KonecBehu> { }
+
+    /// <summary>
+    /// Pred prvnim testem si zapamatuje pamet dialogu souboru Mono uzivatele, po poslednim smaze
+    /// docasny koren a pamet vrati, jak byla.
+    /// </summary>
+    public sealed class KonecBehu : IDisposable
+    {
+        private readonly byte[] pametDialogu = File.Exists(Prostredi.PametDialogu) ? File.ReadAllBytes(Prostredi.PametDialogu) : null;
+        private readonly bool slozkaPameti = Directory.Exists(Path.GetDirectoryName(Prostredi.PametDialogu));
+
+        public void Dispose()
+        {
+            // Mono by pamet dialogu testu zapsal az pri ukonceni procesu (finalizer MWFConfig).
+            object pamet = typeof(Form).Assembly.GetType("System.Windows.Forms.MWFConfig")?.GetField("Instance", BindingFlags.Static | BindingFlags.NonPublic)?.GetValue(null);
+            if (pamet != null)
+                GC.SuppressFinalize(pamet);
+            if (Directory.Exists(Prostredi.Koren))
+                Directory.Delete(Prostredi.Koren, true);
+            if (pametDialogu != null)
+                File.WriteAllBytes(Prostredi.PametDialogu, pametDialogu);
+            else if (File.Exists(Prostredi.PametDialogu))
+                File.Delete(Prostredi.PametDialogu);
+            string slozka = Path.GetDirectoryName(Prostredi.PametDialogu);
+            if (!slozkaPameti && Directory.Exists(slozka) && Directory.GetFileSystemEntries(slozka).Length == 0)
+                Directory.Delete(slozka);
+        }
     }
 
     /// <summary>

@@ -14,6 +14,7 @@ namespace formulare.Tests
     /// Sberna mista (ulohy 8, 9 a 16): pridani, uprava a odebrani klikem do mapy, export
     /// a import XML, ulozeni a obnoveni pri zavreni a novem startu.
     /// </summary>
+    [Collection("Program")]
     public class SbernaMistaTesty
     {
         private static List<ISberneMisto> Mista(HlavniOkno okno)

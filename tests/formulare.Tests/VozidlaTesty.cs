@@ -17,6 +17,7 @@ namespace formulare.Tests
     /// Vozovy park (Sprava -> Sprava vozidel), sledovani vozidel na mape a SpravaVozidelDB,
     /// vse nad tabulkou vozidla.
     /// </summary>
+    [Collection("Program")]
     public class VozidlaTesty
     {
         #region Sprava vozidel
