@@ -106,11 +106,8 @@ namespace formulare
             // vychozi frekvence 1x tydne
             cbFrekvence.SelectedIndex = 2;
 
-            if (spravaTypKontejneru != null)
-            {
-                for (int i = 0; i < spravaTypKontejneru.Pocet; i++)
-                    cbTypKontejneru.Items.Add(spravaTypKontejneru.DejKontejner(i));
-            }
+            for (int i = 0; i < spravaTypKontejneru.Pocet; i++)
+                cbTypKontejneru.Items.Add(spravaTypKontejneru.DejKontejner(i));
             if (cbTypKontejneru.Items.Count > 0)
                 cbTypKontejneru.SelectedIndex = 0;
 
@@ -193,10 +190,7 @@ namespace formulare
             frekvence.Add(frek);
 
             ListViewItem it = new ListViewItem(typ.ToString());
-            if (frek >= 1 && frek <= nazvyFrekvenci.Length)
-                it.SubItems.Add(nazvyFrekvenci[frek - 1]);
-            else
-                it.SubItems.Add(frek.ToString());
+            it.SubItems.Add(nazvyFrekvenci[frek - 1]);
             lvKontejnery.Items.Add(it);
         }
 
@@ -321,8 +315,6 @@ namespace formulare
                     // Same name as the SberneMisto constructor builds. Map layers use the name in
                     // lower case, so names differing only in case are refused too.
                     string novyNazev = ulice + " " + cp.ToString();
-                    if (spravaSbernychMist.JeVSeznamu(new DiplomovaPrace.SberneMisto(novyNazev)))
-                        throw new ApplicationException("Sběrné místo " + novyNazev + " už existuje.");
                     foreach (ISberneMisto m in spravaSbernychMist.SeznamSbernychMist)
                     {
                         if (m.Nazev != null && m.Nazev.ToLower() == novyNazev.ToLower())
