@@ -1,11 +1,9 @@
 // Stand-in for GeoAPI's IPoint (the outside GeoAPI library is not served by any registry).
-// Only the members the program uses.
+// The program uses only the type; nothing reads a value through it.
 namespace GeoAPI.Geometries
 {
     /// <summary>A single position.</summary>
     public interface IPoint : IGeometry
     {
-        double X { get; }
-        double Y { get; }
     }
 }
