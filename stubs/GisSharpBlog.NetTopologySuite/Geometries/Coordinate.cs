@@ -1,7 +1,6 @@
 // Stand-in for the old NetTopologySuite's Coordinate (GisSharpBlog.NetTopologySuite.Geometries),
 // which no registry serves. A plain serializable (x, y) value that compares by value.
 using System;
-using System.Globalization;
 using GeoAPI.Geometries;
 
 namespace GisSharpBlog.NetTopologySuite.Geometries
@@ -11,7 +10,7 @@ namespace GisSharpBlog.NetTopologySuite.Geometries
     /// with the same values are equal (List.Contains, IndexOf and dictionary keys rely on this).
     /// </summary>
     [Serializable]
-    public sealed class Coordinate : ICoordinate, IEquatable<Coordinate>
+    public sealed class Coordinate : ICoordinate
     {
         private readonly double x;
         private readonly double y;
@@ -22,15 +21,6 @@ namespace GisSharpBlog.NetTopologySuite.Geometries
             this.y = y;
         }
 
-        /// <summary>A copy of the values of any other coordinate.</summary>
-        public Coordinate(ICoordinate c)
-        {
-            if (c == null)
-                throw new ArgumentNullException("c");
-            x = c.X;
-            y = c.Y;
-        }
-
         public double X { get { return x; } }
 
         public double Y { get { return y; } }
@@ -38,11 +28,6 @@ namespace GisSharpBlog.NetTopologySuite.Geometries
         public bool Equals2D(ICoordinate other)
         {
             return other != null && x == other.X && y == other.Y;
-        }
-
-        public bool Equals(Coordinate other)
-        {
-            return Equals2D(other);
         }
 
         /// <summary>Equal to any ICoordinate with the same X and Y.</summary>
@@ -57,11 +42,6 @@ namespace GisSharpBlog.NetTopologySuite.Geometries
             {
                 return (x.GetHashCode() * 397) ^ y.GetHashCode();
             }
-        }
-
-        public override string ToString()
-        {
-            return "(" + x.ToString("R", CultureInfo.InvariantCulture) + ", " + y.ToString("R", CultureInfo.InvariantCulture) + ")";
         }
     }
 }

@@ -34,30 +34,15 @@ namespace GisSharpBlog.NetTopologySuite.Geometries
             return points[n];
         }
 
-        /// <summary>Sum of the segment lengths (0 for fewer than two vertices).</summary>
+        /// <summary>Sum of the segment lengths, computed by NetTopologySuite 2.6 (0 for an empty line; a line of one vertex is not valid there).</summary>
         public override double Length
         {
-            get
-            {
-                double sum = 0.0;
-                for (int i = 1; i < points.Length; i++)
-                {
-                    double dx = points[i].X - points[i - 1].X;
-                    double dy = points[i].Y - points[i - 1].Y;
-                    sum += Math.Sqrt(dx * dx + dy * dy);
-                }
-                return sum;
-            }
+            get { return ToNts().Length; }
         }
 
         internal override global::NetTopologySuite.Geometries.Geometry ToNts()
         {
             return Nts.Factory.CreateLineString(Nts.ToNts(points));
-        }
-
-        public override string ToString()
-        {
-            return "LINESTRING (" + points.Length + " points)";
         }
     }
 }

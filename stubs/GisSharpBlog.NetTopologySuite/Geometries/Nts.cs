@@ -37,49 +37,20 @@ namespace GisSharpBlog.NetTopologySuite.Geometries
             return r;
         }
 
-        /// <summary>Any IGeometry (a stand-in one, or another implementation of the interfaces) as NTS 2.6.</summary>
+        /// <summary>A stand-in geometry (the only IGeometry implementation the program has) as NTS 2.6.</summary>
         internal static NtsGeom.Geometry ToNts(IGeometry g)
         {
             if (g == null)
                 throw new ArgumentNullException("g");
 
-            Geometry own = g as Geometry;
-            if (own != null)
-                return own.ToNts();
-
-            if (g is IPoint)
-                return Factory.CreatePoint(ToNts(g.Coordinate));
-            if (g is ILineString)
-                return Factory.CreateLineString(ToNts(g.Coordinates));
-            if (g is IMultiLineString)
-            {
-                IGeometry[] parts = ((IMultiLineString)g).Geometries;
-                NtsGeom.LineString[] lines = new NtsGeom.LineString[parts.Length];
-                for (int i = 0; i < parts.Length; i++)
-                    lines[i] = (NtsGeom.LineString)ToNts(parts[i]);
-                return Factory.CreateMultiLineString(lines);
-            }
-            if (g is IGeometryCollection)
-            {
-                IGeometry[] parts = ((IGeometryCollection)g).Geometries;
-                NtsGeom.Geometry[] geoms = new NtsGeom.Geometry[parts.Length];
-                for (int i = 0; i < parts.Length; i++)
-                    geoms[i] = ToNts(parts[i]);
-                return Factory.CreateGeometryCollection(geoms);
-            }
-
-            throw new NotSupportedException("Geometry type not supported: " + g.GetType().FullName);
+            return ((Geometry)g).ToNts();
         }
 
-        /// <summary>An NTS 2.6 geometry as a stand-in geometry (points, lines and collections of them).</summary>
+        /// <summary>An NTS 2.6 line or multi-line (as the polyline reader returns them) as a stand-in geometry.</summary>
         internal static IGeometry FromNts(NtsGeom.Geometry g)
         {
             if (g == null)
                 throw new ArgumentNullException("g");
-
-            NtsGeom.Point p = g as NtsGeom.Point;
-            if (p != null)
-                return new Point(p.X, p.Y);
 
             NtsGeom.LineString ls = g as NtsGeom.LineString;
             if (ls != null)
@@ -92,24 +63,6 @@ namespace GisSharpBlog.NetTopologySuite.Geometries
                 for (int i = 0; i < lines.Length; i++)
                     lines[i] = (ILineString)FromNts(mls.GetGeometryN(i));
                 return new MultiLineString(lines);
-            }
-
-            NtsGeom.MultiPoint mp = g as NtsGeom.MultiPoint;
-            if (mp != null)
-            {
-                GeoAPI.Geometries.IPoint[] points = new GeoAPI.Geometries.IPoint[mp.NumGeometries];
-                for (int i = 0; i < points.Length; i++)
-                    points[i] = (GeoAPI.Geometries.IPoint)FromNts(mp.GetGeometryN(i));
-                return new MultiPoint(points);
-            }
-
-            NtsGeom.GeometryCollection gc = g as NtsGeom.GeometryCollection;
-            if (gc != null && !(g is NtsGeom.MultiPolygon))
-            {
-                IGeometry[] parts = new IGeometry[gc.NumGeometries];
-                for (int i = 0; i < parts.Length; i++)
-                    parts[i] = FromNts(gc.GetGeometryN(i));
-                return new GeometryCollection(parts);
             }
 
             throw new NotSupportedException("Geometry type not supported by the stand-in: " + g.GeometryType);

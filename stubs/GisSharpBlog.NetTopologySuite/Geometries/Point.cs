@@ -50,10 +50,5 @@ namespace GisSharpBlog.NetTopologySuite.Geometries
         {
             return Nts.Factory.CreatePoint(new global::NetTopologySuite.Geometries.Coordinate(x, y));
         }
-
-        public override string ToString()
-        {
-            return "POINT " + Coordinate;
-        }
     }
 }

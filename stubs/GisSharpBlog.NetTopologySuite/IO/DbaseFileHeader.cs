@@ -1,7 +1,6 @@
 // Stand-in for the old NetTopologySuite's DbaseFileHeader (GisSharpBlog.NetTopologySuite.IO), which
 // no registry serves. Here it only carries the column list from ShapefileDataWriter.GetHeader to
 // ShapefileDataWriter.Header; the .dbf itself is written by NetTopologySuite.IO.Esri.Shapefile.
-using System;
 using System.Collections.Generic;
 
 namespace GisSharpBlog.NetTopologySuite.IO
@@ -13,36 +12,25 @@ namespace GisSharpBlog.NetTopologySuite.IO
         internal const int MaxCharacterLength = 254;
 
         private readonly List<DbaseField> fields = new List<DbaseField>();
-        private readonly int numRecords;
 
-        internal DbaseFileHeader(int numRecords)
+        internal DbaseFileHeader()
         {
-            this.numRecords = numRecords;
         }
 
         internal IList<DbaseField> Fields
         {
             get { return fields; }
         }
-
-        internal int NumRecords
-        {
-            get { return numRecords; }
-        }
     }
 
-    /// <summary>One column: its name and the .NET type of its values.</summary>
+    /// <summary>One text column, by its name.</summary>
     internal sealed class DbaseField
     {
-        internal DbaseField(string name, Type type)
+        internal DbaseField(string name)
         {
             Name = name;
-            Type = type;
         }
 
         internal string Name { get; private set; }
-
-        /// <summary>string, int, long, double, bool or DateTime.</summary>
-        internal Type Type { get; private set; }
     }
 }

@@ -29,35 +29,19 @@ namespace GisSharpBlog.NetTopologySuite.IO
         public DbaseFileHeader Header { get; set; }
 
         /// <summary>
-        /// Columns for the attributes of <paramref name="feature"/>, in their order: text
-        /// (254 characters) for strings and anything else not listed, whole numbers for
-        /// int/short/byte (Int32) and long/uint (Int64), decimal numbers for float/double/decimal,
-        /// logical for bool, date for DateTime.
+        /// Text columns (254 characters) for the attributes of <paramref name="feature"/>, in their
+        /// order (the program writes only text). <paramref name="count"/> is not used: Write counts
+        /// the features.
         /// </summary>
         public static DbaseFileHeader GetHeader(Feature feature, int count)
         {
             if (feature == null)
                 throw new ArgumentNullException("feature");
-            DbaseFileHeader header = new DbaseFileHeader(count);
+            DbaseFileHeader header = new DbaseFileHeader();
             if (feature.Attributes != null)
                 foreach (KeyValuePair<string, object> a in feature.Attributes.Items)
-                    header.Fields.Add(new DbaseField(a.Key, ColumnType(a.Value)));
+                    header.Fields.Add(new DbaseField(a.Key));
             return header;
-        }
-
-        private static Type ColumnType(object value)
-        {
-            if (value is int || value is short || value is byte || value is sbyte || value is ushort)
-                return typeof(int);
-            if (value is long || value is uint || value is ulong)
-                return typeof(long);
-            if (value is double || value is float || value is decimal)
-                return typeof(double);
-            if (value is bool)
-                return typeof(bool);
-            if (value is DateTime)
-                return typeof(DateTime);
-            return typeof(string);
         }
 
         /// <summary>
@@ -87,20 +71,7 @@ namespace GisSharpBlog.NetTopologySuite.IO
 
             Esri.Shapefiles.Writers.ShapefileWriterOptions options = new Esri.Shapefiles.Writers.ShapefileWriterOptions(type);
             foreach (DbaseField field in header.Fields)
-            {
-                if (field.Type == typeof(int))
-                    options.AddNumericInt32Field(field.Name);
-                else if (field.Type == typeof(long))
-                    options.AddNumericInt64Field(field.Name);
-                else if (field.Type == typeof(double))
-                    options.AddNumericDoubleField(field.Name);
-                else if (field.Type == typeof(bool))
-                    options.AddLogicalField(field.Name);
-                else if (field.Type == typeof(DateTime))
-                    options.AddDateField(field.Name);
-                else
-                    options.AddCharacterField(field.Name, DbaseFileHeader.MaxCharacterLength);
-            }
+                options.AddCharacterField(field.Name, DbaseFileHeader.MaxCharacterLength);
 
             using (Esri.Shapefiles.Writers.ShapefileWriter writer = Esri.Shapefile.OpenWrite(baseName + ".shp", options))
             {
@@ -117,7 +88,7 @@ namespace GisSharpBlog.NetTopologySuite.IO
             System.IO.File.Delete(baseName + ".cpg");
         }
 
-        /// <summary>The feature's value for the column, converted to the column's type (null when missing).</summary>
+        /// <summary>The feature's value for the column as text (null when missing).</summary>
         private static object ColumnValue(AttributesTable attributes, DbaseField field)
         {
             if (attributes == null)
@@ -128,12 +99,8 @@ namespace GisSharpBlog.NetTopologySuite.IO
                     continue;
                 if (a.Value == null)
                     return null;
-                if (field.Type == typeof(string))
-                {
-                    string s = Convert.ToString(a.Value, System.Globalization.CultureInfo.InvariantCulture);
-                    return s.Length > DbaseFileHeader.MaxCharacterLength ? s.Substring(0, DbaseFileHeader.MaxCharacterLength) : s;
-                }
-                return Convert.ChangeType(a.Value, field.Type, System.Globalization.CultureInfo.InvariantCulture);
+                string s = Convert.ToString(a.Value, System.Globalization.CultureInfo.InvariantCulture);
+                return s.Length > DbaseFileHeader.MaxCharacterLength ? s.Substring(0, DbaseFileHeader.MaxCharacterLength) : s;
             }
             return null;
         }

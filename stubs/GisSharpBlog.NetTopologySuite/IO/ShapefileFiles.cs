@@ -28,7 +28,7 @@ namespace GisSharpBlog.NetTopologySuite.IO
             return fileName;
         }
 
-        /// <summary>The shapefile type for these geometries (all of one kind: points, lines or multipoints).</summary>
+        /// <summary>The shapefile type for these geometries (all of one kind: points, or lines and multi-lines).</summary>
         internal static Esri.ShapeType ShapeTypeOf(IList<IGeometry> geometries)
         {
             Esri.ShapeType? type = null;
@@ -51,8 +51,6 @@ namespace GisSharpBlog.NetTopologySuite.IO
                 return Esri.ShapeType.Point;
             if (g is ILineString || g is IMultiLineString)
                 return Esri.ShapeType.PolyLine;
-            if (g is MultiPoint)
-                return Esri.ShapeType.MultiPoint;
             throw new NotSupportedException("Cannot write this geometry to a shapefile: " + g.GetType().FullName);
         }
 
@@ -71,11 +69,6 @@ namespace GisSharpBlog.NetTopologySuite.IO
             return (NtsGeom.MultiLineString)n;
         }
 
-        internal static NtsGeom.MultiPoint ToNtsMultiPoint(IGeometry g)
-        {
-            return (NtsGeom.MultiPoint)Nts.ToNts(g);
-        }
-
         /// <summary>The geometry as the NTS shape that a shapefile of the given type takes.</summary>
         internal static NtsGeom.Geometry ToNtsShape(IGeometry g, Esri.ShapeType type)
         {
@@ -85,8 +78,6 @@ namespace GisSharpBlog.NetTopologySuite.IO
                     return ToNtsPoint(g);
                 case Esri.ShapeType.PolyLine:
                     return ToNtsMultiLineString(g);
-                case Esri.ShapeType.MultiPoint:
-                    return ToNtsMultiPoint(g);
                 default:
                     throw new NotSupportedException("Shape type not supported: " + type);
             }

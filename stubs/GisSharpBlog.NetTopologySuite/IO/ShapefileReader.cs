@@ -23,9 +23,9 @@ namespace GisSharpBlog.NetTopologySuite.IO
         }
 
         /// <summary>
-        /// All records in file order, as a GeometryCollection: a polyline record is a
-        /// MultiLineString (even with a single part), a point record a Point, a multipoint record a
-        /// MultiPoint. Polygon files are not supported.
+        /// All records of a polyline file in file order, as a GeometryCollection of MultiLineStrings
+        /// (the polyline reader returns one even for a single part). Other shape types are not
+        /// supported.
         /// </summary>
         public IGeometryCollection ReadAll()
         {
@@ -33,17 +33,11 @@ namespace GisSharpBlog.NetTopologySuite.IO
             using (FileStream shp = new FileStream(shpPath, FileMode.Open, FileAccess.Read, FileShare.Read))
             using (Esri.Shp.Readers.ShpReader reader = Esri.Shp.Shp.OpenRead(shp, new Esri.Shapefiles.Readers.ShapefileReaderOptions()))
             {
-                bool polyLine = Esri.ShapeTypeExtensions.IsPolyLine(reader.ShapeType);
                 if (Esri.ShapeTypeExtensions.IsPolygon(reader.ShapeType))
                     throw new NotSupportedException("Polygon shapefiles are not supported by this stand-in: " + shpPath);
 
                 while (reader.Read())
-                {
-                    IGeometry g = Nts.FromNts(reader.Geometry);
-                    if (polyLine && g is ILineString)
-                        g = new MultiLineString(new ILineString[] { (ILineString)g });
-                    records.Add(g);
-                }
+                    records.Add(Nts.FromNts(reader.Geometry));
             }
             return new GeometryCollection(records.ToArray());
         }

@@ -21,7 +21,7 @@ namespace GisSharpBlog.NetTopologySuite.IO
         /// <summary>
         /// Writes fileName.shp and fileName.shx (a relative name is in the current working directory;
         /// a trailing .shp is allowed), replacing existing files. All geometries must be of one kind:
-        /// points (Point file), lines or multi-lines (PolyLine file) or multipoints (MultiPoint file).
+        /// points (Point file) or lines and multi-lines (PolyLine file).
         /// </summary>
         public void Write(string fileName, IGeometryCollection geometries)
         {
@@ -46,11 +46,6 @@ namespace GisSharpBlog.NetTopologySuite.IO
                         using (Esri.Shp.Writers.ShpPolyLineWriter w = new Esri.Shp.Writers.ShpPolyLineWriter(shp, shx, type))
                             foreach (IGeometry g in items)
                                 w.Write(ShapefileFiles.ToNtsMultiLineString(g));
-                        break;
-                    case Esri.ShapeType.MultiPoint:
-                        using (Esri.Shp.Writers.ShpMultiPointWriter w = new Esri.Shp.Writers.ShpMultiPointWriter(shp, shx, type))
-                            foreach (IGeometry g in items)
-                                w.Write(ShapefileFiles.ToNtsMultiPoint(g));
                         break;
                     default:
                         throw new NotSupportedException("Shape type not supported: " + type);
