@@ -21,16 +21,6 @@ namespace SharpMap.Data
         {
         }
 
-        public FeatureDataRow this[int index]
-        {
-            get { return (FeatureDataRow)Rows[index]; }
-        }
-
-        public int Count
-        {
-            get { return Rows.Count; }
-        }
-
         public new FeatureDataRow NewRow()
         {
             return (FeatureDataRow)base.NewRow();

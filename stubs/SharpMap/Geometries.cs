@@ -1,17 +1,12 @@
 // Stand-in for SharpMap.Geometries of the SharpMap map renderer (outside library not served by any
 // registry). Only what this program uses: a map point and the box used for the view and extents.
 using System;
-using System.Globalization;
 
 namespace SharpMap.Geometries
 {
     /// <summary>A point in map units. A plain class: compared by reference.</summary>
     public class Point
     {
-        public Point()
-        {
-        }
-
         public Point(double x, double y)
         {
             X = x;
@@ -21,11 +16,6 @@ namespace SharpMap.Geometries
         public double X { get; set; }
 
         public double Y { get; set; }
-
-        public override string ToString()
-        {
-            return string.Format(CultureInfo.InvariantCulture, "POINT ({0} {1})", X, Y);
-        }
     }
 
     /// <summary>An axis-aligned box in map units (Y grows upward).</summary>
@@ -44,22 +34,12 @@ namespace SharpMap.Geometries
         public double MaxX { get; private set; }
         public double MaxY { get; private set; }
 
-        public double Left { get { return MinX; } }
-        public double Right { get { return MaxX; } }
-        public double Bottom { get { return MinY; } }
-        public double Top { get { return MaxY; } }
-
         public double Width { get { return MaxX - MinX; } }
         public double Height { get { return MaxY - MinY; } }
 
         public Point GetCentroid()
         {
             return new Point((MinX + MaxX) / 2, (MinY + MaxY) / 2);
-        }
-
-        public bool Intersects(BoundingBox other)
-        {
-            return other != null && !(other.MinX > MaxX || other.MaxX < MinX || other.MinY > MaxY || other.MaxY < MinY);
         }
 
         /// <summary>The smallest box holding this box and the other one (null is ignored).</summary>
@@ -69,11 +49,6 @@ namespace SharpMap.Geometries
                 return this;
             return new BoundingBox(Math.Min(MinX, other.MinX), Math.Min(MinY, other.MinY),
                                    Math.Max(MaxX, other.MaxX), Math.Max(MaxY, other.MaxY));
-        }
-
-        public override string ToString()
-        {
-            return string.Format(CultureInfo.InvariantCulture, "{0} {1}, {2} {3}", MinX, MinY, MaxX, MaxY);
         }
     }
 }

@@ -44,11 +44,6 @@ namespace SharpMap.Layers
 
         public abstract void Render(Graphics g, Map map);
 
-        public override string ToString()
-        {
-            return LayerName;
-        }
-
         /// <summary>The view box grown by the given number of pixels on each side.</summary>
         internal static BoundingBox Grow(Map map, double pixels)
         {
@@ -64,11 +59,6 @@ namespace SharpMap.Layers
         public VectorLayer(string layerName) : base(layerName)
         {
             Style = new VectorStyle();
-        }
-
-        public VectorLayer(string layerName, IProvider dataSource) : this(layerName)
-        {
-            DataSource = dataSource;
         }
 
         public IProvider DataSource { get; set; }
@@ -252,11 +242,7 @@ namespace SharpMap.Layers
                     float y = p.Y + Style.Offset.Y;
                     if (Style.HorizontalAlignment == LabelStyle.HorizontalAlignmentEnum.Center)
                         x -= size.Width / 2;
-                    else if (Style.HorizontalAlignment == LabelStyle.HorizontalAlignmentEnum.Right)
-                        x -= size.Width;
-                    if (Style.VerticalAlignment == LabelStyle.VerticalAlignmentEnum.Middle)
-                        y -= size.Height / 2;
-                    else if (Style.VerticalAlignment == LabelStyle.VerticalAlignmentEnum.Bottom)
+                    if (Style.VerticalAlignment == LabelStyle.VerticalAlignmentEnum.Bottom)
                         y -= size.Height;
 
                     if (x > map.Size.Width || y > map.Size.Height || x + size.Width < 0 || y + size.Height < 0)

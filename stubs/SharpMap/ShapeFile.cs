@@ -24,8 +24,6 @@ namespace SharpMap.Data.Providers
 
         void Close();
 
-        bool IsOpen { get; }
-
         /// <summary>Adds to ds a table with the features whose bounding boxes intersect box.</summary>
         void ExecuteIntersectionQuery(BoundingBox box, FeatureDataSet ds);
 
@@ -36,7 +34,7 @@ namespace SharpMap.Data.Providers
         BoundingBox GetExtents();
     }
 
-    /// <summary>Shapefile provider. Open and Close only mark the state: no file is kept open.</summary>
+    /// <summary>Shapefile provider. Open and Close do nothing: no file is kept open.</summary>
     public class ShapeFile : IProvider
     {
         private readonly string _filename;
@@ -51,21 +49,12 @@ namespace SharpMap.Data.Providers
             _filename = filename;
         }
 
-        public string Filename
-        {
-            get { return _filename; }
-        }
-
-        public bool IsOpen { get; private set; }
-
         public void Open()
         {
-            IsOpen = true;
         }
 
         public void Close()
         {
-            IsOpen = false;
         }
 
         public void ExecuteIntersectionQuery(BoundingBox box, FeatureDataSet ds)

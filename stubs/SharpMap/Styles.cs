@@ -31,21 +31,13 @@ namespace SharpMap.Styles
         /// <summary>Which side of the text box sits on the anchor point, horizontally.</summary>
         public enum HorizontalAlignmentEnum
         {
-            /// <summary>The text starts at the anchor (it extends to the right).</summary>
-            Left,
             /// <summary>The text is centred on the anchor.</summary>
-            Center,
-            /// <summary>The text ends at the anchor (it extends to the left).</summary>
-            Right
+            Center
         }
 
         /// <summary>Which side of the text box sits on the anchor point, vertically.</summary>
         public enum VerticalAlignmentEnum
         {
-            /// <summary>The top of the text is at the anchor (the text hangs below it).</summary>
-            Top,
-            /// <summary>The text is centred on the anchor.</summary>
-            Middle,
             /// <summary>The bottom of the text is at the anchor (the text stands above it).</summary>
             Bottom
         }
@@ -64,7 +56,7 @@ namespace SharpMap.Styles
             Offset = new PointF(0, 0);
             CollisionDetection = false;
             HorizontalAlignment = HorizontalAlignmentEnum.Center;
-            VerticalAlignment = VerticalAlignmentEnum.Middle;
+            VerticalAlignment = VerticalAlignmentEnum.Bottom;
         }
 
         public Font Font { get; set; }
