@@ -1,16 +1,12 @@
 // Stand-in for the enums of GlacialComponents.Controls (GlacialList list control, an outside library
-// not served by any registry). Only the enums the program's designer code names; the values it uses
-// are kept, with a few plain companions.
+// not served by any registry). Only the enums the program's designer code names, and only the values
+// that the designer code or this list's own code names.
 namespace GlacialComponents.Controls
 {
     /// <summary>Which control a column puts into a cell when it is activated (this stand-in only stores it).</summary>
     public enum GLActivatedEmbeddedTypes
     {
-        None,
-        TextBox,
-        ComboBox,
-        DateTimePicker,
-        UserType
+        None
     }
 
     /// <summary>Look of the list (this stand-in draws one plain look).</summary>
@@ -38,19 +34,15 @@ namespace GlacialComponents.Controls
         gridDashed
     }
 
-    /// <summary>Where grid lines are drawn: only under existing rows, or over the whole list.</summary>
+    /// <summary>Where grid lines are drawn: only under existing rows.</summary>
     public enum GLGridTypes
     {
-        gridOnExists,
-        gridNormal
+        gridOnExists
     }
 
     /// <summary>Sorting method (this stand-in does not sort; it only stores the setting).</summary>
     public enum SortTypes
     {
-        None,
-        InsertionSort,
-        MergeSort,
-        QuickSort
+        InsertionSort
     }
 }

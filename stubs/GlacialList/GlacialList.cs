@@ -161,11 +161,6 @@ namespace GlacialComponents.Controls
         /// <summary>Rows, columns or sizes changed: scroll bar, embedded controls and drawing are updated.</summary>
         internal void LayoutChanged()
         {
-            if (IsHandleCreated && InvokeRequired)
-            {
-                BeginInvoke(new MethodInvoker(LayoutChanged));
-                return;
-            }
             if (_selected >= Items.Count)
                 _selected = -1;
             UpdateScrollBar();
@@ -176,11 +171,6 @@ namespace GlacialComponents.Controls
         /// <summary>A cell of the row changed: the row is drawn again at once.</summary>
         internal void ItemChanged(GLItem item)
         {
-            if (IsHandleCreated && InvokeRequired)
-            {
-                BeginInvoke(new MethodInvoker(delegate { ItemChanged(item); }));
-                return;
-            }
             int row = Items.IndexOf(item);
             if (row < 0)
                 return;
@@ -321,7 +311,7 @@ namespace GlacialComponents.Controls
 
                 if (GridLineStyle != GLGridLineStyles.gridNone && GridLines != GLGridLines.gridNone)
                 {
-                    int rows = GridTypes == GLGridTypes.gridOnExists ? lastRow - _firstRow : visible + 1;
+                    int rows = lastRow - _firstRow;
                     int bottom = RowsTop + rows * rowHeight;
                     if (GridLines == GLGridLines.gridHorizontal || GridLines == GLGridLines.gridBoth)
                         for (int i = 1; i <= rows; i++)

@@ -74,21 +74,6 @@ namespace GlacialComponents.Controls
             _owner.LayoutChanged();
         }
 
-        protected override void SetItem(int index, GLColumn item)
-        {
-            this[index].Owner = null;
-            base.SetItem(index, item);
-            item.Owner = _owner;
-            _owner.LayoutChanged();
-        }
-
-        protected override void RemoveItem(int index)
-        {
-            this[index].Owner = null;
-            base.RemoveItem(index);
-            _owner.LayoutChanged();
-        }
-
         protected override void ClearItems()
         {
             foreach (GLColumn c in this)
@@ -126,23 +111,6 @@ namespace GlacialComponents.Controls
             base.InsertItem(index, subItem);
             subItem.Item = _item;
             Changed(subItem.Control, null);
-        }
-
-        protected override void SetItem(int index, GLSubItem subItem)
-        {
-            GLSubItem old = this[index];
-            old.Item = null;
-            base.SetItem(index, subItem);
-            subItem.Item = _item;
-            Changed(subItem.Control, old.Control);
-        }
-
-        protected override void RemoveItem(int index)
-        {
-            GLSubItem old = this[index];
-            old.Item = null;
-            base.RemoveItem(index);
-            Changed(null, old.Control);
         }
 
         protected override void ClearItems()
@@ -218,31 +186,10 @@ namespace GlacialComponents.Controls
             _owner = owner;
         }
 
-        public void AddRange(GLItem[] items)
-        {
-            foreach (GLItem i in items)
-                Add(i);
-        }
-
         protected override void InsertItem(int index, GLItem item)
         {
             base.InsertItem(index, item);
             Attach(item);
-            _owner.LayoutChanged();
-        }
-
-        protected override void SetItem(int index, GLItem item)
-        {
-            Detach(this[index]);
-            base.SetItem(index, item);
-            Attach(item);
-            _owner.LayoutChanged();
-        }
-
-        protected override void RemoveItem(int index)
-        {
-            Detach(this[index]);
-            base.RemoveItem(index);
             _owner.LayoutChanged();
         }
 
