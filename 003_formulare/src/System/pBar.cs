@@ -25,18 +25,11 @@ namespace System
         private System.ComponentModel.IContainer components = null;
 
         /// <summary>
-        /// Konstruktor
-        /// </summary>
-        public pBar()
-        {
-            InitializeComponent();
-        }
-
-        /// <summary>
         /// Okno, které se zavře, jakmile se zruší práce workeru.
         /// </summary>
-        public pBar(ComponentModel.BackgroundWorker worker) : this()
+        public pBar(ComponentModel.BackgroundWorker worker)
         {
+            InitializeComponent();
             this.worker = worker;
         }
 
@@ -48,7 +41,7 @@ namespace System
         /// </summary>
         private void tmKontrola_Tick(object sender, EventArgs e)
         {
-            if (worker != null && worker.CancellationPending)
+            if (worker.CancellationPending)
                 this.DialogResult = DialogResult.Cancel;
             if (this.DialogResult != DialogResult.None)
             {
