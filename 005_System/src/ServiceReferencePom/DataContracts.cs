@@ -12,10 +12,6 @@ namespace System.ServiceReferencePom {
         
         public GetConnectionCategoriesRequest() {
         }
-        
-        public GetConnectionCategoriesRequest(System.ServiceReferencePom.GetConnectionCategoriesRequestBody Body) {
-            this.Body = Body;
-        }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
@@ -27,10 +23,6 @@ namespace System.ServiceReferencePom {
         public System.ServiceReferencePom.cGCParam param;
         
         public GetConnectionCategoriesRequestBody() {
-        }
-        
-        public GetConnectionCategoriesRequestBody(System.ServiceReferencePom.cGCParam param) {
-            this.param = param;
         }
     }
     
