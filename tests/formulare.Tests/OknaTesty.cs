@@ -1,13 +1,12 @@
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using DiplomovaPrace;
 using Xunit;
 
 namespace formulare.Tests
 {
     /// <summary>
-    /// Okna Statistiky (uloha 12) a O programu (uloha 15), Soubor -> Konec (uloha 16).
+    /// Okna Statistiky (uloha 12) a O programu (uloha 15).
     /// </summary>
     [Collection("Program")]
     public class OknaTesty
@@ -96,22 +95,6 @@ namespace formulare.Tests
                 }
                 Assert.Equal("Dopravní aplikace", nazev);
                 Assert.Empty(Application.OpenForms.OfType<OProgramu>());
-            }
-        }
-
-        [Fact]
-        public void Konec_ZavreOknoATypyUlozi()
-        {
-            using (Prostredi prostredi = new Prostredi())
-            {
-                HlavniOkno okno = prostredi.Otevri();
-                PripravaDat.TypyKontejneru(okno, "Plast 1100 2");
-                Prostredi.Pole<ToolStripMenuItem>(okno, "konecToolStripMenuItem").PerformClick();
-                Application.DoEvents();
-                Assert.True(okno.IsDisposed);
-
-                okno = prostredi.Otevri();
-                Assert.Equal(new[] { "Plast 1100" }, Prostredi.Pole<SpravaTypKontejneru>(okno, "spravaKontejneru").SeznamTypuKontejneru.Select(t => t.ToString()));
             }
         }
     }

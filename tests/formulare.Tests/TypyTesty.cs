@@ -61,6 +61,22 @@ namespace formulare.Tests
         }
 
         [Fact]
+        public void Konec_ZavreOknoATypyUlozi()
+        {
+            using (Prostredi prostredi = new Prostredi())
+            {
+                HlavniOkno okno = prostredi.Otevri();
+                PripravaDat.TypyKontejneru(okno, "Plast 1100 2");
+                Prostredi.Pole<ToolStripMenuItem>(okno, "konecToolStripMenuItem").PerformClick();
+                Application.DoEvents();
+                Assert.True(okno.IsDisposed);
+
+                okno = prostredi.Otevri();
+                Assert.Equal(new[] { "Plast 1100" }, TypyKontejneru(okno));
+            }
+        }
+
+        [Fact]
         public void UpravaTypuKontejneru_DojdeKTypumVozidelAKMistum()
         {
             using (Prostredi prostredi = new Prostredi())
