@@ -135,7 +135,9 @@ namespace VypocetniGraf {
                     double mezihodnota = aktualni.Ohodnoceni - ((DerHrana)hrana).Ohodnoceni;
                     // jelikož neni hledan jen nejlepsi výsledek může více vyjít více hledaných hodnot,
                     //kvůli tomu je hodnota lehce "zvětšena" 
-                    if(Math.Abs(mezihodnota - sousedni.Ohodnoceni) < 0.01) {
+                    // A vertex already on the path is skipped, so an edge of weight zero does not
+                    // lead back to it.
+                    if(Math.Abs(mezihodnota - sousedni.Ohodnoceni) < 0.01 && !cestaVrcholy.Contains(sousedni)) {
                         pomocna = true;
                         cestaVrcholy.Add(sousedni);
                         cestaHrany.Add(hrana);
@@ -144,6 +146,8 @@ namespace VypocetniGraf {
                         soucetOhodnoceni = soucetOhodnoceni + hrana.Ohodnoceni;
                         aktualni = sousedni;
                         indexyVrcholu.Add(kp.Key);
+                        // One step per pass: the remaining neighbours belong to the previous vertex.
+                        break;
                     }
 
                 }

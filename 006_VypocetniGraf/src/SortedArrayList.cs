@@ -53,7 +53,7 @@ namespace VypocetniGraf {
         }
 
         public override int IndexOf(object value, int startIndex) {
-            return this.IndexOf(value,this.comparer,startIndex,base.Count);
+            return this.IndexOf(value,this.comparer,startIndex,base.Count - startIndex);
         }
 
         public override int IndexOf(object value, int startIndex, int count) {
@@ -78,9 +78,8 @@ namespace VypocetniGraf {
         private int SekvencniProhledavani(object value, System.Collections.IComparer comparer, int startIndex, int count) {
             int i;
             int j = startIndex;
-            // count is compared with j as an end index, so it acts as an end bound; -1 means not
-            // found.
-            while (j < count) {
+            // count items from startIndex are searched; -1 means not found.
+            while (j < startIndex + count) {
                 i = comparer.Compare(base[j], value);
 
                 if (i == 0) return j;
@@ -164,7 +163,16 @@ namespace VypocetniGraf {
                 base.Remove(obj);
             else {
                 //pokud je setrideny, prvek se najde binarne
-                base.RemoveAt(this.BinarySearch(obj,this.comparer));
+                int i = this.BinarySearch(obj,this.comparer);
+                // Binary search may land on any item with the same key, so the search goes back to
+                // the first of them and removes the item itself; an absent item removes nothing.
+                while (i > 0 && this.comparer.Compare(base[i - 1], obj) == 0) i--;
+                for (; i >= 0 && i < base.Count && this.comparer.Compare(base[i], obj) == 0; i++) {
+                    if (base[i].Equals(obj)) {
+                        base.RemoveAt(i);
+                        return;
+                    }
+                }
             }
         }
 

@@ -1,10 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DiplomovaPrace;
 using SharpMap.Layers;
+using VypocetniGraf;
 using Xunit;
 using Zobrazeni;
 using BodMapy = SharpMap.Geometries.Point;
@@ -237,6 +239,42 @@ namespace formulare.Tests
                 Assert.InRange(matice[0, 1], 1395, 1405);
                 Assert.Equal(matice[0, 1], matice[1, 0]);
             }
+        }
+
+        [Fact]
+        public void NejkratsiCesta_PresHranuNuloveDelkySeNevraci()
+        {
+            // 0 -1- 1 -0- 2 -1- 3; vrchol 1 ma hranu k 2 pred hranou k 0
+            Graf graf = new Graf();
+            for (int i = 0; i < 4; i++)
+                graf.VlozVrchol(new DerVrchol());
+            graf.VlozHranu(new DerHrana(1, 2, 0));
+            graf.VlozHranu(new DerHrana(0, 1, 1));
+            graf.VlozHranu(new DerHrana(2, 3, 1));
+
+            List<int> cesta = new List<int>();
+            double delka = 0;
+            graf.HledejCestu(0, 3, new List<DerVrchol>(), new List<DerHrana>(), cesta, ref delka);
+            Assert.Equal(new[] { 3, 2, 1, 0 }, cesta);
+            Assert.Equal(2, delka);
+        }
+
+        [Fact]
+        public void SetridenySeznam_OdebiraPrvekSeStejnymKlicemAHledaOdIndexu()
+        {
+            // velka a mala pismena maji stejny klic: a a A se radi za sebou v poradi vlozeni
+            SortedArrayList seznam = new SortedArrayList { Comparer = StringComparer.OrdinalIgnoreCase };
+            foreach (string pismeno in new[] { "a", "A", "b", "c" })
+                seznam.Insert(pismeno);
+
+            seznam.Remove("a");
+            seznam.Remove("x");
+            Assert.Equal(new[] { "A", "b", "c" }, seznam.Cast<string>());
+            Assert.Equal(1, seznam.IndexOf("b", 1));
+
+            // neserazeny seznam se prohledava sekvencne: od indexu 2 jeden prvek
+            seznam.Add("d");
+            Assert.Equal(2, seznam.IndexOf("c", 2, 1));
         }
 
         #region Pomocne
