@@ -402,15 +402,16 @@ namespace Zobrazeni
             //vybereme styl vrstvy
             vectorLayer.Style = vrstva.StylTvaru;
 
-            // Contains compares against a newly created VectorLayer. Whether an existing layer
-            // matches depends on how SharpMap compares layers.
-            if (_map.Layers.Contains(vectorLayer))
+            // An existing layer is found by its name, as OdeberVrstvuZmap finds it; the newly
+            // created VectorLayer itself is on no map yet.
+            ILayer stejnaVrstva = _map.Layers.FirstOrDefault(l => l.LayerName == vectorLayer.LayerName);
+            if (stejnaVrstva != null)
             {
                 if (prepsat)
                 {
                     // najdeme prvek
-                    int priorITA = _map.Layers.IndexOf(vectorLayer);
-                    _map.Layers.Remove(vectorLayer);
+                    int priorITA = _map.Layers.IndexOf(stejnaVrstva);
+                    _map.Layers.Remove(stejnaVrstva);
                     spravaPriorit.Odeber(priorITA);
                 }
 
@@ -670,9 +671,9 @@ namespace Zobrazeni
             // okrajová podmínka
             Point nejblizsiBod = NejblizsiBod(souradnice, geomCol, out indexPrvku ,out novyBod);
 
-            // The street network is changed only when the snapped position is not already a vertex
-            // and the point takes part in routing. The graph can then reach it.
-            if (novyBod && zahrnoutDoVypoctu)
+            // The street network is changed only when the snapped position is not already a vertex,
+            // the point takes part in routing and its layer name is free. The graph can then reach it.
+            if (novyBod && zahrnoutDoVypoctu && edge == -1)
             {
                 UpravPracovniVrstvu(indexPrvku, nejblizsiBod);
             }

@@ -98,6 +98,8 @@ namespace formulare.Tests
                     Assert.Equal(new[] { "dod_0" }, Sloupec(okno, "lvInfo", 0));
                     Assert.Equal(new[] { "dod_0", "", "" }, Sloupec(okno, "lvTrasy", 0));
                     Assert.Equal(new[] { "trasa1_0" }, Trasy(okno).Select(v => v.LayerName));
+                    // trasa dodavky uz byla nakreslena: nakresli se znovu na misto sve vrstvy
+                    Assert.Single(Prostredi.Pole<Vykresleni>(okno, "vykresleni").Mapa.Layers, v => v.LayerName == "trasa1_0");
 
                     typ.SelectedIndex = 0;
                     Pockej();
