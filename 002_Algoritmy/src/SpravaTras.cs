@@ -49,7 +49,7 @@ namespace Algoritmy
         }
 
         /// <summary>
-        /// vozidlo is set only by this constructor; the copy constructor leaves it unset.
+        /// vozidlo is set by this constructor; the copy constructor takes it from the copied manager.
         /// </summary>
         public SpravaTras(TypVozidla tv)
         {
@@ -66,6 +66,7 @@ namespace Algoritmy
 
         public SpravaTras(SpravaTras st)
         {
+            vozidlo = st.vozidlo;
             seznamTras = new List<ITrasa>();
             Color c;
             for (int i = 0; i < st.PocetTras; i++) 

@@ -36,11 +36,9 @@ namespace Algoritmy
                  using (System.IO.FileStream fs = new System.IO.FileStream(slozka.FullName + "/datum.bin", System.IO.FileMode.Open))
                  using (System.IO.BinaryReader br = new System.IO.BinaryReader(fs))
                   {
+                     // The stored date is the last selection run, so RozdelVypocet turns a repeated
+                     // run on that day into a plan run, as before the restart.
                      datumVyberu = DateTime.FromBinary(br.ReadInt64());
-                    
-                     // One day is subtracted from the stored date, so a run on that stored day is
-                     // not blocked by the same-day check in RozdelVypocet.
-                     datumVyberu = datumVyberu.AddDays(-1);
                   }
             }
             else
@@ -148,17 +146,17 @@ namespace Algoritmy
 
                 System.IO.DirectoryInfo slozka = new System.IO.DirectoryInfo(@"../../Nastaveni");
 
-                // The date held in memory is written before the comparison below, so the file
-                // keeps the previous selection date and not this one.
+                // The date of this run is written before the comparison below; a repeated run on
+                // the same day writes the same date.
                 using (System.IO.FileStream fs = new System.IO.FileStream(slozka.FullName + "/datum.bin", System.IO.FileMode.Create))
                 using (System.IO.BinaryWriter bw = new System.IO.BinaryWriter(fs))
                  {
-                    bw.Write(datumVyberu.ToBinary());
+                    bw.Write(datum.ToBinary());
                  }
 
-                // Only month and day are compared, so the same calendar day in another year also
-                // counts as already collected.
-                if (datum.Month == datumVyberu.Month && datum.Day == datumVyberu.Day)
+                // The calendar day is compared, so a time of day later on the same day also counts
+                // as already collected.
+                if (datum.Date == datumVyberu.Date)
                 {
                     return false;
                 }

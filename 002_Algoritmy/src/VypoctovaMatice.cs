@@ -16,6 +16,7 @@ namespace Algoritmy
 		private double[,] matice;                //vstupni data
 		private ArrayList maticeUspor;           //matice uspor
 		private double[] kapacityVrcholu;        //kapacity daneho vrcholu
+		private double[] vstupniKapacity;        //kapacity vrcholu, jak je prijal konstruktor
 		private bool[] gamaVrcholu;              //urcuje, zda muze byt ve vrcholu i-ho pripojen dalsi zakaznik
 		private int[] cisloTrasy;                //urcuje v jake trase se zakaznik vyskytuje
 		private bool[] obsluhovanSamostatne;     //urcuje, zda je dany zakaznik obsluhovan v samostatne trase
@@ -70,7 +71,7 @@ namespace Algoritmy
 					for (int j = 0; j < rozmer; j++)
 					{
 						// Copying cell by cell overwrites the infinities set above, so nothing of
-						// m is shared except later through kapacityVrcholu.
+						// m is shared.
 						matice[i,j] = m[i,j];		//vyuziti, jen na spojitych matici
 					}
 
@@ -80,9 +81,9 @@ namespace Algoritmy
 					casObsluhy[i] = casyObsluhy[i]; //prirazeni casu obsluhy
 				}
 
-				// Unlike the other inputs this keeps the caller's array, so the merge steps below
-				// overwrite the caller's demand values.
-				kapacityVrcholu = kapacity;
+				// The caller's array is only kept; each SpocitejTrasy copies it into kapacityVrcholu,
+				// which the merge steps overwrite.
+				vstupniKapacity = kapacity;
 
 			}
 		}
@@ -164,7 +165,7 @@ namespace Algoritmy
 		private bool podminkaBeta(int i, int j, double kapacita)
 		{
 			//pokud se vejdu do kapacity vozu vse je OK
-			if ((kapacityVrcholu[i] + kapacityVrcholu[j] < kapacita)) return true;
+			if ((kapacityVrcholu[i] + kapacityVrcholu[j] <= kapacita)) return true;
 			else return false;
 		}
 
@@ -428,9 +429,9 @@ namespace Algoritmy
 			for (int k = 1; k < rozmer; k++)
 			{
 
-				// Stops never merged get an out-and-back route; here the distance is added
-				// directly, without conversion to time as in the merges.
-				dobaJizdyOdberneho=2 * matice[0,k] + casObsluhy[k];    //arbitralni cyklus
+				// Stops never merged get an out-and-back route, its distance converted to time as in
+				// the merges.
+				dobaJizdyOdberneho=2 * Prepocti_KM_CAS(matice[0,k]) + casObsluhy[k];    //arbitralni cyklus
 
 				if (obsluhovanSamostatne[k])
 				{
@@ -502,6 +503,16 @@ namespace Algoritmy
 		/// </summary>
 		public ISpravaTras SpocitejTrasy(TypVozidla vozidlo)
 		{
+			// Every run starts from the input loads with each stop served alone in no route, so
+			// a repeated call does not build on the routes of the previous one.
+			kapacityVrcholu = (double[])vstupniKapacity.Clone();
+			for (int i = 0; i < rozmer; i++)
+			{
+				gamaVrcholu[i] = true;
+				cisloTrasy[i]  = -1;
+				obsluhovanSamostatne[i] = true;
+			}
+
 			// The savings are computed before the limit is set; both must precede the algorithm,
 			// which reads maticeUspor and maximalniDoba.
 			SpocitejLambda();	  //vypocitej matici uspor

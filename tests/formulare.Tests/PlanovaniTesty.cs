@@ -4,6 +4,8 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Algoritmy;
+using DiplomovaPrace;
 using SharpMap.Layers;
 using Xunit;
 using Zobrazeni;
@@ -232,6 +234,44 @@ namespace formulare.Tests
                 Assert.Empty(Radky(plany, "lvVozidla"));
                 Assert.Empty(Radky(plany, "lvOdpady"));
             }
+        }
+
+        private static bool VyberDne(SpravaVypocetnichPrvku vypocty, DateTime den) =>
+            vypocty.RozdelVypocet(new SpravaSbernychMist(), new double[0, 0], new SpravaTypKontejneru(), new SpravaTypuVozidel(), den, false);
+
+        [Fact]
+        public void VyberDne_PoNovemStartuSeTentyzDenUzNevybira()
+        {
+            using (new Prostredi())
+            {
+                // streda, ktera neni dnes ani vcera
+                DateTime streda = new DateTime(2020, 6, 17, 8, 0, 0);
+                Assert.True(VyberDne(new SpravaVypocetnichPrvku(), streda));
+
+                SpravaVypocetnichPrvku poStartu = new SpravaVypocetnichPrvku();
+                Assert.False(VyberDne(poStartu, streda.AddHours(3)));
+                Assert.True(VyberDne(poStartu, streda.AddDays(1)));
+            }
+        }
+
+        [Fact]
+        public void ClarkWright_SamostatneMistoMaDobuJizdyAOpakovanyVypocetStejneTrasy()
+        {
+            // depo, dve blizka mista a jedno 6 km daleko (km); do vozu se vejdou jen dve
+            double[,] km = { { 0, 1, 1.2, 6 }, { 1, 0, 0.3, 6.5 }, { 1.2, 0.3, 0, 6.2 }, { 6, 6.5, 6.2, 0 } };
+            VypoctovaMatice matice = new VypoctovaMatice(km, new[] { "Depo", "Hlavni", "Hlavni", "Polni" },
+                new double[] { 0, 1100, 1100, 1100 }, new[] { 0, 0.1, 0.1, 0.1 });
+            TypVozidla lis = new TypVozidla("Lis", 3000, new List<TypKontejneru>(), 1);
+
+            Func<ISpravaTras, string[]> trasy = st => Enumerable.Range(0, st.PocetTras)
+                .Select(j => string.Join(" ", st.DejTrasu(j).OrderBy(v => v))).OrderBy(t => t).ToArray();
+            ISpravaTras prvni = matice.SpocitejTrasy(lis);
+            Assert.Equal(new[] { "1 2", "3" }, trasy(prvni));
+            // tam a zpet 2 x 6 km rychlosti 30 km/h, obsluha 0,1 h, vysyp 0,5 h
+            ITrasa samostatna = Enumerable.Range(0, prvni.PocetTras).Select(prvni.VratTrasu).Single(t => t.SeznamVrcholu.Count == 1);
+            Assert.Equal(1.0, samostatna.DobaJizdy, 6);
+
+            Assert.Equal(trasy(prvni), trasy(matice.SpocitejTrasy(lis)));
         }
     }
 }
