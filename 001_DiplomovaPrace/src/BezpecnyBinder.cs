@@ -19,9 +19,17 @@ namespace DiplomovaPrace
         }
 
         /// <summary>
-        /// Arrays and List&lt;T&gt; are checked through their element types. Every other generic
-        /// type is refused. Types from this assembly pass, and outside it only primitives, enums,
-        /// string, DateTime, decimal and Color are accepted.
+        /// Generic types a settings file holds: List&lt;T&gt;, and the containers of a collection
+        /// point, a Dictionary&lt;K,V&gt; that is stored with its pairs and its default key comparer.
+        /// </summary>
+        private static readonly Type[] povoleneGenericke = { typeof(List<>), typeof(Dictionary<,>), typeof(KeyValuePair<,>),
+            EqualityComparer<object>.Default.GetType().GetGenericTypeDefinition() };
+
+        /// <summary>
+        /// Arrays and the generic types above are checked through their element and argument
+        /// types. Every other generic type is refused. Types from this assembly pass, and outside it
+        /// only primitives, enums, string, DateTime, decimal, Color and the geometry Point that
+        /// locates a collection point are accepted.
         /// </summary>
         private static bool JePovolen(Type typ)
         {
@@ -30,7 +38,7 @@ namespace DiplomovaPrace
 
             if (typ.IsGenericType)
             {
-                if (typ.GetGenericTypeDefinition() != typeof(List<>))
+                if (Array.IndexOf(povoleneGenericke, typ.GetGenericTypeDefinition()) == -1)
                     return false;
                 foreach (Type argument in typ.GetGenericArguments())
                 {
@@ -44,7 +52,8 @@ namespace DiplomovaPrace
                 return true;
 
             return typ.IsPrimitive || typ.IsEnum || typ == typeof(string) || typ == typeof(DateTime) ||
-                typ == typeof(decimal) || typ == typeof(System.Drawing.Color);
+                typ == typeof(decimal) || typ == typeof(System.Drawing.Color) ||
+                typ == typeof(GisSharpBlog.NetTopologySuite.Geometries.Point);
         }
     }
 }

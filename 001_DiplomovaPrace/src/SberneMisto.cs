@@ -142,10 +142,10 @@ namespace DiplomovaPrace
                         return false;
 
                     case 4:
-                        // 334 h is 14 × 24 − 2. The day ranges 8–14 and 23–28 pick the second and
+                        // 334 h is 14 × 24 − 2. The day ranges 8–14 and 22–28 pick the second and
                         // fourth Thursday of the month.
                         if (casOdPosledniho.TotalHours > 334 && datum.DayOfWeek == DayOfWeek.Thursday &&
-                       ((datum.Day >= 8 && datum.Day <= 14) || (datum.Day > 22 && datum.Day <= 28)))//jednou za 14dní
+                       ((datum.Day >= 8 && datum.Day <= 14) || (datum.Day >= 22 && datum.Day <= 28)))//jednou za 14dní
                         {
                             if (plan)
                                 kontejner[tk].VyberPlany = datum;
@@ -157,11 +157,10 @@ namespace DiplomovaPrace
                         return false;
 
                     case 5: //1x za měsíc
-                        // The month length comes from the month of the last actual pickup. For
-                        // example, after a pickup in a 31-day month the gap must exceed 31 × 24 −
-                        // 2 = 742 h. The pickup falls on the first Thursday of the month.
-                        int m = DateTime.DaysInMonth(kontejner[tk].PosledniVyber.Year, kontejner[tk].PosledniVyber.Month);
-                        if (casOdPosledniho.TotalHours > m * 24 - 2 &&
+                        // The pickup falls on the first Thursday of the month. First Thursdays of
+                        // two months lie 4 or 5 weeks apart, so the gap must exceed 4 × 7 × 24 − 2
+                        // = 670 h.
+                        if (casOdPosledniho.TotalHours > 4 * 7 * 24 - 2 &&
                         datum.DayOfWeek == DayOfWeek.Thursday &&
                         (datum.Day >= 1 && datum.Day <= 7))
                         {
@@ -212,7 +211,7 @@ namespace DiplomovaPrace
         }
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return souradnice.X.GetHashCode() ^ souradnice.Y.GetHashCode();
         }
         public XmlSchema GetSchema()
         {

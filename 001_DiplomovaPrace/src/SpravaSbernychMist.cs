@@ -63,6 +63,8 @@ namespace DiplomovaPrace
                 if (File.Exists(pracAdr.FullName + "/" + souborDat))
                 {
                     BinaryFormatter bf = new BinaryFormatter();
+                    // Only types passing BezpecnyBinder can be materialized from the file.
+                    bf.Binder = new BezpecnyBinder();
                     using (var fs = new FileStream(pracAdr.FullName + "/" + souborDat, FileMode.Open))
                     {
                         // Replaces the whole list. On a read error the empty list is kept and only

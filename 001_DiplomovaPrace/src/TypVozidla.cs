@@ -94,7 +94,7 @@ namespace DiplomovaPrace
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return nazev == null ? 0 : nazev.GetHashCode();
         }
     }    
 }

@@ -85,7 +85,9 @@ namespace DiplomovaPrace
 
         public override string ToString()
         {
-            return nazev + " " + typVozu.Kapacita.ToString() + "l " + typVozu.TypKont.ToString(); 
+            // The container types are listed as in TypVozidla.ToString; a type made without them
+            // lists none.
+            return nazev + " " + typVozu.Kapacita.ToString() + "l " + (typVozu.TypKont == null ? "" : string.Join(" ", typVozu.TypKont)); 
         }
 
         public override bool Equals(object voz)
@@ -97,7 +99,7 @@ namespace DiplomovaPrace
         }
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return nazev == null ? 0 : nazev.GetHashCode();
         }
     }
 }

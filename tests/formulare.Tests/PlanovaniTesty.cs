@@ -273,5 +273,22 @@ namespace formulare.Tests
 
             Assert.Equal(trasy(prvni), trasy(matice.SpocitejTrasy(lis)));
         }
+
+        [Fact]
+        public void Frekvence_CtvrtyCtvrtekOd22AMesicniSvozPoCtyrechTydnech()
+        {
+            TypKontejneru plast = new TypKontejneru("Plast", 1100, 2, false);
+            Kontejner kontejner = new Kontejner(plast, 4);
+            SberneMisto misto = new SberneMisto("Hlavni 2") { Kontejner = new Dictionary<TypKontejneru, IKontejner> { { plast, kontejner } } };
+
+            // rijen 2026 zacina ctvrtkem: druhy ctvrtek je 8., ctvrty 22.
+            kontejner.PosledniVyber = new DateTime(2026, 10, 8);
+            Assert.True(misto.NastavPosledniVyber(new DateTime(2026, 10, 22), plast, false));
+
+            // mesicne v prvni ctvrtek: po 7. 5. (kveten ma 31 dni) je dalsi 4. 6.
+            kontejner.Frekvence = 5;
+            kontejner.PosledniVyber = new DateTime(2026, 5, 7);
+            Assert.True(misto.NastavPosledniVyber(new DateTime(2026, 6, 4), plast, false));
+        }
     }
 }
