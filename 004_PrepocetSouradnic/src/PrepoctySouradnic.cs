@@ -12,6 +12,8 @@ namespace PrepocetSouradnic
        //<returns>Double hodnota souradnice</returns>
         public static double StringToDouble(string souradnice)
         {
+            //znaménko platí pro celou souřadnici, i pro minuty a sekundy
+            double znamenko = souradnice.StartsWith("-") ? -1 : 1;
             //z pozice 0 až po°,pak převede text na double
             double uhelStupne = double.Parse(souradnice.Substring(0, souradnice.IndexOf('°')));
             //odstraní text
@@ -23,7 +25,7 @@ namespace PrepocetSouradnic
             //zbylý text na double
             double sec = double.Parse(souradnice);
             //celé to převede na stupně
-            double result = uhelStupne + (min / 60) + (sec / 3600);
+            double result = znamenko * (Math.Abs(uhelStupne) + (min / 60) + (sec / 3600));
             return result;
 
 
@@ -37,8 +39,8 @@ namespace PrepocetSouradnic
         public static string PrevodNaString(double x)
         {
             string znamenko;
-            //pokud je x>0 tak bude znamenko + tzn.prazdny string ""
-            if (x > 0)
+            //pokud je x>=0 tak bude znamenko + tzn.prazdny string ""
+            if (x >= 0)
                 znamenko = "";
             else znamenko = "-";
             //převede na kladné číslo
@@ -64,7 +66,7 @@ namespace PrepocetSouradnic
         {
             string znamenko;
             // význam  viz. u metody PrevodNaString
-            if (x > 0)
+            if (x >= 0)
                 znamenko = "";
             else znamenko = "-";
             x = Math.Abs(x);
