@@ -53,12 +53,15 @@ namespace DiplomovaPrace
 
         /// <summary>
         /// When the old type is not found, FindIndex returns -1 and the indexer throws. The throw
-        /// is caught and the method returns false.
+        /// is caught and the method returns false. A new type equal to another type in the list is
+        /// refused with false too, as PridejKontejner refuses it.
         /// </summary>
         public bool UpravKontejner(TypKontejneru kontejnerOld, TypKontejneru kontejnerNew)
         {
             try
             {
+                if (!kontejnerNew.Equals(kontejnerOld) && seznamTypuKontejneru.Exists(tk => tk.Equals(kontejnerNew)))
+                    return false;
                 int kontejner = seznamTypuKontejneru.FindIndex(tk => tk.Equals(kontejnerOld));
                 seznamTypuKontejneru[kontejner] = kontejnerNew;
                 return true;

@@ -32,6 +32,19 @@ namespace DiplomovaPrace
 
 
 
+        /// <summary>
+        /// Reads a colour stored as Color.Name: a known colour by its name, any other colour by the
+        /// hex ARGB text that Name gives for it.
+        /// </summary>
+        public static Color BarvaZNazvu(string nazev)
+        {
+            Color barva = Color.FromName(nazev);
+            int argb;
+            if (!barva.IsKnownColor && int.TryParse(nazev, System.Globalization.NumberStyles.HexNumber, null, out argb))
+                return Color.FromArgb(argb);
+            return barva;
+        }
+
         // pridani vozidla
         public bool PridejVozidlo(IVozidlo vozidlo)
         {
@@ -57,8 +70,8 @@ namespace DiplomovaPrace
             itemCommand.Parameters.Add(new MySqlParameter("@aktivni", MySqlDbType.Bit));
             itemCommand.Parameters["@aktivni"].Value = vozidlo.Aktivni;
             itemCommand.Parameters.Add(new MySqlParameter("@barva", MySqlDbType.VarString, 20));
-            // The colour is stored by name and read back with Color.FromName, so only named
-            // colours come back as the same colour.
+            // The colour is stored by name and read back with BarvaZNazvu, which also turns the hex
+            // ARGB name of a colour without a name back into the same colour.
             itemCommand.Parameters["@barva"].Value = vozidlo.Barva.Name;
 
             // Any failure, including a duplicate nazev, is reported as false rather than as an
@@ -143,7 +156,7 @@ namespace DiplomovaPrace
                 // The casts expect x and y as double and aktivni as bool. A NULL in any of these
                 // columns throws InvalidCastException.
                 return new Vozidlo((string)reader["nazev"], spravaTypuVozidel.DejTypVozidla((string)reader["typVozu"]))
-                { X = (double)reader["x"], Y = (double)reader["y"], Barva = Color.FromName((string)reader["barva"]), Aktivni = (bool)reader["aktivni"] };
+                { X = (double)reader["x"], Y = (double)reader["y"], Barva = BarvaZNazvu((string)reader["barva"]), Aktivni = (bool)reader["aktivni"] };
                 
             }
             catch (MySqlException mySqlEx)
@@ -190,7 +203,7 @@ namespace DiplomovaPrace
                     Vozidlo vozidlo = new Vozidlo((string)reader["nazev"], typVozu);
                     vozidlo.X = (double)reader["x"];
                     vozidlo.Y = (double)reader["y"];
-                    vozidlo.Barva = Color.FromName((string)reader["barva"]);
+                    vozidlo.Barva = BarvaZNazvu((string)reader["barva"]);
                     vozidlo.Aktivni = (bool)reader["aktivni"];
                     vozidla.Add(vozidlo);
                 }
@@ -232,7 +245,7 @@ namespace DiplomovaPrace
                     Vozidlo vozidlo = new Vozidlo((string)reader["nazev"], spravaTypuVozidel.DejTypVozidla((string)reader["typVozu"]));
                     vozidlo.X = (double)reader["x"];
                     vozidlo.Y = (double)reader["y"];
-                    vozidlo.Barva = Color.FromName((string)reader["barva"]);
+                    vozidlo.Barva = BarvaZNazvu((string)reader["barva"]);
                     vozidlo.Aktivni = (bool)reader["aktivni"];
                     vozidla.Add(vozidlo);
                 }
@@ -304,7 +317,7 @@ namespace DiplomovaPrace
                     Vozidlo vozidlo = new Vozidlo((string)reader["nazev"], spravaTypuVozidel.DejTypVozidla((string)reader["typVozu"]));
                     vozidlo.X = (double)reader["x"];
                     vozidlo.Y = (double)reader["y"];
-                    vozidlo.Barva = Color.FromName((string)reader["barva"]);
+                    vozidlo.Barva = BarvaZNazvu((string)reader["barva"]);
                     vozidlo.Aktivni = (bool)reader["aktivni"];
                     vozidla.Add(vozidlo);
                 }

@@ -975,8 +975,9 @@ namespace formulare
         private String PrepoctiCas(double cas)
         {
             // Converts fractional hours to "h:mm", e.g. 2.5 gives "2:30" and 1.25 gives "1:15".
-            double hodiny = Math.Floor(cas);
-            double minuty = (cas - hodiny) * 60;
+            // Whole minutes are rounded first, so 1.999 gives "2:00", not "1:60".
+            double hodiny = Math.Floor(Math.Round(cas * 60) / 60);
+            double minuty = Math.Round(cas * 60) - hodiny * 60;
             minuty = Math.Round(minuty,0);
             String vystup;
             if (minuty < 10)
@@ -1380,9 +1381,10 @@ namespace formulare
                         XmlSerializer mySerializer = new XmlSerializer(typeof(DiplomovaPrace.SpravaSbernychMist));
                         // Windows-1250 is used both here and on import; the two must stay the same
                         // to read names back correctly.
-                        StreamWriter myWriter = new StreamWriter(myStream, System.Text.Encoding.GetEncoding("Windows-1250"));
-                        mySerializer.Serialize(myWriter, spravaSbernychMist);
-                        myWriter.Close();
+                        using (StreamWriter myWriter = new StreamWriter(myStream, System.Text.Encoding.GetEncoding("Windows-1250")))
+                        {
+                            mySerializer.Serialize(myWriter, spravaSbernychMist);
+                        }
                         MessageBox.Show("Sběrná místa byla úspěšně vyexportována.", "Upozornění", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
                 }
@@ -1420,6 +1422,8 @@ namespace formulare
                         // The export is indented; ReadXml reads elements by position, so the
                         // whitespace between them is skipped.
                         nastaveniCteni.IgnoreWhitespace = true;
+                        // Closing the XML reader closes the file too, also when reading fails.
+                        nastaveniCteni.CloseInput = true;
                         using (XmlReader xmlReader = XmlReader.Create(myReader, nastaveniCteni))
                         {
                             ulozisteNacitane = (DiplomovaPrace.SpravaSbernychMist)mySerializer.Deserialize(xmlReader);

@@ -172,13 +172,12 @@ namespace formulare
         {
             try
             {
-                // The flag is set before the selection is read; if nothing is selected the empty
-                // catch leaves it true, and the next save then calls the edit path with whatever
-                // upravVozidlo held before.
-                upravy = true;
+                // The flag is set only once the selected type is found; if nothing is selected the
+                // empty catch leaves it as it was, and the next save adds a new type.
                 int index = lvTypVozidla.SelectedIndices[0];
                 string nazev = lvTypVozidla.Items[index].SubItems[0].Text;
                 upravVozidlo = vozidlaTyp.DejTypVozidla(nazev);
+                upravy = true;
 
                 tbNazev.Text = nazev;
                 tbKapacita.Text = upravVozidlo.Kapacita.ToString();

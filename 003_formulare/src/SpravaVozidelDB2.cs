@@ -37,8 +37,8 @@ namespace formulare
 
                 vozidloDB.Aktivni = vozidlo.Aktivni;
                 // Color.Name gives a known name only for named colours; for a custom colour it
-                // gives the hex ARGB text, which FromName does not turn back into the same colour
-                // when reading.
+                // gives the hex ARGB text, which SpravaVozidelDB.BarvaZNazvu turns back into the
+                // same colour when reading.
                 vozidloDB.Barva = vozidlo.Barva.Name;
                 vozidloDB.Nazev = vozidlo.Nazev;
                 vozidloDB.Prirazeno = vozidlo.Prirazeno;
@@ -99,7 +99,8 @@ namespace formulare
 
                 X = pom.X,
                 Y = pom.Y,
-                Barva = System.Drawing.Color.FromName(pom.Barva),
+                Barva = SpravaVozidelDB.BarvaZNazvu(pom.Barva),
+                Prirazeno = pom.Prirazeno,
                 Aktivni = pom.Aktivni
 
             };
@@ -122,12 +123,11 @@ namespace formulare
 
             foreach(System.webovaSluzba.VozidloDB obj in seznamVozidel)
             {
-                // Prirazeno is not read back in any of the list methods, so the returned vehicles
-                // keep the Vozidlo default for it.
                 Vozidlo v = new Vozidlo(obj.Nazev, typVozu);
                 v.X = obj.X;
                 v.Y = obj.Y;
-                v.Barva = System.Drawing.Color.FromName(obj.Barva);
+                v.Barva = SpravaVozidelDB.BarvaZNazvu(obj.Barva);
+                v.Prirazeno = obj.Prirazeno;
                 v.Aktivni = obj.Aktivni;
 
                 seznamObji.Add(v);
@@ -154,7 +154,8 @@ namespace formulare
                 Vozidlo v = new Vozidlo(obj.Nazev, spravaTypuVozidel.DejTypVozidla(obj.TypVozu));
                 v.X = obj.X;
                 v.Y = obj.Y;
-                v.Barva = System.Drawing.Color.FromName(obj.Barva);
+                v.Barva = SpravaVozidelDB.BarvaZNazvu(obj.Barva);
+                v.Prirazeno = obj.Prirazeno;
                 v.Aktivni = obj.Aktivni;
 
                 seznamObji.Add(v);
@@ -194,7 +195,8 @@ namespace formulare
                 Vozidlo v = new Vozidlo(obj.Nazev, spravaTypuVozidel.DejTypVozidla(obj.TypVozu));
                 v.X = obj.X;
                 v.Y = obj.Y;
-                v.Barva = System.Drawing.Color.FromName(obj.Barva);
+                v.Barva = SpravaVozidelDB.BarvaZNazvu(obj.Barva);
+                v.Prirazeno = obj.Prirazeno;
                 v.Aktivni = obj.Aktivni;
 
                 seznamObji.Add(v);

@@ -136,6 +136,13 @@ namespace formulare
         {
             try
             {
+                // Read before route cleanup, so a click with no selection throws here and leaves the
+                // shown routes and the route list as they are.
+                string nazev = lvVozidla.SelectedItems[0].Text;
+                // Both the text and the index come from the first selected item, so a multi-row
+                // selection removes only that first row.
+                int index = lvVozidla.SelectedIndices[0];
+
                 if (this.spravaTras != null)
                 {
                     if (MessageBox.Show("Smazáním vozidla se smažou všechny naplánované trasy. Chcete pokrčovat?", "Varování", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
@@ -164,22 +171,18 @@ namespace formulare
                     else return;
                 }
 
-                // Runs after route cleanup, so a click with no selection still clears the shown
-                // routes and drops the route list before the index throws and the catch shows its
-                // message.
-                string nazev = lvVozidla.SelectedItems[0].Text;
-                // Both the text and the index come from the first selected item, so a multi-row
-                // selection removes only that first row.
-                int index = lvVozidla.SelectedIndices[0];
-
                 // The vehicle is removed by its name, so the name shown in the list must match the
                 // stored one.
                 vozidla.OdeberVozidlo(nazev);
                 lvVozidla.Items.RemoveAt(index);
             }
-            catch
+            catch (ArgumentOutOfRangeException)
             {
                 MessageBox.Show("Vyberte vozidlo ze seznamu.", "Chyba!", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Chyba", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
 

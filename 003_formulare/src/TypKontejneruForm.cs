@@ -407,6 +407,12 @@ namespace formulare
                     //upravit kontejner
                     //upravit vozidla
                     vysledek = spravaKontejneru.UpravKontejner( upravKontejner, typ );
+                    // A rejected edit is carried over nowhere; the form stays in edit mode.
+                    if ( !vysledek )
+                    {
+                        throw new ApplicationException(
+                            "Kontejner s těmito údaji již v seznamu kontejnerů existuje." );
+                    }
 
                     // The change is carried over in this order: vehicle types, then individual
                     // vehicles, then collection points. This keeps every record that holds the old
@@ -424,11 +430,11 @@ namespace formulare
                             for ( int k = 0; k < vozidla.DejVozidla( cisla[ i ] )[ j ].TypVozu.TypKont.Count;
                                 k++ )
                             {
-                                // Each vehicle whose type list contains an entry equal to the new
+                                // Each vehicle whose type list contains an entry equal to the old
                                 // type has that entry replaced. The vehicle is then saved back
                                 // through UpravVozidlo.
                                 if ( vozidla.DejVozidla( cisla[ i ] )[ j ].TypVozu.TypKont[ k ].Equals(
-                                    typ ) )
+                                    upravKontejner ) )
                                 {
                                     vozidla.DejVozidla( cisla[ i ] )[ j ].TypVozu.TypKont[ k ] = typ;
                                     vozidla.UpravVozidlo( vozidla.DejVozidla( cisla[ i ] )[ j ] );
@@ -490,8 +496,8 @@ namespace formulare
             {
                 try
                 {
-                    // If nothing is selected, this throws. The catch below then asks the user to
-                    // pick a row, and nothing is removed.
+                    // If nothing is selected, this throws ArgumentOutOfRangeException. The catch
+                    // below then asks the user to pick a row, and nothing is removed.
                     int j = lvKontejnery.SelectedIndices[ 0 ];
 
                     string nazevKontejneru = lvKontejnery.Items[ j ].SubItems[ 0 ].Text;
@@ -536,12 +542,15 @@ namespace formulare
                     //Odebrání z míst
                     sbernaMista.UpravKontejnery( kont, null );
                 }
-                catch
+                catch ( ArgumentOutOfRangeException )
                 {
-                    // Every failure in the block above reaches this message, not only a missing
-                    // selection. A removal may therefore be partly done when it appears.
+                    // Only a missing selection reaches this message; other failures show their own.
                     MessageBox.Show( "Vyberte typ kontejneru ze seznamu.", "Chyba!", MessageBoxButtons.OK,
                         MessageBoxIcon.Exclamation );
+                }
+                catch ( Exception ex )
+                {
+                    MessageBox.Show( ex.Message, "Chyba!", MessageBoxButtons.OK, MessageBoxIcon.Exclamation );
                 }
             }
         }

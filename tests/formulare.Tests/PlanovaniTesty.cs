@@ -218,19 +218,25 @@ namespace formulare.Tests
             {
                 HlavniOkno okno = PripravaDat.Mesto(prostredi, vozidlaDodavky: 0);
                 Plany plany = null;
-                List<string> hlaseni = PripravaDat.VDialogu<Plany>(okno, PripravaDat.MenuPlany, dialog =>
+                List<string> hlaseni;
+                using (new UlozeniSouboru(Prostredi.Cesta("plan.html")))
                 {
-                    plany = dialog;
-                    Prostredi.Prvek<DateTimePicker>(dialog, "dtpOD").Value = PripravaDat.Pondeli;
-                    Prostredi.Prvek<DateTimePicker>(dialog, "dtpDO").Value = PripravaDat.Pondeli.AddDays(-3);
-                    PripravaDat.Klikni(dialog, "btnPlanuj");
-                    Prostredi.Prvek<DateTimePicker>(dialog, "dtpDO").Value = PripravaDat.Pondeli.AddDays(4);
-                    PripravaDat.Klikni(dialog, "btnPlanuj");
-                    PripravaDat.Klikni(dialog, "btnOK");
-                });
+                    hlaseni = PripravaDat.VDialogu<Plany>(okno, PripravaDat.MenuPlany, dialog =>
+                    {
+                        plany = dialog;
+                        Prostredi.Prvek<DateTimePicker>(dialog, "dtpOD").Value = PripravaDat.Pondeli;
+                        Prostredi.Prvek<DateTimePicker>(dialog, "dtpDO").Value = PripravaDat.Pondeli.AddDays(-3);
+                        PripravaDat.Klikni(dialog, "btnPlanuj");
+                        Prostredi.Prvek<DateTimePicker>(dialog, "dtpDO").Value = PripravaDat.Pondeli.AddDays(4);
+                        PripravaDat.Klikni(dialog, "btnPlanuj");
+                        // ulozeni skonci stejnym hlasenim a okno cekani se zavre
+                        PripravaDat.Klikni(dialog, "btnUloz");
+                        PripravaDat.Klikni(dialog, "btnOK");
+                    });
+                }
 
                 Pockej();
-                Assert.Equal(new[] { "Datum zažátku intervalu výpočtu musí být větší než koncové datum.", "Vozidel je malo" }, hlaseni);
+                Assert.Equal(new[] { "Datum zažátku intervalu výpočtu musí být větší než koncové datum.", "Vozidel je malo", "Vozidel je malo" }, hlaseni);
                 Assert.Empty(Radky(plany, "lvVozidla"));
                 Assert.Empty(Radky(plany, "lvOdpady"));
             }

@@ -87,13 +87,19 @@ namespace formulare.Tests
                 Prostredi.PridejMisto(okno, -743250, -1043000, "Hlavni", 1);
                 Prostredi.PridejMisto(okno, -742700, -1043000, "Hlavni", 2, new[] { 0, 0 }, new[] { 1, 2 });
 
-                PripravaDat.VDialogu<TypKontejneruForm>(okno, PripravaDat.SpravaKontejneru, dialog =>
+                List<string> hlaseni = PripravaDat.VDialogu<TypKontejneruForm>(okno, PripravaDat.SpravaKontejneru, dialog =>
                 {
                     Tlacitko(dialog, "Sklo", "btnUprav");
+                    // uprava na jiny existujici typ se odmitne a nicemu nic nezmeni
+                    Prostredi.Prvek<TextBox>(dialog, "tbTypKontejneru").Text = "Plast";
+                    Prostredi.Prvek<TextBox>(dialog, "tbObsahKontejneru").Text = "1100";
+                    PripravaDat.Stiskni(dialog, "btnPridejTypKontejneru");
+                    Prostredi.Prvek<TextBox>(dialog, "tbTypKontejneru").Text = "Sklo";
                     Prostredi.Prvek<TextBox>(dialog, "tbObsahKontejneru").Text = "150";
                     PripravaDat.Stiskni(dialog, "btnPridejTypKontejneru");
                     PripravaDat.Stiskni(dialog, "btnOKTypKontejneru");
                 });
+                Assert.Equal(new[] { "Kontejner s těmito údaji již v seznamu kontejnerů existuje." }, hlaseni);
 
                 // i po restartu: typ vozidla i misto maji upraveny typ (depo je bez kontejneru)
                 okno = PripravaDat.Restart(prostredi, okno);
@@ -153,6 +159,8 @@ namespace formulare.Tests
                 PripravaDat.TypyKontejneru(okno, "Plast 1100 2", "Papir 240 1");
                 List<string> hlaseni = PripravaDat.VDialogu<SpravaTypVozidelForm>(okno, PripravaDat.SpravaTypuVozidel, dialog =>
                 {
+                    // Uprav bez vybraneho radku nic neupravuje: dalsi typ se prida
+                    PripravaDat.Stiskni(dialog, "btnUprav");
                     PripravaDat.VyplnTypVozidla(dialog, "Lis", "5000", "2");
                     PripravaDat.VyplnTypVozidla(dialog, "Lis", "", "2", "Plast");
                     PripravaDat.VyplnTypVozidla(dialog, "Lis", "5000", "2");

@@ -239,7 +239,9 @@ namespace formulare.Tests
 
                 Assert.Null(sprava.DejVozidla(typy));
                 Assert.True(sprava.PridejVozidlo(new Vozidlo("Auto_0", lis) { X = 50.087347573778651, Y = 14.418594802327162 }));
-                Assert.True(sprava.PridejVozidlo(new Vozidlo("Auto_1", lis) { Aktivni = true }));
+                // barva bez jmena se uklada jako sestnactkove ARGB
+                System.Drawing.Color barva = System.Drawing.Color.FromArgb(18, 52, 86);
+                Assert.True(sprava.PridejVozidlo(new Vozidlo("Auto_1", lis) { Aktivni = true, Barva = barva }));
                 Assert.False(sprava.PridejVozidlo(new Vozidlo("Auto_0", lis)));
 
                 IVozidlo auto = sprava.DejVozidlo("Auto_0", typy);
@@ -260,6 +262,8 @@ namespace formulare.Tests
                 sprava.OdeberVozidlo("Auto_0");
                 Assert.Equal(new[] { "Auto_1" }, sprava.DejVozidla(lis).Select(v => v.Nazev));
                 Assert.Equal(1, sprava.PocetVozidel);
+                Assert.Equal(barva.ToArgb(), sprava.DejVozidla(lis).Single().Barva.ToArgb());
+                Assert.Equal(barva.ToArgb(), new SpravaVozidelDB2().DejVozidla(lis).Single().Barva.ToArgb());
             }
         }
         #endregion

@@ -277,12 +277,12 @@ namespace System
 
         /// <summary>
         /// Turns hours as a fraction into "h:mm". For example, 2.75 becomes "2:45" and 0.1 becomes
-        /// "0:06". Minutes are rounded to whole numbers.
+        /// "0:06". Minutes are rounded to whole numbers first, so 1.999 becomes "2:00".
         /// </summary>
         private string PrepoctiCas(double cas)
         {
-            double hodiny = Math.Floor(cas);
-            double minuty = (cas - hodiny) * 60;
+            double hodiny = Math.Floor(Math.Round(cas * 60) / 60);
+            double minuty = Math.Round(cas * 60) - hodiny * 60;
             minuty = Math.Round(minuty, 0);
             if (minuty < 10)
             {
@@ -328,171 +328,184 @@ namespace System
                     string cestaStatistiky = zaklad + "_statistiky.html";
                     // Both writers use UTF-8 by default, which matches the charset declared in the
                     // page headers.
-                    using (StreamWriter plany = new StreamWriter(cestaPlany))
-                    using (StreamWriter statistiky = new StreamWriter(cestaStatistiky))
+                    try
                     {
-                        plany.WriteLine("<!DOCTYPE html PUBLIC \"-//W3C//DTD XHTML 1.0 Transitional//EN\" \"http://www.w3.org/TR/xhtml1/DTD/xhtml1-transitional.dtd\">");
-                        plany.WriteLine("<html xmlns=\"http://www.w3.org/1999/xhtml\">");
-                        plany.WriteLine("<head><meta http-equiv=\"Content-Type\" content=\"text/html; charset=utf-8\" />");
-                        plany.WriteLine("<title>Plány</title>");
-                        plany.WriteLine("<link rel=\"stylesheet\" type=\"text/css\" href=\"style.css\"></head><body>");
-                        plany.WriteLine("<h1 >Plány od {0} do {1}</h1>", zacatek.ToString(), konec.ToString());
-                        statistiky.WriteLine("<!DOCTYPE html PUBLIC \"-//W3C//DTD XHTML 1.0 Transitional//EN\" \"http://www.w3.org/TR/xhtml1/DTD/xhtml1-transitional.dtd\">");
-                        statistiky.WriteLine("<html xmlns=\"http://www.w3.org/1999/xhtml\">");
-                        statistiky.WriteLine("<head><meta http-equiv=\"Content-Type\" content=\"text/html; charset=utf-8\" />");
-                        statistiky.WriteLine("<title>Statistiky</title>");
-                        statistiky.WriteLine("<link rel=\"stylesheet\" type=\"text/css\" href=\"style.css\"></head><body>");
-                        statistiky.WriteLine("<h1 >Statistiky </h1>");
-                        while (datum < konec)
+                        using (StreamWriter plany = new StreamWriter(cestaPlany))
+                        using (StreamWriter statistiky = new StreamWriter(cestaStatistiky))
                         {
-                            // Daily dictionaries are recreated each day, and their values are
-                            // added into vozidlaCelkem and odpadyCelkem after the day is written.
-                            vozidlaDen = new Dictionary<string, double>();
-                            odpadyDen = new Dictionary<string, double>();
-                            try
+                            plany.WriteLine("<!DOCTYPE html PUBLIC \"-//W3C//DTD XHTML 1.0 Transitional//EN\" \"http://www.w3.org/TR/xhtml1/DTD/xhtml1-transitional.dtd\">");
+                            plany.WriteLine("<html xmlns=\"http://www.w3.org/1999/xhtml\">");
+                            plany.WriteLine("<head><meta http-equiv=\"Content-Type\" content=\"text/html; charset=utf-8\" />");
+                            plany.WriteLine("<title>Plány</title>");
+                            plany.WriteLine("<link rel=\"stylesheet\" type=\"text/css\" href=\"style.css\"></head><body>");
+                            plany.WriteLine("<h1 >Plány od {0} do {1}</h1>", zacatek.ToString(), konec.AddDays(-1).ToString());
+                            statistiky.WriteLine("<!DOCTYPE html PUBLIC \"-//W3C//DTD XHTML 1.0 Transitional//EN\" \"http://www.w3.org/TR/xhtml1/DTD/xhtml1-transitional.dtd\">");
+                            statistiky.WriteLine("<html xmlns=\"http://www.w3.org/1999/xhtml\">");
+                            statistiky.WriteLine("<head><meta http-equiv=\"Content-Type\" content=\"text/html; charset=utf-8\" />");
+                            statistiky.WriteLine("<title>Statistiky</title>");
+                            statistiky.WriteLine("<link rel=\"stylesheet\" type=\"text/css\" href=\"style.css\"></head><body>");
+                            statistiky.WriteLine("<h1 >Statistiky </h1>");
+                            while (datum < konec)
                             {
-                                vypocty.RozdelVypocet(sbernaMista, distancniMatice, spravaTypuKontejneru, spravaTypuVozidel, datum, true);
-                            }
-                            catch
-                            {
-                                datum = datum.AddDays(1);
-                                continue;
-                            }
-                            if (datum < zacatek)
-                            {
-                                datum = datum.AddDays(1);
-                            }
-                            else
-                            {
-                                // A table is opened for every day in range, even one without
-                                // routes. It is closed after that day's statistics.
-                                plany.WriteLine("<table width = 45%  cellspacing=\"-1\" >");
-                                trasy = vypocty.SpocitejTrasy();
-                                PriradTrasy(trasy);
-                                int pocetNeprazdnych = 0;
-                                for (int i = 0; i < trasy.Count; i++)
+                                // Daily dictionaries are recreated each day, and their values are
+                                // added into vozidlaCelkem and odpadyCelkem after the day is written.
+                                vozidlaDen = new Dictionary<string, double>();
+                                odpadyDen = new Dictionary<string, double>();
+                                try
                                 {
-                                    if (trasy[i].PocetTras > 0)
+                                    vypocty.RozdelVypocet(sbernaMista, distancniMatice, spravaTypuKontejneru, spravaTypuVozidel, datum, true);
+                                }
+                                catch
+                                {
+                                    datum = datum.AddDays(1);
+                                    continue;
+                                }
+                                if (datum < zacatek)
+                                {
+                                    datum = datum.AddDays(1);
+                                }
+                                else
+                                {
+                                    // A table is opened for every day in range, even one without
+                                    // routes. It is closed after that day's statistics.
+                                    plany.WriteLine("<table width = 45%  cellspacing=\"-1\" >");
+                                    trasy = vypocty.SpocitejTrasy();
+                                    PriradTrasy(trasy);
+                                    int pocetNeprazdnych = 0;
+                                    for (int i = 0; i < trasy.Count; i++)
                                     {
-                                        pocetNeprazdnych++;
+                                        if (trasy[i].PocetTras > 0)
+                                        {
+                                            pocetNeprazdnych++;
+                                        }
                                     }
-                                }
-                                if (pocetNeprazdnych > 0)
-                                {
-                                    plany.WriteLine("<tr><th colspan = \"2\">");
-                                    plany.WriteLine("{0} - {1}", datum.ToString("dddd"), datum.ToString("d. MMMM. yyyy"));
-                                    plany.WriteLine("</th></tr>");
-                                    statistiky.WriteLine("<table  width = 45%  cellspacing=\"-1\"><tr><th colspan = \"2\">{0} - {1}</th></tr>", datum.ToString("dddd"), datum.ToString("d. MMMM. yyyy"));
-                                }
-                                for (int i = 0; i < trasy.Count; i++)
-                                {
-                                    for (int j = 0; j < trasy[i].PocetTras; j++)
+                                    if (pocetNeprazdnych > 0)
                                     {
-                                        var trasa = trasy[i].VratTrasu(j);
-                                        var body = trasy[i].DejTrasu(j);
-                                        // Each route's distance is rounded to 2 decimals before it
-                                        // is added, so the exported totals are sums of rounded
-                                        // values.
-                                        double km = Math.Round(vypocty.SpocitejKM(body, distancniMatice), 2);
-                                        string nazevVozidla = trasa.Vozidlo.Nazev;
-                                        if (vozidlaDen.ContainsKey(nazevVozidla))
+                                        plany.WriteLine("<tr><th colspan = \"2\">");
+                                        plany.WriteLine("{0} - {1}", datum.ToString("dddd"), datum.ToString("d. MMMM. yyyy"));
+                                        plany.WriteLine("</th></tr>");
+                                        statistiky.WriteLine("<table  width = 45%  cellspacing=\"-1\"><tr><th colspan = \"2\">{0} - {1}</th></tr>", datum.ToString("dddd"), datum.ToString("d. MMMM. yyyy"));
+                                    }
+                                    for (int i = 0; i < trasy.Count; i++)
+                                    {
+                                        for (int j = 0; j < trasy[i].PocetTras; j++)
                                         {
-                                            vozidlaDen[nazevVozidla] += km;
-                                        }
-                                        else
-                                        {
-                                            vozidlaDen.Add(nazevVozidla, km);
-                                        }
-                                        for (int k = 0; k < trasy[i].Vozidlo.TypKont.Count; k++)
-                                        {
-                                            var typKontejneru = trasy[i].Vozidlo.TypKont[k];
-                                            if (odpadyDen.ContainsKey(typKontejneru.Nazev))
+                                            var trasa = trasy[i].VratTrasu(j);
+                                            var body = trasy[i].DejTrasu(j);
+                                            // Each route's distance is rounded to 2 decimals before it
+                                            // is added, so the exported totals are sums of rounded
+                                            // values.
+                                            double km = Math.Round(vypocty.SpocitejKM(body, distancniMatice), 2);
+                                            string nazevVozidla = trasa.Vozidlo.Nazev;
+                                            if (vozidlaDen.ContainsKey(nazevVozidla))
                                             {
-                                                odpadyDen[typKontejneru.Nazev] += typKontejneru.Obsah * body.Length;
+                                                vozidlaDen[nazevVozidla] += km;
                                             }
                                             else
                                             {
-                                                odpadyDen.Add(typKontejneru.Nazev, typKontejneru.Obsah * body.Length);
+                                                vozidlaDen.Add(nazevVozidla, km);
+                                            }
+                                            for (int k = 0; k < trasy[i].Vozidlo.TypKont.Count; k++)
+                                            {
+                                                var typKontejneru = trasy[i].Vozidlo.TypKont[k];
+                                                if (odpadyDen.ContainsKey(typKontejneru.Nazev))
+                                                {
+                                                    odpadyDen[typKontejneru.Nazev] += typKontejneru.Obsah * body.Length;
+                                                }
+                                                else
+                                                {
+                                                    odpadyDen.Add(typKontejneru.Nazev, typKontejneru.Obsah * body.Length);
+                                                }
+                                            }
+                                            plany.WriteLine("<tr  ><td  colspan = \"2\" class=\"horniPrvni\"  align=\"center\">");
+                                            plany.WriteLine("Trasa pro vozidlo {0} ({1})", trasa.Vozidlo.Nazev, trasy[i].Vozidlo.Nazev);
+                                            plany.WriteLine("</td></tr>");
+                                            plany.WriteLine("<tr class=\"horni\"><td class=\"left\" >");
+                                            plany.WriteLine("Počet kilometrů:</td> <td  class=\"right\"> {0} km", km);
+                                            plany.WriteLine("</td></tr>");
+                                            plany.WriteLine("<tr class=\"horni\"><td class=\"left\" >");
+                                            plany.WriteLine("Doba jízdy:</td> <td  class=\"right\"> {0}", PrepoctiCas(trasa.DobaJizdy));
+                                            plany.WriteLine("</td></tr>");
+                                            plany.WriteLine("<tr><td class=\"left\">");
+                                            plany.WriteLine("{0}</td> <td class=\"right\"> {1}", trasa.Vozidlo.Nazev, sbernaMista.SeznamSbernychMist[body[0]].Nazev);
+                                            plany.WriteLine("</td></tr>");
+                                            for (int k = 1; k < body.Length; k++)
+                                            {
+                                                plany.WriteLine("<tr ><td class=\"left\">");
+                                                plany.WriteLine("&nbsp;</td><td class=\"right\"> {0}", sbernaMista.SeznamSbernychMist[body[k]].Nazev);
+                                                plany.WriteLine("</td></tr>");
                                             }
                                         }
-                                        plany.WriteLine("<tr  ><td  colspan = \"2\" class=\"horniPrvni\"  align=\"center\">");
-                                        plany.WriteLine("Trasa pro vozidlo {0} ({1})", trasa.Vozidlo.Nazev, trasy[i].Vozidlo.Nazev);
-                                        plany.WriteLine("</td></tr>");
-                                        plany.WriteLine("<tr class=\"horni\"><td class=\"left\" >");
-                                        plany.WriteLine("Počet kilometrů:</td> <td  class=\"right\"> {0} km", km);
-                                        plany.WriteLine("</td></tr>");
-                                        plany.WriteLine("<tr class=\"horni\"><td class=\"left\" >");
-                                        plany.WriteLine("Doba jízdy:</td> <td  class=\"right\"> {0}", PrepoctiCas(trasa.DobaJizdy));
-                                        plany.WriteLine("</td></tr>");
-                                        plany.WriteLine("<tr><td class=\"left\">");
-                                        plany.WriteLine("{0}</td> <td class=\"right\"> {1}", trasa.Vozidlo.Nazev, sbernaMista.SeznamSbernychMist[body[0]].Nazev);
-                                        plany.WriteLine("</td></tr>");
-                                        for (int k = 1; k < body.Length; k++)
+                                    }
+                                    // A day without routes opened no statistics table, so it gets no rows of one.
+                                    if (pocetNeprazdnych > 0)
+                                        statistiky.WriteLine("<tr><td class=\"horniPrvni\">Vozidlo</th><td class=\"horniPrvni\">Celkem najeto</th></tr>");
+                                    foreach (KeyValuePair<string, double> vozidlo in vozidlaDen)
+                                    {
+                                        if (vozidlaCelkem.ContainsKey(vozidlo.Key))
                                         {
-                                            plany.WriteLine("<tr ><td class=\"left\">");
-                                            plany.WriteLine("&nbsp;</td><td class=\"right\"> {0}", sbernaMista.SeznamSbernychMist[body[k]].Nazev);
-                                            plany.WriteLine("</td></tr>");
+                                            vozidlaCelkem[vozidlo.Key] += vozidlo.Value;
                                         }
+                                        else
+                                        {
+                                            vozidlaCelkem.Add(vozidlo.Key, vozidlo.Value);
+                                        }
+                                        statistiky.WriteLine("<tr><td class=\"left\">");
+                                        statistiky.WriteLine("Vozidlo {0} </td><td class=\"right\">{1} km", vozidlo.Key, vozidlo.Value);
+                                        statistiky.WriteLine("</td></tr>");
                                     }
+                                    if (pocetNeprazdnych > 0)
+                                        statistiky.WriteLine("<tr><td class=\"horniPrvni\">Druh odpadu </th><td class=\"horniPrvni\">celkem svezeno</th></tr>");
+                                    foreach (KeyValuePair<string, double> odpad in odpadyDen)
+                                    {
+                                        if (odpadyCelkem.ContainsKey(odpad.Key))
+                                        {
+                                            odpadyCelkem[odpad.Key] += odpad.Value;
+                                        }
+                                        else
+                                        {
+                                            odpadyCelkem.Add(odpad.Key, odpad.Value);
+                                        }
+                                        statistiky.WriteLine("<tr><td class=\"left\">");
+                                        statistiky.WriteLine("{0} </td><td class=\"right\">{1} l", odpad.Key, odpad.Value);
+                                        statistiky.WriteLine("</td></tr>");
+                                    }
+                                    if (pocetNeprazdnych > 0)
+                                        statistiky.WriteLine("</table> </br>");
+                                    datum = datum.AddDays(1);
+                                    plany.WriteLine("</table> </br> ");
                                 }
-                                statistiky.WriteLine("<tr><td class=\"horniPrvni\">Vozidlo</th><td class=\"horniPrvni\">Celkem najeto</th></tr>");
-                                foreach (KeyValuePair<string, double> vozidlo in vozidlaDen)
-                                {
-                                    if (vozidlaCelkem.ContainsKey(vozidlo.Key))
-                                    {
-                                        vozidlaCelkem[vozidlo.Key] += vozidlo.Value;
-                                    }
-                                    else
-                                    {
-                                        vozidlaCelkem.Add(vozidlo.Key, vozidlo.Value);
-                                    }
-                                    statistiky.WriteLine("<tr><td class=\"left\">");
-                                    statistiky.WriteLine("Vozidlo {0} </td><td class=\"right\">{1} km", vozidlo.Key, vozidlo.Value);
-                                    statistiky.WriteLine("</td></tr>");
-                                }
-                                statistiky.WriteLine("<tr><td class=\"horniPrvni\">Druh odpadu </th><td class=\"horniPrvni\">celkem svezeno</th></tr>");
-                                foreach (KeyValuePair<string, double> odpad in odpadyDen)
-                                {
-                                    if (odpadyCelkem.ContainsKey(odpad.Key))
-                                    {
-                                        odpadyCelkem[odpad.Key] += odpad.Value;
-                                    }
-                                    else
-                                    {
-                                        odpadyCelkem.Add(odpad.Key, odpad.Value);
-                                    }
-                                    statistiky.WriteLine("<tr><td class=\"left\">");
-                                    statistiky.WriteLine("{0} </td><td class=\"right\">{1} l", odpad.Key, odpad.Value);
-                                    statistiky.WriteLine("</td></tr>");
-                                }
-                                statistiky.WriteLine("</table> </br>");
-                                datum = datum.AddDays(1);
-                                plany.WriteLine("</table> </br> ");
                             }
+                            statistiky.WriteLine("<h1> Za celé období</h1>");
+                            statistiky.WriteLine("<table  width = 45%  cellspacing=\"-1\">");
+                            // Undoes the extra day so the heading shows the inclusive end date the
+                            // user picked.
+                            konec = konec.AddDays(-1);
+                            statistiky.WriteLine("<tr><th colspan = \"2\">{0} {1} - {2} {3}</th></tr>", zacatek.ToString("dddd"), zacatek.ToString("d. MMMM. yyyy"), konec.ToString("dddd"), konec.ToString("d. MMMM. yyyy"));
+                            statistiky.WriteLine("<tr><td class=\"horniPrvni\">Vozidlo</th><td class=\"horniPrvni\">Celkem najeto</th></tr>");
+                            foreach (KeyValuePair<string, double> vozidlo in vozidlaCelkem)
+                            {
+                                statistiky.WriteLine("<tr><td class=\"left\">");
+                                statistiky.WriteLine("Vozidlo {0} </td><td class=\"right\">{1} km", vozidlo.Key, vozidlo.Value);
+                                statistiky.WriteLine("</td></tr>");
+                            }
+                            statistiky.WriteLine("<tr><td class=\"horniPrvni\">Druh odpadu </th><td class=\"horniPrvni\">celkem svezeno</th></tr>");
+                            foreach (KeyValuePair<string, double> odpad in odpadyCelkem)
+                            {
+                                statistiky.WriteLine("<tr><td class=\"left\">");
+                                statistiky.WriteLine("{0} </td><td class=\"right\">{1} l", odpad.Key, odpad.Value);
+                                statistiky.WriteLine("</td></tr>");
+                            }
+                            statistiky.WriteLine("</table> </br>");
+                            plany.WriteLine("</body></html>");
+                            statistiky.WriteLine("</body></html>");
                         }
-                        statistiky.WriteLine("<h1> Za celé období</h1>");
-                        statistiky.WriteLine("<table  width = 45%  cellspacing=\"-1\">");
-                        // Undoes the extra day so the heading shows the inclusive end date the
-                        // user picked.
-                        konec = konec.AddDays(-1);
-                        statistiky.WriteLine("<tr><th colspan = \"2\">{0} {1} - {2} {3}</th></tr>", zacatek.ToString("dddd"), zacatek.ToString("d. MMMM. yyyy"), konec.ToString("dddd"), konec.ToString("d. MMMM. yyyy"));
-                        statistiky.WriteLine("<tr><td class=\"horniPrvni\">Vozidlo</th><td class=\"horniPrvni\">Celkem najeto</th></tr>");
-                        foreach (KeyValuePair<string, double> vozidlo in vozidlaCelkem)
-                        {
-                            statistiky.WriteLine("<tr><td class=\"left\">");
-                            statistiky.WriteLine("Vozidlo {0} </td><td class=\"right\">{1} km", vozidlo.Key, vozidlo.Value);
-                            statistiky.WriteLine("</td></tr>");
-                        }
-                        statistiky.WriteLine("<tr><td class=\"horniPrvni\">Druh odpadu </th><td class=\"horniPrvni\">celkem svezeno</th></tr>");
-                        foreach (KeyValuePair<string, double> odpad in odpadyCelkem)
-                        {
-                            statistiky.WriteLine("<tr><td class=\"left\">");
-                            statistiky.WriteLine("{0} </td><td class=\"right\">{1} l", odpad.Key, odpad.Value);
-                            statistiky.WriteLine("</td></tr>");
-                        }
-                        statistiky.WriteLine("</table> </br>");
-                        plany.WriteLine("</body></html>");
-                        statistiky.WriteLine("</body></html>");
+                    }
+                    catch (Exception ex)
+                    {
+                        // Too few vehicles on a day, or a failed write, ends the export with a message;
+                        // the wait dialog is closed and the plan data reset below as after a finished export.
+                        MessageBox.Show(ex.Message, "Varovani", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     }
                     // Closes the wait dialog only on the export path. When the dialog is
                     // cancelled, the worker was never started.
