@@ -402,18 +402,19 @@ namespace formulare
                 bool vysledek;
 
                 if ( !upravy ) vysledek = spravaKontejneru.PridejKontejner( typ );
-                else
-                {
-                    //upravit kontejner
-                    //upravit vozidla
-                    vysledek = spravaKontejneru.UpravKontejner( upravKontejner, typ );
-                    // A rejected edit is carried over nowhere; the form stays in edit mode.
-                    if ( !vysledek )
-                    {
-                        throw new ApplicationException(
-                            "Kontejner s těmito údaji již v seznamu kontejnerů existuje." );
-                    }
+                else vysledek = spravaKontejneru.UpravKontejner( upravKontejner, typ ); //upravit kontejner
 
+                // A refused add or edit is carried over nowhere; a refused edit keeps the form in
+                // edit mode.
+                if ( !vysledek )
+                {
+                    throw new ApplicationException(
+                        "Kontejner s těmito údaji již v seznamu kontejnerů existuje." );
+                }
+
+                if ( upravy )
+                {
+                    //upravit vozidla
                     // The change is carried over in this order: vehicle types, then individual
                     // vehicles, then collection points. This keeps every record that holds the old
                     // type in step with the new one.
@@ -449,11 +450,6 @@ namespace formulare
                     // the form stays in edit mode, so the next click still edits the same
                     // container type.
                     upravy = false;
-                }
-                if ( !vysledek )
-                {
-                    throw new ApplicationException(
-                        "Kontejner s těmito údaji již v seznamu kontejnerů existuje." );
                 }
                 ListViewItem lvi = new ListViewItem( typ.Nazev );
                 lvi.SubItems.Add( typ.Obsah.ToString() );
