@@ -402,17 +402,14 @@ namespace Zobrazeni
             //vybereme styl vrstvy
             vectorLayer.Style = vrstva.StylTvaru;
 
-            // An existing layer is found by its name, as OdeberVrstvuZmap finds it; the newly
-            // created VectorLayer itself is on no map yet.
-            ILayer stejnaVrstva = _map.Layers.FirstOrDefault(l => l.LayerName == vectorLayer.LayerName);
-            if (stejnaVrstva != null)
+            // An existing layer is found by its name; the newly created VectorLayer itself is on
+            // no map yet.
+            if (_map.Layers.Any(l => l.LayerName == vectorLayer.LayerName))
             {
                 if (prepsat)
                 {
-                    // najdeme prvek
-                    int priorITA = _map.Layers.IndexOf(stejnaVrstva);
-                    _map.Layers.Remove(stejnaVrstva);
-                    spravaPriorit.Odeber(priorITA);
+                    // najdeme prvek a odebereme ho i s jeho prioritou
+                    OdeberVrstvuZmap(vectorLayer.LayerName);
                 }
 
                 else
