@@ -3,7 +3,7 @@
 # building, running and testing the program:
 #  1. installs the Debian packages the program and its tests need, only those that are missing;
 #  2. starts MariaDB if it is not running (no systemd needed) and waits until it answers;
-#  3. creates the database dp, the table vozidla (001_DiplomovaPrace/sql/vozidla.sql) and the
+#  3. creates the database dp, the table vozidla (DiplomovaPrace/sql/vozidla.sql) and the
 #     user dp (password dpheslo) that 003_formulare/App.config connects with over TCP; the same
 #     for the tests' own database dp_testy, so that a test run leaves the program's data alone.
 # Running it again changes nothing that is already in place.
@@ -71,7 +71,7 @@ echo "setup.sh: MariaDB answers"
 
 for db in dp dp_testy; do
     mariadb -e "CREATE DATABASE IF NOT EXISTS $db CHARACTER SET utf8mb4"
-    mariadb "$db" < 001_DiplomovaPrace/sql/vozidla.sql
+    mariadb "$db" < DiplomovaPrace/sql/vozidla.sql
 done
 
 # The program connects over TCP to 127.0.0.1; the user exists for both host names that such a

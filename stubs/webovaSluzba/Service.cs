@@ -2,7 +2,7 @@
 // the client class Service and its record VozidloDB). The service itself is not part of the
 // code and cannot be had, so this class does the service's work in the program's own process:
 // it keeps the vehicles in the MariaDB/MySQL table vozidla, the same table and columns that
-// DiplomovaPrace.SpravaVozidelDB uses (schema: 001_DiplomovaPrace/sql/vozidla.sql), reached with
+// DiplomovaPrace.SpravaVozidelDB uses (schema: DiplomovaPrace/sql/vozidla.sql), reached with
 // the program's setting System.Properties.Settings.Default.dpConnectionString.
 // It has only the members SpravaVozidelDB2 calls. As a remote call would, every failure
 // (database not reachable, a duplicate name, ...) is thrown to the caller; nothing is swallowed.

@@ -1,4 +1,4 @@
--- Tabulka vozidel, se kterou pracuji SpravaVozidelDB (001_DiplomovaPrace/src/SpravaVozidelDB.cs)
+-- Tabulka vozidel, se kterou pracuji SpravaVozidelDB (DiplomovaPrace/SpravaVozidelDB.cs)
 -- i nahrada webove sluzby System.webovaSluzba.Service (stubs/webovaSluzba/Service.cs).
 -- Poradi sloupcu je zavazne: SpravaVozidelDB vklada "INSERT INTO vozidla VALUES (...)" bez
 -- vyctu sloupcu. Ctenari pretypovavaji x a y na double a aktivni na bool, proto DOUBLE a BOOL
