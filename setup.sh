@@ -4,7 +4,7 @@
 #  1. installs the Debian packages the program and its tests need, only those that are missing;
 #  2. starts MariaDB if it is not running (no systemd needed) and waits until it answers;
 #  3. creates the database dp, the table vozidla (DiplomovaPrace/sql/vozidla.sql) and the
-#     user dp (password dpheslo) that 003_formulare/App.config connects with over TCP; the same
+#     user dp (password dpheslo) that formulare/App.config connects with over TCP; the same
 #     for the tests' own database dp_testy, so that a test run leaves the program's data alone.
 # Running it again changes nothing that is already in place.
 set -euo pipefail

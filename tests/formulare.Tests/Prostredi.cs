@@ -40,7 +40,7 @@ namespace formulare.Tests
             foreach (string slozka in new[] { "WorkLayer", "Cursors" })
             {
                 Directory.CreateDirectory(Path.Combine(Koren, slozka));
-                foreach (string soubor in Directory.GetFiles(Path.Combine(Repozitar, "003_formulare", slozka)))
+                foreach (string soubor in Directory.GetFiles(Path.Combine(Repozitar, "formulare", slozka)))
                     File.Copy(soubor, Path.Combine(Koren, slozka, Path.GetFileName(soubor)));
             }
             Directory.CreateDirectory(Path.Combine(Koren, "Nastaveni"));
@@ -203,7 +203,7 @@ namespace formulare.Tests
         private static string NajdiRepozitar()
         {
             DirectoryInfo adresar = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-            while (!Directory.Exists(Path.Combine(adresar.FullName, "003_formulare")))
+            while (!Directory.Exists(Path.Combine(adresar.FullName, "formulare")))
                 adresar = adresar.Parent;
             return adresar.FullName;
         }
