@@ -74,7 +74,6 @@ namespace DiplomovaPrace
                 default:
                     break;
             }
-            vyberPlany = new DateTime();
             // The planned pickup starts one day back, so planning can place the first run on the
             // current day.
             vyberPlany = DateTime.Now.AddDays(-1);

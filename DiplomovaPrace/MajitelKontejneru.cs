@@ -32,7 +32,7 @@ namespace DiplomovaPrace
         { get { return nazevFirmy; } }
 
         // ctor
-        public MajitelKontejneru(string jm, string pr, string ul, int cp, string m, int psc, bool firma)
+        public MajitelKontejneru(string jm, string pr, string ul, int cp, string mesto, int psc, bool firma)
         {
             // For a firm, jm holds the firm name and pr is ignored. Unused name fields are set to
             // empty strings, never null.
@@ -50,7 +50,7 @@ namespace DiplomovaPrace
             }
             this.ulice = ul;
             this.cp = cp;
-            this.mesto = m;
+            this.mesto = mesto;
             this.psc = psc;
         }
     }

@@ -5,7 +5,6 @@ using System.Xml.Schema;
 using System.Xml;
 using PrepocetSouradnic;
 using GisSharpBlog.NetTopologySuite.Geometries;
-using SharpMap.Geometries;
 
 
 
@@ -232,26 +231,25 @@ namespace DiplomovaPrace
             string x = reader.ReadElementContentAsString();
             string y= reader.ReadElementContentAsString();
 
-            double X;
-            double Y;
-            double LATITUDE = 0.0;
-            double LONGTITUDE = 0.0;
+            double sirka;
+            double delka;
+            double xSJTSK = 0.0;
+            double ySJTSK = 0.0;
 
-            double far_left = PrepoctySouradnic.StringToDouble(x);
-            double far_right = PrepoctySouradnic.StringToDouble(y);
+            double sirkaStupne = PrepoctySouradnic.StringToDouble(x);
+            double delkaStupne = PrepoctySouradnic.StringToDouble(y);
 
-            X = PrepoctySouradnic.StupneNaRadiany(far_left);
-            Y = PrepoctySouradnic.StupneNaRadiany(far_right);
+            sirka = PrepoctySouradnic.StupneNaRadiany(sirkaStupne);
+            delka = PrepoctySouradnic.StupneNaRadiany(delkaStupne);
 
             // The file holds WGS84 degrees. They are converted to radians, then to S-JTSK, and
             // both results are negated. WriteXml applies the same negation before converting back.
-            PrepoctySouradnic.WGS84_SJTSK_transformation_BLH_XY(X, Y, 0.0, out LATITUDE, out LONGTITUDE);
-            LATITUDE = LATITUDE * -1;
-            LONGTITUDE = LONGTITUDE * -1;
+            PrepoctySouradnic.WGS84_SJTSK_transformation_BLH_XY(sirka, delka, 0.0, out xSJTSK, out ySJTSK);
+            xSJTSK = xSJTSK * -1;
+            ySJTSK = ySJTSK * -1;
 
-            // The point stores longitude as X and latitude as Y, following the converter's output
-            // order.
-            souradnice = new GisSharpBlog.NetTopologySuite.Geometries.Point(LONGTITUDE, LATITUDE);
+            // The point stores the negated S-JTSK Y as its X and the negated S-JTSK X as its Y.
+            souradnice = new GisSharpBlog.NetTopologySuite.Geometries.Point(ySJTSK, xSJTSK);
             
             reader.ReadEndElement();
             reader.ReadStartElement();//majitelKontejneru
@@ -259,7 +257,7 @@ namespace DiplomovaPrace
             //nastavení MajitelKontejneru z XML
             string jmeno = reader.ReadElementContentAsString();
             string prijmeni = reader.ReadElementContentAsString();
-            string nazev = reader.ReadElementContentAsString();
+            string nazevFirmy = reader.ReadElementContentAsString();
             string ulice = reader.ReadElementContentAsString();
             int cp = reader.ReadElementContentAsInt();
             string mesto = reader.ReadElementContentAsString();
@@ -268,11 +266,11 @@ namespace DiplomovaPrace
             MajitelKontejneru majitelNovy;
             // An empty company name means a private owner. Otherwise the owner is a company whose
             // name goes in the first field.
-            if (nazev == "")
+            if (nazevFirmy == "")
                 majitelNovy = new MajitelKontejneru(jmeno, prijmeni, ulice, cp, mesto, psc, false);
 
             else
-                majitelNovy = new MajitelKontejneru(nazev, "", ulice, cp, mesto, psc, true);
+                majitelNovy = new MajitelKontejneru(nazevFirmy, "", ulice, cp, mesto, psc, true);
 
             majitel = majitelNovy;
             this.nazev = majitel.Ulice + " " + majitel.CP.ToString();
@@ -311,32 +309,31 @@ namespace DiplomovaPrace
         public void WriteXml(System.Xml.XmlWriter writer)
         {
             //souřadnice - prevod
-            SharpMap.Geometries.Point poi = new SharpMap.Geometries.Point(souradnice.X, souradnice.Y);
             // The negation reverses the one in ReadXml, so the converter receives the S-JTSK
             // values with their original signs.
-            double LATITUDE = (poi.Y) * -1;
-            double LONGTITUDE = (poi.X) * -1;
+            double xSJTSK = souradnice.Y * -1;
+            double ySJTSK = souradnice.X * -1;
 
             double lat, lon, hei;
 
-            PrepoctySouradnic.SJTSK_WGS84_transformation_XY_BLH(LATITUDE, LONGTITUDE, out lat, out lon, out hei);
+            PrepoctySouradnic.SJTSK_WGS84_transformation_XY_BLH(xSJTSK, ySJTSK, out lat, out lon, out hei);
             //pošlu  do xml prevod 
 
-            LATITUDE = PrepoctySouradnic.RadianyNaStupne(lat);
-            LONGTITUDE = PrepoctySouradnic.RadianyNaStupne(lon);
+            double sirkaStupne = PrepoctySouradnic.RadianyNaStupne(lat);
+            double delkaStupne = PrepoctySouradnic.RadianyNaStupne(lon);
 
             // The coordinates are written as strings through PrevodNaString2 with 3 as its second
             // argument.
-            string latitude = PrepoctySouradnic.PrevodNaString2(LATITUDE, 3);
-            string longtitude = PrepoctySouradnic.PrevodNaString2(LONGTITUDE, 3);
+            string sirka = PrepoctySouradnic.PrevodNaString2(sirkaStupne, 3);
+            string delka = PrepoctySouradnic.PrevodNaString2(delkaStupne, 3);
 
             writer.WriteStartElement("SbernéMísto");
             writer.WriteStartElement("souradnice");
             writer.WriteStartElement("X");
-            writer.WriteValue(latitude);
+            writer.WriteValue(sirka);
             writer.WriteEndElement();
             writer.WriteStartElement("Y");
-            writer.WriteValue(longtitude);
+            writer.WriteValue(delka);
             writer.WriteEndElement();
             writer.WriteEndElement();     
 

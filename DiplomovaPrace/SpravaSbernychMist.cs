@@ -180,7 +180,7 @@ namespace DiplomovaPrace
             // Remove finds the item through its Equals.
             bool vysl = sbernaMista.Remove(stanice);
 
-            if (vysl == true)
+            if (vysl)
             {
                 // zapis do souboru                
                 UlozitNastaveni();
@@ -264,8 +264,8 @@ namespace DiplomovaPrace
             reader.ReadStartElement();
             for (int i = 0; i < pocetMist; i++)
             {
-                ISberneMisto sm = new SberneMisto();
-                ((SberneMisto)sm).ReadXml(reader);
+                SberneMisto sm = new SberneMisto();
+                sm.ReadXml(reader);
                 sbernaMista.Add(sm);
             }
         }

@@ -62,8 +62,8 @@ namespace DiplomovaPrace
             {
                 if (!kontejnerNew.Equals(kontejnerOld) && seznamTypuKontejneru.Exists(tk => tk.Equals(kontejnerNew)))
                     return false;
-                int kontejner = seznamTypuKontejneru.FindIndex(tk => tk.Equals(kontejnerOld));
-                seznamTypuKontejneru[kontejner] = kontejnerNew;
+                int index = seznamTypuKontejneru.FindIndex(tk => tk.Equals(kontejnerOld));
+                seznamTypuKontejneru[index] = kontejnerNew;
                 return true;
             }
             catch { return false; }

@@ -29,19 +29,19 @@ namespace DiplomovaPrace
         }
 
         
-        public bool PridejTypVozidla(TypVozidla vozidlo)
+        public bool PridejTypVozidla(TypVozidla typVozidla)
         {
-            if (typyVozidel.Exists(tv => tv.Equals(vozidlo)))
+            if (typyVozidel.Exists(tv => tv.Equals(typVozidla)))
                 return false;
 
-            typyVozidel.Add(vozidlo);
+            typyVozidel.Add(typVozidla);
 
             return true;
         }
 
-        public void OdeberTypVozidla(TypVozidla vozidlo)
+        public void OdeberTypVozidla(TypVozidla typVozidla)
         {
-            typyVozidel.Remove(vozidlo);
+            typyVozidel.Remove(typVozidla);
         }
 
         public void OdeberTypVozidla(int index)
@@ -87,8 +87,8 @@ namespace DiplomovaPrace
         /// </summary>
         public void UpravTypVozidla(TypVozidla tvOld, TypVozidla tvNew)
         {
-            int typVozidla = typyVozidel.FindIndex(tv => tv.Equals((tvOld)));
-            typyVozidel[typVozidla] = tvNew;
+            int index = typyVozidel.FindIndex(tv => tv.Equals(tvOld));
+            typyVozidel[index] = tvNew;
         }
 
         public TypVozidla DejTypVozidla(int index) 
@@ -110,18 +110,18 @@ namespace DiplomovaPrace
         /// </summary>
         public List<TypVozidla> DejTypyVozidel(TypKontejneru tk)
         {
-            List<TypVozidla> typVozidel = new List<TypVozidla>();
+            List<TypVozidla> nalezeneTypy = new List<TypVozidla>();
             for (int i = 0; i < typyVozidel.Count; i++)
             {
                 for (int j = 0; j < typyVozidel[i].TypKont.Count; j++)
                 {
                     if (typyVozidel[i].TypKont[j].Equals(tk))
                     {
-                        typVozidel.Add(typyVozidel[i]);
+                        nalezeneTypy.Add(typyVozidel[i]);
                     }
                 }
             }
-            return typVozidel;
+            return nalezeneTypy;
         }
         //fce vyvolaná z úpravy typu kontejneru
         public void ZmenTypKontejneru(TypKontejneru kontejnerOld, TypKontejneru kontejnerNew)

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using MySql.Data.MySqlClient;
 using System.Drawing;
 using System.Data;
-using MySql.Data.MySqlClient;
 using MySql.Data.Types;
 
 namespace DiplomovaPrace
@@ -273,7 +272,7 @@ namespace DiplomovaPrace
             itemCommand.Parameters["@nazev"].Value = nazevVozidla;
             itemCommand.Parameters.Add(new MySqlParameter("@aktivni", MySqlDbType.Bit));            
             // This Bit parameter is given 1 or 0, while insert and update pass the bool directly.
-            itemCommand.Parameters["@aktivni"].Value = (aktivni == true) ? 1 : 0;
+            itemCommand.Parameters["@aktivni"].Value = aktivni ? 1 : 0;
             
             try
             {
@@ -393,8 +392,7 @@ namespace DiplomovaPrace
                     conn.Open();
                     // COUNT(*) comes back as long. The narrowing to int is unchecked, so counts
                     // above int.MaxValue would wrap.
-                    long value = (long)itemCommand.ExecuteScalar();
-                    itemCount = (int)value;
+                    itemCount = (int)(long)itemCommand.ExecuteScalar();
                 }
                 catch (MySqlException mySqlEx)
                 {

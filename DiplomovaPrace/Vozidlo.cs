@@ -76,10 +76,10 @@ namespace DiplomovaPrace
             nazev = naz;
         }
         
-        public Vozidlo (string nazev, TypVozidla vozidlo)
+        public Vozidlo (string nazev, TypVozidla typVozu)
         {
             this.nazev = nazev;
-            this.typVozu = vozidlo;
+            this.typVozu = typVozu;
             barva = System.Drawing.Color.AntiqueWhite;
         }
 
@@ -94,8 +94,7 @@ namespace DiplomovaPrace
         {
             // A non-IVozidlo argument makes the cast throw, and a null name on this vehicle throws
             // too.
-            bool equ = this.Nazev.Equals(((IVozidlo)voz).Nazev);
-            return equ;
+            return this.Nazev.Equals(((IVozidlo)voz).Nazev);
         }
         public override int GetHashCode()
         {

@@ -25,8 +25,7 @@ namespace PrepocetSouradnic
             //zbylý text na double
             double sec = double.Parse(souradnice);
             //celé to převede na stupně
-            double result = znamenko * (Math.Abs(uhelStupne) + (min / 60) + (sec / 3600));
-            return result;
+            return znamenko * (Math.Abs(uhelStupne) + (min / 60) + (sec / 3600));
 
 
         }
@@ -90,8 +89,7 @@ namespace PrepocetSouradnic
         public static double StupneNaRadiany(double uhelStupne)
         {
             //převod podle vzorce
-            double uhelRadiany = uhelStupne * Math.PI / 180;
-            return uhelRadiany;
+            return uhelStupne * Math.PI / 180;
         }
         //<summary>
         //Převádí radiány na stupně
@@ -101,8 +99,7 @@ namespace PrepocetSouradnic
         public static double RadianyNaStupne(double uhelRadiany)
         {
             //převod podle vzorce
-            double uhelStupne = uhelRadiany * 180 / Math.PI;
-            return uhelStupne;
+            return uhelRadiany * 180 / Math.PI;
         }
         //<summary>
         //Převádí souřadnice z S-JTSK na WGS84 
