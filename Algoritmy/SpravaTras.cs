@@ -73,24 +73,23 @@ namespace Algoritmy
             {
                 // Routes beyond the fourteenth reuse colours cyclically, e.g. route 15 gets colour
                 // 1.
-                if (i > 13)
+                if (i >= barvy.Length)
                 {
-                    c = DejBarvu(i % 14);
+                    c = DejBarvu(i % barvy.Length);
                 }
                 else
                 {
                     c = DejBarvu(i);              
                 }
                 // Colours are reassigned by position; the original route colours are not kept.
-                Trasa t = new Trasa(st.DejTrasu(i),c);
-                seznamTras.Add(t);
+                seznamTras.Add(new Trasa(st.DejTrasu(i),c));
             }
         }
 
         public int PridejTrasuDvaVrcholy(int[] indexyVrcholu, int indexBarvy)
         {
-            if (indexBarvy > 13)
-                indexBarvy %= 14;          
+            if (indexBarvy >= barvy.Length)
+                indexBarvy %= barvy.Length;          
             Trasa nova = new Trasa(indexyVrcholu, DejBarvu(indexBarvy));
             seznamTras.Add(nova);
 
@@ -100,8 +99,8 @@ namespace Algoritmy
 
         public int PridejTrasuJedenVrchol(int indexVrcholu, double casJizdy, int indexBarvy)
         {
-            if (indexBarvy > 13)
-                indexBarvy %= 14;
+            if (indexBarvy >= barvy.Length)
+                indexBarvy %= barvy.Length;
            
             Trasa nova = new Trasa(DejBarvu(indexBarvy));
             nova.PridejVrchol(indexVrcholu);
@@ -113,8 +112,8 @@ namespace Algoritmy
 
         public int  SpojTrasy(int trasa1,int trasa2, int[] indexyVrcholu, int indexBarvy)
         {
-            if (indexBarvy > 13)
-                indexBarvy %= 14;
+            if (indexBarvy >= barvy.Length)
+                indexBarvy %= barvy.Length;
 
 
             Trasa spojeni = new Trasa(DejBarvu(indexBarvy));

@@ -62,7 +62,7 @@ namespace Algoritmy
         /// </summary>
         public List<ISpravaTras> SpocitejTrasy()
         {
-            List<ISpravaTras> stp = new List<ISpravaTras>();       
+            List<ISpravaTras> spravyTras = new List<ISpravaTras>();       
             for (int i = 0; i < prvky.Count; i++)
             {        
                 // All elements must be computed before PrevedIndexy, which rewrites every route in
@@ -74,10 +74,10 @@ namespace Algoritmy
 
             for (int i = 0; i < Prvky.Count; i++) 
             {
-                stp.Add(Prvky[i].SpravaTras);
+                spravyTras.Add(Prvky[i].SpravaTras);
             }
            
-            return stp;
+            return spravyTras;
         }
 
         public double SpocitejKM(int[] trasa, double[,] distancniMatice)
@@ -239,8 +239,7 @@ namespace Algoritmy
                         casyObsluhy[j] += item.Key.DobaObsluhy / 60d;
                     }
                 }
-                VypocetniPrvek p = new VypocetniPrvek(matice, sbernaMistaProSpravuTras[i], sbernaMista, typyVozidel.TypyVozidel[i], nazvySilnic, kapacityVrcholu, casyObsluhy);
-                prvky.Add(p);
+                prvky.Add(new VypocetniPrvek(matice, sbernaMistaProSpravuTras[i], sbernaMista, typyVozidel.TypyVozidel[i], nazvySilnic, kapacityVrcholu, casyObsluhy));
             } 
             
 

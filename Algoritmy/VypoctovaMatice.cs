@@ -138,10 +138,8 @@ namespace Algoritmy
 
 						 //uspora i-te a j-te trasy s jejimi indexy a informaci o tom, zda jsou na
 						 //stejne silnici, se ulozi do prvku maticeUspor
-					     prvekMaticeUspor prvek = new prvekMaticeUspor(uspory, new int[] {i, j}, naStejneSilnici);
-						
 						 //pridani prvku do matice uspor
-						 maticeUspor.Add(prvek);						
+						 maticeUspor.Add(new prvekMaticeUspor(uspory, new int[] {i, j}, naStejneSilnici));						
 					}
 				}
 			}
@@ -165,7 +163,7 @@ namespace Algoritmy
 		private bool podminkaBeta(int i, int j, double kapacita)
 		{
 			//pokud se vejdu do kapacity vozu vse je OK
-			if ((kapacityVrcholu[i] + kapacityVrcholu[j] <= kapacita)) return true;
+			if (kapacityVrcholu[i] + kapacityVrcholu[j] <= kapacita) return true;
 			else return false;
 		}
 
@@ -173,7 +171,7 @@ namespace Algoritmy
 		private bool podminkaStejneTrasy(int i, int j)
 		{
 			//pokud jsou oba vrcholy obsazene, nesmi byt ve stejne trase
-			if (((cisloTrasy[i]!=-1)&&(cisloTrasy[j]!=-1))) 
+			if ((cisloTrasy[i]!=-1)&&(cisloTrasy[j]!=-1)) 
 			{
 				if (cisloTrasy[i]!=cisloTrasy[j]) return true;
 				else return false;
@@ -216,24 +214,24 @@ namespace Algoritmy
 			int[] max = NajdiMax();
 
 
-			// The route tag passed to SpravaTras cycles 1..13 and then 0, so tags repeat across
+			// The colour index passed to SpravaTras cycles 1..13 and then 0, so colours repeat across
 			// routes.
-			int cisloTrasyPom =0;
+			int indexBarvy =0;
 			// NajdiMax returns {-1,-1} once the savings list is empty, which ends the loop; each
 			// pair is taken exactly once.
 			while (max[0]!=-1 && max[1]!=-1)
 			{
-				cisloTrasyPom = cisloTrasyPom +1;
-				if (cisloTrasyPom>13) cisloTrasyPom = 0;
+				indexBarvy = indexBarvy +1;
+				if (indexBarvy>13) indexBarvy = 0;
 
 
 				//pomocne promenne
-				double nejdelsiDobaJizdy=0;
+				double novaDobaJizdy=0;
 				double kapI = kapacityVrcholu[max[0]];
 				double kapJ = kapacityVrcholu[max[1]];
-				// kapPom is the combined load of the two ends only; the updates below assign it to
+				// kapacitaTrasy is the combined load of the two ends only; the updates below assign it to
 				// every stop of the route.
-				double kapPom = kapI + kapJ;
+				double kapacitaTrasy = kapI + kapJ;
 
 				//otestovani mnozstvi podminek
 				if (podminkaAlfa(max[0], max[1]) && podminkaBeta(max[0], max[1], kapacita) && 
@@ -245,28 +243,28 @@ namespace Algoritmy
 					{
 						// Trip depot -> i -> j -> depot plus both service times, e.g. 2 km, 0.4
 						// km, 1.5 km with 0.2 h service each gives 0.0667+0.016+0.05+0.4 = 0.53 h.
-						nejdelsiDobaJizdy  = Prepocti_KM_CAS(matice[max[0], 0]) + 
+						novaDobaJizdy  = Prepocti_KM_CAS(matice[max[0], 0]) + 
 							                 Prepocti_KM_CAS(matice[max[0], max[1]]) + 
 							                 casObsluhy[max[0]] + casObsluhy[max[1]] + 
 							                 Prepocti_KM_CAS(matice[0, max[1]]); 
 
 						//test meze maximalni doby jizdy, pokud je splnena pokracuj dale
-						if (maximalniDoba > nejdelsiDobaJizdy)
+						if (maximalniDoba > novaDobaJizdy)
 						{
 							//pridej do seznamu trasu
 							//nastav nove cislo trasy, pak i-ty a j-ty prvek cisloTrasy nastav na toto cislo
 							//nastav priznak obsluhovan_samostatne[i]  = False
 							//nastav priznak obsluhovan_samostatne[j]  = False
 
-							cisloTrasy[max[0]] = cisloTrasy[max[1]] = spravaTras.PridejTrasuDvaVrcholy(max,cisloTrasyPom);
+							cisloTrasy[max[0]] = cisloTrasy[max[1]] = spravaTras.PridejTrasuDvaVrcholy(max,indexBarvy);
 							// Travel time is stored on the route itself; later extensions and
 							// joins build on this value.
-							spravaTras.VratTrasu(cisloTrasy[max[0]]).DobaJizdy = nejdelsiDobaJizdy;
+							spravaTras.VratTrasu(cisloTrasy[max[0]]).DobaJizdy = novaDobaJizdy;
 							obsluhovanSamostatne[max[0]] = obsluhovanSamostatne[max[1]] = false;
 
 							// Both ends now carry the route's total load, so capacity checks on
 							// later pairs see the whole route.
-							kapacityVrcholu[max[0]] = kapacityVrcholu[max[1]] = kapI + kapJ;
+							kapacityVrcholu[max[0]] = kapacityVrcholu[max[1]] = kapacitaTrasy;
 						}
 					}
 
@@ -284,7 +282,7 @@ namespace Algoritmy
 							//doba_jizdy stare trasy (ke ktere prichazi) plus:
 							//vzdalenosti matice[0][i], matice[j][i], cas obsluhy i
 							//minus vzdalenost matice[0][j]
-							nejdelsiDobaJizdy = spravaTras.VratTrasu(cisloStareTrasy).DobaJizdy + 
+							novaDobaJizdy = spravaTras.VratTrasu(cisloStareTrasy).DobaJizdy + 
 								                Prepocti_KM_CAS(matice[0, max[0]]) + 
 								                Prepocti_KM_CAS(matice[max[1], max[0]]) - 
 								                Prepocti_KM_CAS(matice[0, max[1]]) + 
@@ -300,9 +298,9 @@ namespace Algoritmy
 							//nastav doba_jizdy stare trasy                                             
 							//aktualizuj zabrane kapacity vsech zakazniku ve starych trasach, tj:	    
 
-							if (nejdelsiDobaJizdy<maximalniDoba)
+							if (novaDobaJizdy<maximalniDoba)
 							{
-								spravaTras.VratTrasu(cisloStareTrasy).DobaJizdy = nejdelsiDobaJizdy;
+								spravaTras.VratTrasu(cisloStareTrasy).DobaJizdy = novaDobaJizdy;
 								spravaTras.PridejVrchol(max[0],cisloStareTrasy, max[1]);
 								
 								
@@ -316,7 +314,7 @@ namespace Algoritmy
 								// appears in a later pair reports the route total.
 								for (int k = 0; k<spravaTras.DejTrasu(cisloStareTrasy).Length;k++)
 								{
-									kapacityVrcholu[spravaTras.DejTrasu(cisloStareTrasy)[k]] = kapPom;
+									kapacityVrcholu[spravaTras.DejTrasu(cisloStareTrasy)[k]] = kapacitaTrasy;
 								}
 							}
 						}
@@ -327,15 +325,15 @@ namespace Algoritmy
 							{
 								// Mirror case: i is in a route and j is attached after i.
 								int cisloStareTrasy = cisloTrasy[max[0]];
-								nejdelsiDobaJizdy = spravaTras.VratTrasu(cisloStareTrasy).DobaJizdy + 
+								novaDobaJizdy = spravaTras.VratTrasu(cisloStareTrasy).DobaJizdy + 
 									                Prepocti_KM_CAS(matice[0, max[1]]) + 
 									                Prepocti_KM_CAS(matice[max[1], max[0]]) - 
 									                Prepocti_KM_CAS(matice[0, max[0]]) + 
 									                casObsluhy[max[1]];
 
-								if (nejdelsiDobaJizdy<maximalniDoba)
+								if (novaDobaJizdy<maximalniDoba)
 								{
-									spravaTras.VratTrasu(cisloStareTrasy).DobaJizdy = nejdelsiDobaJizdy;
+									spravaTras.VratTrasu(cisloStareTrasy).DobaJizdy = novaDobaJizdy;
 									spravaTras.PridejVrchol(max[1],cisloStareTrasy, max[0]);
 
 									obsluhovanSamostatne[max[1]] = false;
@@ -344,7 +342,7 @@ namespace Algoritmy
 								
 									for (int k = 0; k<spravaTras.DejTrasu(cisloStareTrasy).Length;k++)
 									{
-										kapacityVrcholu[spravaTras.DejTrasu(cisloStareTrasy)[k]] = kapPom;
+										kapacityVrcholu[spravaTras.DejTrasu(cisloStareTrasy)[k]] = kapacitaTrasy;
 									}
 								}
 							}
@@ -354,14 +352,14 @@ namespace Algoritmy
 								//jestlize je i v jedne trase a j je v jine trase,
 								//spojuji obe trasy
 
-								nejdelsiDobaJizdy = spravaTras.VratTrasu(cisloTrasy[max[0]]).DobaJizdy + 
+								novaDobaJizdy = spravaTras.VratTrasu(cisloTrasy[max[0]]).DobaJizdy + 
 									                spravaTras.VratTrasu(cisloTrasy[max[1]]).DobaJizdy + 
 									                Prepocti_KM_CAS(matice[max[0], max[1]]) - 
 									                Prepocti_KM_CAS(matice[0, max[0]]) - 
 									                Prepocti_KM_CAS(matice[0, max[1]]);
 
 								//jestlize je doba jizdy spojenych tras mensi nez maximalni doba
-								if (maximalniDoba>nejdelsiDobaJizdy)
+								if (maximalniDoba>novaDobaJizdy)
 								{
 									// Joining two routes drops both depot legs at i and j and adds
 									// the i -> j leg.
@@ -374,10 +372,10 @@ namespace Algoritmy
 									cisloStareTrasyPomJedna = cisloTrasy[max[0]];
 									cisloStareTrasyPomDva   = cisloTrasy[max[1]];
 							
-									cisloNoveTrasy = spravaTras.SpojTrasy(cisloStareTrasyPomJedna, cisloStareTrasyPomDva, max, cisloTrasyPom);
+									cisloNoveTrasy = spravaTras.SpojTrasy(cisloStareTrasyPomJedna, cisloStareTrasyPomDva, max, indexBarvy);
 								
 									//aktualizace doby jizdy po spojeni
-									spravaTras.VratTrasu(cisloNoveTrasy).DobaJizdy = nejdelsiDobaJizdy;
+									spravaTras.VratTrasu(cisloNoveTrasy).DobaJizdy = novaDobaJizdy;
 				
 									//nastalo spojeni, v takovem pripade jiz k vrcholum i a j nelze pripojovat zadny
 									//dalsi vrchol
@@ -411,7 +409,7 @@ namespace Algoritmy
 									//prvky seznamu, ktere obsahuji cislo_nove_trasy nastav na novou kapacitu
 									for (int k=0;k<spravaTras.DejTrasu(cisloNoveTrasy).Length;k++)
 									{
-										kapacityVrcholu[spravaTras.DejTrasu(cisloNoveTrasy)[k]] = kapPom;
+										kapacityVrcholu[spravaTras.DejTrasu(cisloNoveTrasy)[k]] = kapacitaTrasy;
 									}
 
 								}
@@ -455,17 +453,17 @@ namespace Algoritmy
 		/// <returns>Vrati indexy vrcholu s nejvetsi usporou</returns>
 		private int[] NajdiMax()
 		{
-			int[] pom = new int[] {-1, -1};
+			int[] indexy = new int[] {-1, -1};
 			// Taking and removing the head of the sorted list gives the next pair; the list
 			// shrinks by one per call.
 			if (maticeUspor.Count>0)
 			{
 				//vezmi prvni prvek setridene matice uspor a odeber ho
-				pom = ((prvekMaticeUspor)maticeUspor[0]).Indexy;
+				indexy = ((prvekMaticeUspor)maticeUspor[0]).Indexy;
 				maticeUspor.RemoveAt(0);
 			}
 
-			return pom;
+			return indexy;
 		}
 
 		#endregion

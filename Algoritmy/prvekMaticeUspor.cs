@@ -27,19 +27,19 @@ namespace Algoritmy
 			}
 		}
 
-		public prvekMaticeUspor(double u, int[] i, bool stejnaSilnice)
+		public prvekMaticeUspor(double uspory, int[] indexy, bool stejnaSilnice)
 		{
-			uspory = u;
+			this.uspory = uspory;
 
-			// Only a pair is stored; any other length leaves indexy null, and NajdiMax would then
+			// Only a pair is stored; any other length leaves this.indexy null, and NajdiMax would then
 			// return null.
-			if (i.Length == 2)
+			if (indexy.Length == 2)
 			{
 				// A copy is taken so later changes to the caller's array do not alter the stored
 				// pair.
-				indexy = new int[2];
-				indexy[0] = i[0];
-				indexy[1] = i[1];
+				this.indexy = new int[2];
+				this.indexy[0] = indexy[0];
+				this.indexy[1] = indexy[1];
 			}
 
 			naStejneSilnici = stejnaSilnice;

@@ -18,7 +18,7 @@ namespace VypocetniGraf {
         /// True only when no vertex has been inserted; edges do not count.
         /// </summary>
         public bool JePrazdny() {
-            return poleVrcholu.Count == 0 ? true : false;
+            return poleVrcholu.Count == 0;
         }
         public int Mohutnost() {
             return poleVrcholu.Count;

@@ -30,23 +30,23 @@ namespace VypocetniGraf {
                     DerHrana derHrana = (DerHrana)kp.Value;
                     int indexSousVrchol = kp.Key;
                     
-                    DerVrchol sousVrchol = (DerVrchol)poleVrcholu[kp.Key];
+                    DerVrchol sousVrchol = (DerVrchol)poleVrcholu[indexSousVrchol];
 
                     //pokud nas aktualni vrchol + ohodnoceni hrany na ktere stojim je mensi nez ohodnoceni vrcholu,
                     //na ktery bych dal prejit (automaticky hleda i vrchol na druhem konci hrany)
                     if(aktualniVrchol.Ohodnoceni + derHrana.Ohodnoceni < sousVrchol.Ohodnoceni) {
                         //setřídění vrcholů k prošlapání v arraylistu, ale za podmínky 
                         //že jsme ho už nenavštívili; pokud není nekonečný (tedy už je v seznamu), jen se přehodnotí
-                        if (poleProslych[indexSousVrchol] == false) {
+                        if (!poleProslych[indexSousVrchol]) {
                             // A finite, unvisited distance means the neighbour is already queued,
                             // so its entry is updated in place and the list resorted rather than
                             // added twice.
                             if (sousVrchol.Ohodnoceni != double.PositiveInfinity) {
                                 // The lookup compares by index only; the 0 distance in the probe
                                 // is ignored.
-                                IndexVrcholuAohodnoceni ivo = (IndexVrcholuAohodnoceni)dosazitelneVrcholy[dosazitelneVrcholy.IndexOf(new
+                                IndexVrcholuAohodnoceni polozkaFronty = (IndexVrcholuAohodnoceni)dosazitelneVrcholy[dosazitelneVrcholy.IndexOf(new
                                     IndexVrcholuAohodnoceni(0,indexSousVrchol),IndexVrcholuAohodnoceni.PodleIndexu)];
-                                ivo.Ohodnoceni = aktualniVrchol.Ohodnoceni + derHrana.Ohodnoceni;
+                                polozkaFronty.Ohodnoceni = aktualniVrchol.Ohodnoceni + derHrana.Ohodnoceni;
                                 dosazitelneVrcholy.Sorted = false;
                                 dosazitelneVrcholy.Sort();
                             }
@@ -87,7 +87,7 @@ namespace VypocetniGraf {
         //bude hledat cestu od počátečního vrcholu
         public void HledejCestu(int indexPocatecni, int indexKoncovy, List<DerVrchol> cestaVrcholy, List<DerHrana> cestaHrany, List<int> indexyVrcholu, ref double soucetOhodnoceni) {
             //nastavení všech vrcholů na nekonečno
-            if(pocitano == true) {
+            if(pocitano) {
                 // Distances from an earlier search would otherwise block relaxation, so all
                 // vertices are reset before a repeat search.
                 for (int i = 0; i < Mohutnost(); i++) {
@@ -114,8 +114,6 @@ namespace VypocetniGraf {
 
             //naplní se cesta od konce počátku a nastavuje se součet vah vyjitých vrcholů
             DerVrchol aktualni = konec;
-            //pokud pomocna = true potom se našel vrchol vedoucí k nejkratší cestě
-            bool pomocna = false;
             soucetOhodnoceni = 0;
 
             
@@ -124,7 +122,6 @@ namespace VypocetniGraf {
             cestaVrcholy.Add(aktualni);
             indexyVrcholu.Add(indexKoncovy);
             do {
-                pomocna = false;
                 foreach (KeyValuePair <int,Hrana> kp in aktualni.IncVrcholy) {
                     DerVrchol sousedni = (DerVrchol)poleVrcholu[kp.Key];
                     DerHrana hrana = (DerHrana)kp.Value;
@@ -132,13 +129,12 @@ namespace VypocetniGraf {
 
                     // A neighbour lies on the shortest path when its distance plus the edge weight
                     // equals the current distance, e.g. 9 - 4 = 5.
-                    double mezihodnota = aktualni.Ohodnoceni - ((DerHrana)hrana).Ohodnoceni;
+                    double mezihodnota = aktualni.Ohodnoceni - hrana.Ohodnoceni;
                     // jelikož neni hledan jen nejlepsi výsledek může více vyjít více hledaných hodnot,
                     //kvůli tomu je hodnota lehce "zvětšena" 
                     // A vertex already on the path is skipped, so an edge of weight zero does not
                     // lead back to it.
                     if(Math.Abs(mezihodnota - sousedni.Ohodnoceni) < 0.01 && !cestaVrcholy.Contains(sousedni)) {
-                        pomocna = true;
                         cestaVrcholy.Add(sousedni);
                         cestaHrany.Add(hrana);
                         // The total is the sum of traversed edge weights, which matches the
@@ -165,15 +161,15 @@ namespace VypocetniGraf {
         public void Prohlidka(Vypis vypis) {
             int i = 0;
             foreach (DerVrchol dv in poleVrcholu) {
-                vypis((
+                vypis(
                     "Vrchol ["+(i+1)+"]: "+dv.Ohodnoceni+"\n"
-                ));
+                );
                 vypis("\tIncidujici prvky: \n");
                 foreach (KeyValuePair<int,Hrana> v in dv.IncVrcholy) {
                     // Printed neighbour indices are zero-based while the heading uses i+1.
-                    vypis((
+                    vypis(
                             "\t\t Vrchol ["+v.Key+"]: "+ poleVrcholu[v.Key]+"\n"
-                        ));
+                        );
                 }
                 vypis("\n");
                 i += 1;

@@ -50,10 +50,10 @@ namespace VypocetniGraf {
             public int Compare(object obj1, object obj2) {
                 //o ŘÁDEK NÍŽE PŘEVÁDÍME "ZÁMĚRNĚ" ARGUMENTY NA TYP KTERÉHO CHCEME AKTUÁLNĚ PORADOVAT
                 //DÍKY TOMU NĚKOLIKA TŘÍDÁM ZMĚNÍME ALGORITMUS POROVNÁVÁNÍ JEN ZMĚNOU PARAMETRU IComparator comparer
-                IndexVrcholuAohodnoceni kostka1 = (IndexVrcholuAohodnoceni)obj1;
-                IndexVrcholuAohodnoceni kostka2 = (IndexVrcholuAohodnoceni)obj2;
+                IndexVrcholuAohodnoceni prvni = (IndexVrcholuAohodnoceni)obj1;
+                IndexVrcholuAohodnoceni druhy = (IndexVrcholuAohodnoceni)obj2;
                 // Equal distances compare as 0, so their relative order is not defined.
-                return (kostka1.ohodnoceni).CompareTo(kostka2.ohodnoceni);
+                return prvni.ohodnoceni.CompareTo(druhy.ohodnoceni);
             }
         }
 

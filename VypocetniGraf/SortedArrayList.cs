@@ -76,14 +76,14 @@ namespace VypocetniGraf {
         }
         //sekvenční prohledávání od začátku ke konci
         private int SekvencniProhledavani(object value, System.Collections.IComparer comparer, int startIndex, int count) {
-            int i;
-            int j = startIndex;
+            int vysledek;
+            int index = startIndex;
             // count items from startIndex are searched; -1 means not found.
-            while (j < startIndex + count) {
-                i = comparer.Compare(base[j], value);
+            while (index < startIndex + count) {
+                vysledek = comparer.Compare(base[index], value);
 
-                if (i == 0) return j;
-                j++;
+                if (vysledek == 0) return index;
+                index++;
             }
 
             return -1;
@@ -114,8 +114,8 @@ namespace VypocetniGraf {
         //binárně najde pozici, na kterou se má hodnota vložit
         private int NajdiPozici(object value) {
             int pocetPrvku = base.Count;
-            int xa = 0, xb = pocetPrvku - 1, nalezen = 0;
-            int n = 0;
+            int dolni = 0, horni = pocetPrvku - 1, stred = 0;
+            int pozice = 0;
             bool hotovo = false;
 
             if (pocetPrvku == 0) return 0;
@@ -126,35 +126,35 @@ namespace VypocetniGraf {
             }
             if (this.comparer.Compare(base[0], value) > 0) return 0;
             // A value above the last item goes at the end, e.g. count 3 gives index 3.
-            if (this.comparer.Compare(base[xb], value) < 0) return pocetPrvku;
+            if (this.comparer.Compare(base[horni], value) < 0) return pocetPrvku;
 
             
 
             do {
-                nalezen = (xa + xb) / 2;
-                if(this.comparer.Compare(base[nalezen],value)==0) {
+                stred = (dolni + horni) / 2;
+                if(this.comparer.Compare(base[stred],value)==0) {
                     hotovo = true;
-                    n = nalezen;
+                    pozice = stred;
                 }
-                else if(this.comparer.Compare(base[nalezen],value) < 0) {
-                    xa = nalezen;
+                else if(this.comparer.Compare(base[stred],value) < 0) {
+                    dolni = stred;
                     // Returns the first slot whose item is not less than the value.
-                    if(this.comparer.Compare(base[nalezen+1],value) >= 0) {
+                    if(this.comparer.Compare(base[stred+1],value) >= 0) {
                         hotovo = true;
-                        n = nalezen + 1;
+                        pozice = stred + 1;
                     }
                 }
 
-                else if(this.comparer.Compare(base[nalezen],value) >0) {
-                    xb = nalezen;
-                    if(this.comparer.Compare(base[nalezen - 1],value) < 0) {
+                else if(this.comparer.Compare(base[stred],value) >0) {
+                    horni = stred;
+                    if(this.comparer.Compare(base[stred - 1],value) < 0) {
                         hotovo = true;
-                        n = nalezen;
+                        pozice = stred;
                     }
                 }
-            } while (xa <= xb && !hotovo && xa<pocetPrvku-1);
+            } while (dolni <= horni && !hotovo && dolni<pocetPrvku-1);
             
-            return n;
+            return pozice;
         }
 
         public override void Remove(object obj) {
