@@ -16,10 +16,7 @@ using GisSharpBlog.NetTopologySuite.Geometries;
 using GisSharpBlog.NetTopologySuite.Operation.Distance;
 using GisSharpBlog.NetTopologySuite.Features;
 using GisSharpBlog.NetTopologySuite.IO;
-using GisSharpBlog.NetTopologySuite.Operation.Linemerge;
 using GisSharpBlog.NetTopologySuite.GeometriesGraph;
-
-using VypocetniGraf;
 
 using Point = GisSharpBlog.NetTopologySuite.Geometries.Point;
 
@@ -154,8 +151,7 @@ namespace Zobrazeni
 
         public void Priblizeni(System.Drawing.PointF bod,int kolikrat)
         {
-            SharpMap.Geometries.Point tmp = _map.ImageToWorld(bod);
-            _map.Center = tmp;
+            _map.Center = _map.ImageToWorld(bod);
             // A smaller Zoom means a narrower world width. For example, kolikrat = 2 turns a
             // 1000-unit view into 500 units. A value of 0 would divide by zero.
             _map.Zoom /= kolikrat;
@@ -168,8 +164,7 @@ namespace Zobrazeni
 
         public void Oddaleni(System.Drawing.PointF bod, int kolikrat)
         {
-            SharpMap.Geometries.Point tmp = _map.ImageToWorld(bod);
-            _map.Center = tmp;
+            _map.Center = _map.ImageToWorld(bod);
             // Multiplying the world width zooms out. For example, kolikrat = 2 turns a 500-unit
             // view into 1000 units.
             _map.Zoom *= kolikrat;
@@ -192,9 +187,7 @@ namespace Zobrazeni
 
         private IGeometryCollection ReadShapeFileNTS(FileInfo info)
         {
-            GisSharpBlog.NetTopologySuite.IO.ShapefileReader reader = new GisSharpBlog.NetTopologySuite.IO.ShapefileReader(info.FullName);
-
-            return reader.ReadAll();
+            return new GisSharpBlog.NetTopologySuite.IO.ShapefileReader(info.FullName).ReadAll();
         }
 
         private void WriteShapeFileNTS(IGeometryCollection geometries, string shapepath)
@@ -209,9 +202,7 @@ namespace Zobrazeni
             //write the shapefile
             GisSharpBlog.NetTopologySuite.IO.ShapefileWriter writer = new GisSharpBlog.NetTopologySuite.IO.ShapefileWriter();
             
-            string nazev = Path.GetFileNameWithoutExtension(shapepath);
-
-            writer.Write(nazev, geometries);
+            writer.Write(Path.GetFileNameWithoutExtension(shapepath), geometries);
         }
 
 
@@ -223,7 +214,7 @@ namespace Zobrazeni
         /// </summary>
         private void CisteniPracovnihoSouboru()
         {
-            bool test=false;
+            bool odstranenBod=false;
             
             for(int i=0; i<geomCol.Geometries.Length;i++)
             {
@@ -248,7 +239,7 @@ namespace Zobrazeni
                         // again with the vertex that moved up. Runs of three or more equal
                         // vertices collapse to one this way.
                         j--;
-                        test = true;
+                        odstranenBod = true;
                     }
 
                     j++;
@@ -259,7 +250,7 @@ namespace Zobrazeni
             }
 
             // zapsani do nove vrstvy
-            if (test)
+            if (odstranenBod)
             {
                 // The writer puts its output in the current directory under the bare file name.
                 // The old .shp and .shx are deleted first so the moves below do not fail on an
@@ -391,9 +382,9 @@ namespace Zobrazeni
         }
 
         /// <param name="vrstva"></param>
-        /// <param name="zoomToExtend"></param>
+        /// <param name="zoomToExtents"></param>
         /// <param name="prepsat">pokud stejna vrstva existuje</param>
-        private bool PridejVrstvu(Vrstva vrstva, bool zoomToExtend, bool prepsat, Priority priorita)
+        private bool PridejVrstvu(Vrstva vrstva, bool zoomToExtents, bool prepsat, Priority priorita)
         {           
             //argumenty pro SharpMap
             VectorLayer vectorLayer = new VectorLayer(vrstva.Nazev);
@@ -446,7 +437,7 @@ namespace Zobrazeni
             spravaPriorit.Pridej(priorita);
             
             // pokud se ma pro vykresleni pouzit cela plocha
-            if (zoomToExtend)
+            if (zoomToExtents)
                 _map.ZoomToExtents();
 
             return true;
@@ -473,21 +464,14 @@ namespace Zobrazeni
         {
             if (adapterGraf.JePrazny())
             {
-                DateTime tmp = DateTime.Now;
                 // The routing graph is built lazily on first use from the noded street lines. It
                 // is rebuilt after Vymaz.
                 adapterGraf.Add((ILineString[])geomCol.Geometries);
-
-                TimeSpan test = tmp - DateTime.Now;
             }
-
-            LineString novaLinie=null;
 
             // There is one route segment per consecutive pair of points. For example, 4 points
             // give 3 paths. At least 2 points are required.
             ILineString[] pole= new ILineString[body.Length - 1];
-
-            LineSequencer linesequensor = new LineSequencer();
 
             for (int i = 0; i < body.Length-1; i++)
             {
@@ -496,23 +480,19 @@ namespace Zobrazeni
 
                 // EdgeAtLocation returns -1 when a point is not on any graph edge. That is why
                 // points are snapped with NejblizsiBod before they are routed.
-                int edge1 = adapterGraf.EdgeAtLocation(c1);
-                int edge2 = adapterGraf.EdgeAtLocation(c2);
+                int vrchol1 = adapterGraf.EdgeAtLocation(c1);
+                int vrchol2 = adapterGraf.EdgeAtLocation(c2);
 
-                if (edge1 == -1 || edge2 == -1)
+                if (vrchol1 == -1 || vrchol2 == -1)
                     throw new ApplicationException("Nebylo mozne vypocitat matici distancnich vzdalenosti");
 
-                novaLinie = (LineString)adapterGraf.HledejCestu(edge1, edge2);
-
-                pole[i] = novaLinie;
+                pole[i] = adapterGraf.HledejCestu(vrchol1, vrchol2);
 
             }
 
-            IGeometry[] polePomocny = pole;
-
             // The route is written under nazevVrstvy in the current directory, and the layer is
             // then registered as nazevVrstvy + ".shp".
-            WriteShapeFileNTS(new GeometryCollection(polePomocny), nazevVrstvy);
+            WriteShapeFileNTS(new GeometryCollection(pole), nazevVrstvy);
 
             //pridame do zobrazovaciho filtru a ulozime nastaveni
             Vrstva nova = tempLayers.PridejVrstvu(new FileInfo(nazevVrstvy + ".shp"),true);
@@ -538,11 +518,7 @@ namespace Zobrazeni
         {
             if (adapterGraf.JePrazny())
             {
-                DateTime tmp = DateTime.Now;
-                
                 adapterGraf.Add((ILineString[])geomCol.Geometries);
-
-                TimeSpan test = DateTime.Now - tmp;
             }
 
             // This is an n x n matrix over the collection points. The diagonal stays 0.
@@ -559,16 +535,16 @@ namespace Zobrazeni
 
                     try
                     {
-                        ICoordinate c1 = ((SberneMisto)spravaSbernychMist.SeznamSbernychMist[i]).Souradnice.Coordinate;
-                        ICoordinate c2 = ((SberneMisto)spravaSbernychMist.SeznamSbernychMist[j]).Souradnice.Coordinate;
+                        ICoordinate c1 = spravaSbernychMist.SeznamSbernychMist[i].Souradnice.Coordinate;
+                        ICoordinate c2 = spravaSbernychMist.SeznamSbernychMist[j].Souradnice.Coordinate;
 
-                        int edge1 = adapterGraf.EdgeAtLocation(c1);
-                        int edge2 = adapterGraf.EdgeAtLocation(c2);
+                        int vrchol1 = adapterGraf.EdgeAtLocation(c1);
+                        int vrchol2 = adapterGraf.EdgeAtLocation(c2);
 
-                        if (edge1 == -1 || edge2 == -1)
+                        if (vrchol1 == -1 || vrchol2 == -1)
                             throw new ApplicationException("Nebylo mozne vypocitat matici distancnich vzdalenosti");
 
-                        ILineString novaLinie = adapterGraf.HledejCestu(edge1, edge2);
+                        ILineString novaLinie = adapterGraf.HledejCestu(vrchol1, vrchol2);
 
                         // The path length is in map units, the same units as the shapefile
                         // coordinates.
@@ -595,15 +571,15 @@ namespace Zobrazeni
         public void ZobrazPopisky()
         {
             // vlastne zaktivujeme popisky z mapy
-            foreach (Vrstva a in tempLayers.SeznamVrstev)
-                foreach (ILayer b in _map.Layers)
+            foreach (Vrstva vrstva in tempLayers.SeznamVrstev)
+                foreach (ILayer vrstvaMapy in _map.Layers)
                     try
                     {
                         // Only label layers named after temporary layers, with the "popisek"
                         // suffix, are switched on. The street labels stay as they are.
-                        if (b.LayerName.Equals(a.Nazev + "popisek"))
+                        if (vrstvaMapy.LayerName.Equals(vrstva.Nazev + "popisek"))
                         {
-                            b.Enabled = true;
+                            vrstvaMapy.Enabled = true;
                         }
                     }
                     catch { }
@@ -615,13 +591,13 @@ namespace Zobrazeni
         public void ZrusPopisky()
         {
             // vlastne zrusime popisky z mapy
-            foreach (Vrstva a in tempLayers.SeznamVrstev)
-                foreach (ILayer b in _map.Layers)
+            foreach (Vrstva vrstva in tempLayers.SeznamVrstev)
+                foreach (ILayer vrstvaMapy in _map.Layers)
                     try
                     {
-                        if (b.LayerName.Equals(a.Nazev + "popisek"))
+                        if (vrstvaMapy.LayerName.Equals(vrstva.Nazev + "popisek"))
                         {
-                            b.Enabled = false;
+                            vrstvaMapy.Enabled = false;
                         }
                     }
                     catch
@@ -638,15 +614,10 @@ namespace Zobrazeni
         /// <returns></returns>
         private Feature[] VytvorVrstvuSpopiskem(IGeometry geom, string popis)
         {
-            AttributesTable tableVzdalenost = new AttributesTable();
-            tableVzdalenost.AddAttribute("Popisek", popis);
+            AttributesTable atributy = new AttributesTable();
+            atributy.AddAttribute("Popisek", popis);
 
-            Feature featureBod = new Feature(geom, tableVzdalenost);
-
-            Feature[] pole = new Feature[1];
-            pole[0] = featureBod;
-
-            return pole;
+            return new Feature[] { new Feature(geom, atributy) };
         }
 
 
@@ -660,40 +631,38 @@ namespace Zobrazeni
         {
             // Every point lives in its own temporary layer, so a layer name that is already used
             // means the point already exists.
-            int edge = tempLayers.SeznamVrstev.IndexOf(new Vrstva(nazevVrstvy));
+            int indexVrstvy = tempLayers.SeznamVrstev.IndexOf(new Vrstva(nazevVrstvy));
 
             int indexPrvku;
-            bool novyBod=false;
+            bool novyBod;
             
             // okrajová podmínka
             Point nejblizsiBod = NejblizsiBod(souradnice, geomCol, out indexPrvku ,out novyBod);
 
             // The street network is changed only when the snapped position is not already a vertex,
             // the point takes part in routing and its layer name is free. The graph can then reach it.
-            if (novyBod && zahrnoutDoVypoctu && edge == -1)
+            if (novyBod && zahrnoutDoVypoctu && indexVrstvy == -1)
             {
                 UpravPracovniVrstvu(indexPrvku, nejblizsiBod);
             }
 
             // pokud je vrstva volna
 
-            if (edge == -1)
+            if (indexVrstvy == -1)
             {
                 // vytvorime vrstvu jako tabulku a novy shapefile
-                IGeometry[] tmp = new Point[1];
-                tmp[0] = nejblizsiBod;
 
                 // vytvorime tabulku s popiskem
-                Feature[] ftmp = VytvorVrstvuSpopiskem(nejblizsiBod, popisek);
+                Feature[] prvky = VytvorVrstvuSpopiskem(nejblizsiBod, popisek);
 
                 // nastavime writer a hlavicku
                 ShapefileDataWriter writer = new ShapefileDataWriter(nazevVrstvy);
                 // The header is built from the single feature, so the attribute table has just the
                 // "Popisek" column.
-                writer.Header = ShapefileDataWriter.GetHeader(ftmp[0], ftmp.Length);
+                writer.Header = ShapefileDataWriter.GetHeader(prvky[0], prvky.Length);
 
                 // zapise se vrstva
-                writer.Write(ftmp);
+                writer.Write(prvky);
 
                 // pridani vysledne vrstvy s popiskem do mapy
                 Vrstva novaVrstva = tempLayers.PridejVrstvu(new FileInfo(nazevVrstvy + ".shp"));
@@ -734,15 +703,15 @@ namespace Zobrazeni
 
         public void UpravBod(string nazevVrstvy, Point souradnice)
         {
-            int edge = tempLayers.SeznamVrstev.IndexOf(new Vrstva(nazevVrstvy));
+            int indexVrstvy = tempLayers.SeznamVrstev.IndexOf(new Vrstva(nazevVrstvy));
 
-            if (edge == -1)
+            if (indexVrstvy == -1)
                 throw new FileNotFoundException("Takovato vrstva neexistuje");
 
-            Vrstva vrstva = tempLayers.SeznamVrstev[edge];
+            Vrstva vrstva = tempLayers.SeznamVrstev[indexVrstvy];
 
             int indexprvku;
-            bool novyBod =false ;
+            bool novyBod;
             // A moved point is snapped again, but the street network is not given a new vertex
             // here.
             Point nejblizsiBod = NejblizsiBod(souradnice, geomCol, out indexprvku ,out novyBod);
@@ -753,8 +722,8 @@ namespace Zobrazeni
 
             // This uses the same current-directory write-then-move pattern as the work layer
             // rewrite.
-            File.Move(Path.Combine(Directory.GetCurrentDirectory(), vrstva.Nazev + ".shx"), Path.Combine(tempLayers.SeznamVrstev[edge].Soubor.DirectoryName, vrstva.Nazev + ".shx"));
-            File.Move(Path.Combine(Directory.GetCurrentDirectory(), vrstva.Nazev + ".shp"), tempLayers.SeznamVrstev[edge].Soubor.FullName);
+            File.Move(Path.Combine(Directory.GetCurrentDirectory(), vrstva.Nazev + ".shx"), Path.Combine(tempLayers.SeznamVrstev[indexVrstvy].Soubor.DirectoryName, vrstva.Nazev + ".shx"));
+            File.Move(Path.Combine(Directory.GetCurrentDirectory(), vrstva.Nazev + ".shp"), tempLayers.SeznamVrstev[indexVrstvy].Soubor.FullName);
         }
         
 
@@ -781,8 +750,6 @@ namespace Zobrazeni
 
             // This holds the vertices of the street line the point was snapped onto.
             ICoordinate[] pole = geomCol.Geometries[indexPrvku].Coordinates;
-
-            bool vzestupny = ( ( pole[0].X < pole[pole.Length-1].X ) ? false : true );
 
 
             for (int i = 0; i < pole.Length-1; i++)
@@ -824,9 +791,9 @@ namespace Zobrazeni
             // pokud byl vypocten nove misto v ktetem se na pracovni vrsve nachazi novy bod
             if (index != -1)
             {
-                    List<ICoordinate> lcol = new List<ICoordinate>(pole);
-                    lcol.Insert(index, nejblizsiBod.Coordinate);
-                    pole = lcol.ToArray();
+                    List<ICoordinate> noveSouradnice = new List<ICoordinate>(pole);
+                    noveSouradnice.Insert(index, nejblizsiBod.Coordinate);
+                    pole = noveSouradnice.ToArray();
 
                     geomCol.Geometries[indexPrvku] = new LineString(pole);
 
@@ -865,23 +832,19 @@ namespace Zobrazeni
         {
             novyBod = false;
 
-            GisSharpBlog.NetTopologySuite.Geometries.GeometryFactory factory = new GisSharpBlog.NetTopologySuite.Geometries.GeometryFactory();
-
-            IGeometry pomocny = (IGeometry)bod;
-
             DistanceOp distanceOp;
             ICoordinate[] pole = null;
             double distance = 0;
 
-            Point vratny = null;
+            Point nejblizsi = null;
             double min = double.MaxValue;
             int index = -1;
 
             // pomocny index pro zapamatovani indexu minimalni vzdalenosti - kvuli indexovani bodu na shapefile
-            int pomInd = 0;
-            foreach (IGeometry perek in mnozinaObjektu.Geometries)
+            int indexGeometrie = 0;
+            foreach (IGeometry geometrie in mnozinaObjektu.Geometries)
             {
-                distanceOp = new DistanceOp(pomocny, perek);
+                distanceOp = new DistanceOp(bod, geometrie);
                 distance = distanceOp.Distance();
 
                 //ziskame body na ose s delkou = distance
@@ -894,11 +857,11 @@ namespace Zobrazeni
                 {
                     min = distance;
                     //pokud je body vrácen v originalnim souboru
-                    vratny = new Point(pole[1]);
-                    index = pomInd;
+                    nejblizsi = new Point(pole[1]);
+                    index = indexGeometrie;
 
                     //pokud tento bod neexistuje v geometrcollection
-                    if (perek.Coordinates.Contains(pole[1]))
+                    if (geometrie.Coordinates.Contains(pole[1]))
                     {
                         novyBod = false;
                     }
@@ -909,11 +872,11 @@ namespace Zobrazeni
                     }
                 }
 
-                pomInd++;
+                indexGeometrie++;
             }
 
             indexPrvku = index;
-            return vratny;
+            return nejblizsi;
         }
 
 
@@ -943,8 +906,7 @@ namespace Zobrazeni
                 {
                     // Edges keep the coordinates of the input lines. The intersector below records
                     // the crossing points on them.
-                    Edge tmpEdge = new Edge(cary[i].Coordinates);
-                    featuresMesta.Add(tmpEdge);
+                    featuresMesta.Add(new Edge(cary[i].Coordinates));
                 }
 
 
@@ -953,7 +915,7 @@ namespace Zobrazeni
 
                 // indexer rozdeli a spocita vypocet - jako u kazdeho jiného je důležité vytvořiti si index
                 GisSharpBlog.NetTopologySuite.GeometriesGraph.Index.SimpleSweepLineIntersector grafIndexMesta = new GisSharpBlog.NetTopologySuite.GeometriesGraph.Index.SimpleSweepLineIntersector();
-                LineString[] pomDistances_Mesta = new LineString[featuresMesta.Count];
+                LineString[] rozdeleneCary = new LineString[featuresMesta.Count];
                 // Passing true for the third argument also tests each edge against itself, so
                 // self-crossings split a line too.
                 grafIndexMesta.ComputeIntersections(featuresMesta, intersectionLineSegmentFinder, true);
@@ -962,31 +924,28 @@ namespace Zobrazeni
                 for (int i = 0; i < featuresMesta.Count; i++)
                 {
                     ((Edge)featuresMesta[i]).IntesectionPointsToEdge();
-                    pomDistances_Mesta[i] = new LineString(((Edge)featuresMesta[i]).Coordinates);
+                    rozdeleneCary[i] = new LineString(((Edge)featuresMesta[i]).Coordinates);
 
                 }
 
-                return pomDistances_Mesta;
+                return rozdeleneCary;
         }
 
-        private ILineString[] PrevodNaLineString(IGeometry[] gc)
+        private ILineString[] PrevodNaLineString(IGeometry[] geometrie)
         {
-            ILineString tmp;
-            
-            ILineString[] novaColekce = new LineString[gc.Length];
+            ILineString[] noveCary = new LineString[geometrie.Length];
 
-            for (int i = 0; i < gc.Length; i++)
+            for (int i = 0; i < geometrie.Length; i++)
             {
                 // Every feature must be a MultiLineString, or this cast throws. The coordinates of
                 // all its parts are joined into one line, which also links the end of one part to
                 // the start of the next.
-                MultiLineString mlstmp = (MultiLineString)gc[i];
+                MultiLineString multiCara = (MultiLineString)geometrie[i];
                 
-                tmp = new LineString(mlstmp.Coordinates);
-                novaColekce[i] = tmp;
+                noveCary[i] = new LineString(multiCara.Coordinates);
             }
 
-            return novaColekce;
+            return noveCary;
         }
         #endregion prevod
 
@@ -1020,8 +979,7 @@ namespace Zobrazeni
                 }
 
 
-             ICoordinate[] pole = cols.ToArray();
-             return GeometryFactory.Default.CreateMultiPoint(pole);
+             return GeometryFactory.Default.CreateMultiPoint(cols.ToArray());
 
         }
         #region Porovnavaci metody
