@@ -701,8 +701,8 @@ namespace formulare
             this.TabNastaveni.SelectedIndex = 0;
             this.TabNastaveni.Size = new System.Drawing.Size(320, 673);
             this.TabNastaveni.TabIndex = 11;
-            this.TabNastaveni.Click += new System.EventHandler(this.TabNastaveni_TabIndexChanged);
-            this.TabNastaveni.SelectedIndexChanged += new System.EventHandler(this.TabNastaveni_TabIndexChanged);
+            this.TabNastaveni.Click += new System.EventHandler(this.TabNastaveni_SelectedIndexChanged);
+            this.TabNastaveni.SelectedIndexChanged += new System.EventHandler(this.TabNastaveni_SelectedIndexChanged);
             // 
             // bwForm
             // 
@@ -727,7 +727,7 @@ namespace formulare
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.HlavniOkno_FormClosed);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.HlavniOkno_FormClosing);
-            this.Resize += new System.EventHandler(this.pbMap_Resize);
+            this.Resize += new System.EventHandler(this.HlavniOkno_Resize);
             ((System.ComponentModel.ISupportInitialize)(this.pbMap)).EndInit();
             this.menuStrip1.ResumeLayout(false);
             this.menuStrip1.PerformLayout();

@@ -74,7 +74,7 @@ namespace formulare
         //--------------------------------
         Point pomBodObrazek;
         //--------------------------------
-        Point celkovyPosun;
+        Point bodStisku;
         //--------------------------------
         Point actBod;
 
@@ -98,8 +98,6 @@ namespace formulare
         {
             InitializeComponent();
      
-            DateTime cas = DateTime.Now;
-
             // The cursor, settings and statistics folders are relative paths, resolved against
             // this working directory.
             pracovniAdresar = new DirectoryInfo(Directory.GetCurrentDirectory());
@@ -108,7 +106,6 @@ namespace formulare
             pbMap.Image = vykresleni.DejObrazekMapy(pbMap.Size);
             vykresleni.Priblizeni(new PointF(pbMap.Width / 2, pbMap.Height / 2));
             pbMap.Image = vykresleni.DejObrazekMapy(pbMap.Size);
-            TimeSpan rozdil = DateTime.Now - cas;
 
             //-------------------------------------------
 
@@ -132,8 +129,6 @@ namespace formulare
             for (int i = 0; i < spravaTypuVozidel.Pocet; i++)
                 cbTypVozidla.Items.Add(spravaTypuVozidel.DejTypVozidla(i));
           
-            Cursor kurs = pbMap.Cursor;
-
             // The map starts in zoom-in mode with its cursor.
             btnPriblizit_Click(null, null);
         }
@@ -181,7 +176,7 @@ namespace formulare
         }
 
         //------------------------------------------------
-        private void pbMap_Resize(object sender, EventArgs e)
+        private void HlavniOkno_Resize(object sender, EventArgs e)
         {
             Prekresli();
         }
@@ -234,7 +229,7 @@ namespace formulare
             try
             {
                 // Only the left button acts, and only once the map has at least one layer.
-                if (e.Button.ToString() == "Left" && vykresleni.PocetVrstev != 0)
+                if (e.Button == MouseButtons.Left && vykresleni.PocetVrstev != 0)
                 {
                     if (vyber == vyberAkce.plus)
                     {
@@ -256,9 +251,7 @@ namespace formulare
                         zobrazBod = vykresleni.ImageToWorld(new PointF(e.X, e.Y));
                         actBod = new Point(e.X, e.Y);
 
-                        DirectoryInfo adresar = new DirectoryInfo(cestaKursory.FullName);
-                        Cursor move = new Cursor(System.IO.Path.Combine(adresar.FullName, "Pan_Grab.cur"));
-                        pbMap.Cursor = move;
+                        pbMap.Cursor = new Cursor(System.IO.Path.Combine(cestaKursory.FullName, "Pan_Grab.cur"));
 
                         // The current image is cached so pbMap_Paint can draw it shifted while
                         // dragging, without rendering the map again.
@@ -267,7 +260,7 @@ namespace formulare
 
                         // The press position is kept for the whole drag. MouseUp measures the
                         // total offset from it.
-                        celkovyPosun = new Point(e.X, e.Y);
+                        bodStisku = new Point(e.X, e.Y);
 
                         zobrazBod = new SharpMap.Geometries.Point(vykresleni.StredMapy.X, vykresleni.StredMapy.Y);
                         return;
@@ -277,10 +270,7 @@ namespace formulare
                         bool prvniMisto;
                         // The first point added becomes the depot. It is drawn YellowGreen; all
                         // other points are Red.
-                        if (spravaSbernychMist.SeznamSbernychMist.Count == 0)
-                            prvniMisto = true;
-                        else
-                            prvniMisto = false;
+                        prvniMisto = spravaSbernychMist.SeznamSbernychMist.Count == 0;
 
                         // Any planned routes depend on the current point indices, so changing
                         // points first requires dropping them.
@@ -293,8 +283,8 @@ namespace formulare
                             else return;
                         }
 
-                        SbernyBod misto = new SbernyBod(spravaSbernychMist, spravaKontejneru, -1, prvniMisto);
-                        if (misto.ShowDialog() == DialogResult.OK)
+                        SbernyBod oknoMista = new SbernyBod(spravaSbernychMist, spravaKontejneru, -1, prvniMisto);
+                        if (oknoMista.ShowDialog() == DialogResult.OK)
                         {
                             GisSharpBlog.NetTopologySuite.Geometries.Point souradnice = Zobrazeni.Vykresleni.PointSharpMapToNTS(vykresleni.ImageToWorld(new PointF(e.X, e.Y)));
                             Color barva;
@@ -303,11 +293,11 @@ namespace formulare
 
                             // Keeps the coordinate returned by PridejBod and stores that on the
                             // collection point.
-                            souradnice = vykresleni.PridejBod(souradnice, misto.Nazev, misto.Nazev.ToLower(), barva, true);
+                            souradnice = vykresleni.PridejBod(souradnice, oknoMista.Nazev, oknoMista.Nazev.ToLower(), barva, true);
 
-                            ISberneMisto m = misto.SberneMisto;
-                            m.Souradnice = souradnice;
-                            spravaSbernychMist.PridejSberneMisto(m);
+                            ISberneMisto sberneMisto = oknoMista.SberneMisto;
+                            sberneMisto.Souradnice = souradnice;
+                            spravaSbernychMist.PridejSberneMisto(sberneMisto);
                             pbMap.Image = vykresleni.DejObrazekMapy(pbMap.Size);
                             pbMap.Refresh();
                         }
@@ -330,17 +320,14 @@ namespace formulare
                         GisSharpBlog.NetTopologySuite.Geometries.Point souradnice = Zobrazeni.Vykresleni.PointSharpMapToNTS(vykresleni.ImageToWorld(new PointF(e.X, e.Y)));
                         int poradi = 0;
 
-                        souradnice = vykresleni.NejblizsiBod(souradnice, new GisSharpBlog.NetTopologySuite.Geometries.GeometryCollection(((ISouradnice)spravaSbernychMist).DejBody()), out poradi);
+                        souradnice = vykresleni.NejblizsiBod(souradnice, new GisSharpBlog.NetTopologySuite.Geometries.GeometryCollection(spravaSbernychMist.DejBody()), out poradi);
                         bool prvniMisto;
                         // The nearest point's index picks the record to edit; index 0 is the
                         // depot.
-                        if (poradi == 0)
-                            prvniMisto = true;
-                        else
-                            prvniMisto = false;
+                        prvniMisto = poradi == 0;
 
-                        SbernyBod misto = new SbernyBod(spravaSbernychMist, spravaKontejneru, poradi, prvniMisto);
-                        if (misto.ShowDialog() == DialogResult.OK)
+                        SbernyBod oknoMista = new SbernyBod(spravaSbernychMist, spravaKontejneru, poradi, prvniMisto);
+                        if (oknoMista.ShowDialog() == DialogResult.OK)
                         {
                             spravaSbernychMist.UlozitNastaveni();
                             pbMap.Image = vykresleni.DejObrazekMapy(pbMap.Size);
@@ -366,7 +353,7 @@ namespace formulare
                         GisSharpBlog.NetTopologySuite.Geometries.Point souradnice = Zobrazeni.Vykresleni.PointSharpMapToNTS(vykresleni.ImageToWorld(new PointF(e.X, e.Y)));
                         int poradi = 0;
 
-                        souradnice = vykresleni.NejblizsiBod(souradnice, new GisSharpBlog.NetTopologySuite.Geometries.GeometryCollection(((ISouradnice)spravaSbernychMist).DejBody()), out poradi);
+                        souradnice = vykresleni.NejblizsiBod(souradnice, new GisSharpBlog.NetTopologySuite.Geometries.GeometryCollection(spravaSbernychMist.DejBody()), out poradi);
 
                         // The depot can be removed only when it is the last point left, since
                         // every route starts and ends at it.
@@ -421,13 +408,13 @@ namespace formulare
                 PrepoctySouradnic.SJTSK_WGS84_transformation_XY_BLH(x, y, out B, out L, out H);
 
                 // The transformation returns radians; the status bar shows degrees.
-                double B1 = PrepoctySouradnic.RadianyNaStupne(B);
-                double L1 = PrepoctySouradnic.RadianyNaStupne(L);
+                double sirkaStupne = PrepoctySouradnic.RadianyNaStupne(B);
+                double delkaStupne = PrepoctySouradnic.RadianyNaStupne(L);
 
-                String prevedeno = PrepoctySouradnic.PrevodNaString2(B1, 3);
-                String prevedeno2 = PrepoctySouradnic.PrevodNaString2(L1, 3);
+                String sirkaText = PrepoctySouradnic.PrevodNaString2(sirkaStupne, 3);
+                String delkaText = PrepoctySouradnic.PrevodNaString2(delkaStupne, 3);
 
-                tSSLsouradnice.Text = prevedeno + "''N  " + prevedeno2 + "''E";
+                tSSLsouradnice.Text = sirkaText + "''N  " + delkaText + "''E";
             }
             catch (Exception err)
             {
@@ -440,20 +427,18 @@ namespace formulare
         /// </summary>
         private void pbMap_MouseUp(object sender, MouseEventArgs e)
         {
-            if (e.Button.ToString() == "Left" && vykresleni.PocetVrstev != 0)
+            if (e.Button == MouseButtons.Left && vykresleni.PocetVrstev != 0)
             {
                 if (vyber == vyberAkce.posun)
                 {
-                    DirectoryInfo ad = new DirectoryInfo(cestaKursory.FullName);
-                    Cursor cr = new Cursor(System.IO.Path.Combine(ad.FullName, "Pan_Open.cur"));
-                    pbMap.Cursor = cr;
+                    pbMap.Cursor = new Cursor(System.IO.Path.Combine(cestaKursory.FullName, "Pan_Open.cur"));
 
-                    PointF PosunMysi = new PointF(e.X - celkovyPosun.X, e.Y - celkovyPosun.Y);
+                    PointF posunMysi = new PointF(e.X - bodStisku.X, e.Y - bodStisku.Y);
                     PointF stredObr = vykresleni.WorldToImage(zobrazBod);
                     // The new centre is the old centre shifted opposite to the drag. Dragging 100
                     // px to the right puts the centre 100 px to the left of the old one in image
                     // terms.
-                    zobrazBod = vykresleni.ImageToWorld(new PointF(stredObr.X - PosunMysi.X, stredObr.Y - PosunMysi.Y));
+                    zobrazBod = vykresleni.ImageToWorld(new PointF(stredObr.X - posunMysi.X, stredObr.Y - posunMysi.Y));
 
                     vykresleni.StredMapy = zobrazBod;
                     pbMap.Image = vykresleni.DejObrazekMapy(pbMap.Size);
@@ -484,10 +469,7 @@ namespace formulare
         private void btnPriblizit_Click(object sender, EventArgs e)
         {
             vyber = vyberAkce.plus;
-            DirectoryInfo adresar = new DirectoryInfo(cestaKursory.FullName);
-            Cursor zoom = new Cursor(System.IO.Path.Combine(adresar.FullName, "zoom_in.cur"));
-            
-            pbMap.Cursor = zoom;
+            pbMap.Cursor = new Cursor(System.IO.Path.Combine(cestaKursory.FullName, "zoom_in.cur"));
         }
         //--------------------------------------------------
         /// <summary>
@@ -496,10 +478,7 @@ namespace formulare
         private void btnOddalit_Click(object sender, EventArgs e)
         {
             vyber = vyberAkce.minus;
-            DirectoryInfo adresar = new DirectoryInfo(cestaKursory.FullName);
-            Cursor zoom = new Cursor(System.IO.Path.Combine(adresar.FullName, "zoom_out.cur"));
-
-            pbMap.Cursor = zoom;
+            pbMap.Cursor = new Cursor(System.IO.Path.Combine(cestaKursory.FullName, "zoom_out.cur"));
         }
         //--------------------------------------------------
         /// <summary>
@@ -537,9 +516,7 @@ namespace formulare
         private void btnPosun_Click(object sender, EventArgs e)
         {
             vyber = vyberAkce.posun;
-            DirectoryInfo adresar = new DirectoryInfo(cestaKursory.FullName);
-            Cursor move = new Cursor(System.IO.Path.Combine(adresar.FullName, "Pan_Open.cur"));
-            pbMap.Cursor = move;           
+            pbMap.Cursor = new Cursor(System.IO.Path.Combine(cestaKursory.FullName, "Pan_Open.cur"));
             // obrazek Pan - kurzor drag
         }
 
@@ -659,36 +636,36 @@ namespace formulare
         /// <summary>
         /// Ulozeni statistik tras pro zadane datum do souboru.
         /// </summary>
-        /// <param name="st">aktualni trasy</param>
+        /// <param name="trasy">aktualni trasy</param>
         /// <param name="datum"> zadane datum pozadavku - pro kalendar</param>
-        private void UlozStatistiky(List<ISpravaTras> st, DateTime datum)
+        private void UlozStatistiky(List<ISpravaTras> trasy, DateTime datum)
         {
             // Names the file by day, zero-padded month and year, e.g. day 5 of March gives
             // "5_03_<year>.txt". button2_Click finds a month's files with the pattern "*_03*", so
             // the month part must stay two digits.
-            String odpad = datum.ToString("d_MM_yyyy");
+            String nazevSouboru = datum.ToString("d_MM_yyyy");
 
-            using (TextWriter tw = new StreamWriter(adresarStatistik.FullName + "/" + odpad + ".txt"))
+            using (TextWriter tw = new StreamWriter(adresarStatistik.FullName + "/" + nazevSouboru + ".txt"))
             {
                 // Layout: manager count. Then for each manager: route count. Then for each route:
                 // vehicle name, km, vertex count, container type count, and a name/content pair
                 // per container type. NactiStatistiky reads the lines in exactly this order.
-                tw.WriteLine(st.Count.ToString());
-                for (int i = 0; i < st.Count; i++)
+                tw.WriteLine(trasy.Count.ToString());
+                for (int i = 0; i < trasy.Count; i++)
                 {
-                    tw.WriteLine(st[i].PocetTras.ToString());
-                    for (int j = 0; j < st[i].PocetTras; j++)
+                    tw.WriteLine(trasy[i].PocetTras.ToString());
+                    for (int j = 0; j < trasy[i].PocetTras; j++)
                     {
-                        tw.WriteLine(st[i].VratTrasu(j).Vozidlo.Nazev);
-                        tw.WriteLine(vypocty.SpocitejKM(st[i].DejTrasu(j), distancniMatice));
-                        tw.WriteLine(st[i].VratTrasu(j).SeznamVrcholu.Count);
+                        tw.WriteLine(trasy[i].VratTrasu(j).Vozidlo.Nazev);
+                        tw.WriteLine(vypocty.SpocitejKM(trasy[i].DejTrasu(j), distancniMatice));
+                        tw.WriteLine(trasy[i].VratTrasu(j).SeznamVrcholu.Count);
                         // Requires every route to have a vehicle with a vehicle type assigned;
                         // PriradTrasy does that before this is called.
-                        tw.WriteLine(st[i].VratTrasu(j).Vozidlo.TypVozu.TypKont.Count); // nutne nadefinovani vozidla a jeho container
-                        for (int k = 0; k < st[i].VratTrasu(j).Vozidlo.TypVozu.TypKont.Count; k++)
+                        tw.WriteLine(trasy[i].VratTrasu(j).Vozidlo.TypVozu.TypKont.Count); // nutne nadefinovani vozidla a jeho container
+                        for (int k = 0; k < trasy[i].VratTrasu(j).Vozidlo.TypVozu.TypKont.Count; k++)
                         {
-                            tw.WriteLine(st[i].VratTrasu(j).Vozidlo.TypVozu.TypKont[k].Nazev);
-                            tw.WriteLine(st[i].VratTrasu(j).Vozidlo.TypVozu.TypKont[k].Obsah.ToString());
+                            tw.WriteLine(trasy[i].VratTrasu(j).Vozidlo.TypVozu.TypKont[k].Nazev);
+                            tw.WriteLine(trasy[i].VratTrasu(j).Vozidlo.TypVozu.TypKont[k].Obsah.ToString());
                         }
                     }
                 }
@@ -705,8 +682,6 @@ namespace formulare
         /// <param name="nazevSouboru">soubor se statystikou</param>
         private void NactiStatistiky(ref Dictionary<String, double> poctyKM, ref Dictionary<String, double> poctySvezenehoOdpadu, String nazevSouboru)
         {
-            List<ISpravaTras> st = new List<ISpravaTras>();
-
             if(poctyKM == null)
             {
                 poctyKM = new Dictionary<string, double>();
@@ -873,7 +848,7 @@ namespace formulare
                 bwForm.CancelAsync();
                 Prekresli();
             }
-            catch (MySql.Data.MySqlClient.MySqlException kon)
+            catch (MySql.Data.MySqlClient.MySqlException)
             {
                 bwForm.CancelAsync();
                 lvTrasy.Items.Clear();
@@ -979,14 +954,7 @@ namespace formulare
             double hodiny = Math.Floor(Math.Round(cas * 60) / 60);
             double minuty = Math.Round(cas * 60) - hodiny * 60;
             minuty = Math.Round(minuty,0);
-            String vystup;
-            if (minuty < 10)
-            {
-                vystup = string.Format("{0}:{1:00.}", hodiny, minuty);
-                return vystup;
-            }
-            vystup = string.Format("{0}:{1:00.}",hodiny, minuty);
-            return vystup;
+            return string.Format("{0}:{1:00.}", hodiny, minuty);
         }
 
         #endregion
@@ -1092,19 +1060,19 @@ namespace formulare
         /// <summary>
         /// Vykresli trasu z depa pres zadana sberna mista zpet do depa.
         /// </summary>
-        private void ZobrazTrasu(int[] trasa, String nazev_vrstvy, Color barva, int tloustkaCary)
+        private void ZobrazTrasu(int[] trasa, String nazevVrstvy, Color barva, int tloustkaCary)
         {
             // Two extra slots let the route start and end at the depot. For example, trasa {3, 7}
             // draws depot → 3 → 7 → depot.
-            GisSharpBlog.NetTopologySuite.Geometries.Point[] plus = new GisSharpBlog.NetTopologySuite.Geometries.Point[trasa.Length + 2];
+            GisSharpBlog.NetTopologySuite.Geometries.Point[] body = new GisSharpBlog.NetTopologySuite.Geometries.Point[trasa.Length + 2];
             // depo je vzdy nultym prvkem
-            plus[0] = new GisSharpBlog.NetTopologySuite.Geometries.Point(spravaSbernychMist.SeznamSbernychMist[0].Souradnice.X, spravaSbernychMist.SeznamSbernychMist[0].Souradnice.Y);
+            body[0] = new GisSharpBlog.NetTopologySuite.Geometries.Point(spravaSbernychMist.SeznamSbernychMist[0].Souradnice.X, spravaSbernychMist.SeznamSbernychMist[0].Souradnice.Y);
             for (int i = 0; i < trasa.Length; i++)
             {
-                plus[i + 1] = new GisSharpBlog.NetTopologySuite.Geometries.Point(spravaSbernychMist.SeznamSbernychMist[trasa[i]].Souradnice.X, spravaSbernychMist.SeznamSbernychMist[trasa[i]].Souradnice.Y);
+                body[i + 1] = new GisSharpBlog.NetTopologySuite.Geometries.Point(spravaSbernychMist.SeznamSbernychMist[trasa[i]].Souradnice.X, spravaSbernychMist.SeznamSbernychMist[trasa[i]].Souradnice.Y);
             }
-            plus[trasa.Length + 1] = new GisSharpBlog.NetTopologySuite.Geometries.Point(spravaSbernychMist.SeznamSbernychMist[0].Souradnice.X, spravaSbernychMist.SeznamSbernychMist[0].Souradnice.Y);
-            vykresleni.PridejCaru(nazev_vrstvy, plus, "zatimNevim", barva, tloustkaCary);
+            body[trasa.Length + 1] = new GisSharpBlog.NetTopologySuite.Geometries.Point(spravaSbernychMist.SeznamSbernychMist[0].Souradnice.X, spravaSbernychMist.SeznamSbernychMist[0].Souradnice.Y);
+            vykresleni.PridejCaru(nazevVrstvy, body, "zatimNevim", barva, tloustkaCary);
         }
 
         //----------------------------
@@ -1115,7 +1083,6 @@ namespace formulare
         {
             String nazev = "";
             int pocet = 0;
-            Color barva;
 
             for (int i = 0; i < spravaTras.Count; i++)
             {
@@ -1128,9 +1095,8 @@ namespace formulare
                         nazev = "Trasa" + i + "_" + j;
                         spravaTras[i].VratTrasu(j).Nazev = nazev;
                         spravaTras[i].VratTrasu(j).Zobrazena = true;
-                        barva = spravaTras[i].VratTrasu(j).Barva;
                         pocet++;
-                        ZobrazTrasu(spravaTras[i].DejTrasu(j), spravaTras[i].VratTrasu(j).Nazev, barva, 6); // predavani trasy, 2.) nazev, 3.) barva, 4.) tloušťka čáry
+                        ZobrazTrasu(spravaTras[i].DejTrasu(j), spravaTras[i].VratTrasu(j).Nazev, spravaTras[i].VratTrasu(j).Barva, 6); // predavani trasy, 2.) nazev, 3.) barva, 4.) tloušťka čáry
                     }
                 }
             }
@@ -1146,8 +1112,7 @@ namespace formulare
             String nazev;
             int pocet = 0;
             // Line width in pixels used for all routes.
-            int parametrVnitrniPlocha = 6;
-            Color barva;
+            int tloustkaCary = 6;
 
             for (int i = 0; i < spravaTras.Count; i++)
             {
@@ -1156,8 +1121,7 @@ namespace formulare
                     nazev = "Trasa" + i + "_" + j;
                     spravaTras[i].VratTrasu(j).Nazev = nazev;
                     spravaTras[i].VratTrasu(j).Zobrazena = true;
-                    barva = spravaTras[i].VratTrasu(j).Barva;
-                    ZobrazTrasu(spravaTras[i].DejTrasu(j), nazev, barva, parametrVnitrniPlocha); // predavani trasy, 2.) nazev, 3.) barva, 4.) tloušťka čáry
+                    ZobrazTrasu(spravaTras[i].DejTrasu(j), nazev, spravaTras[i].VratTrasu(j).Barva, tloustkaCary); // predavani trasy, 2.) nazev, 3.) barva, 4.) tloušťka čáry
                     pocet++;
                 }
 
@@ -1174,14 +1138,7 @@ namespace formulare
         {
             TypKontejneruForm typKont = new TypKontejneruForm(spravaKontejneru, spravaTypuVozidel, vozidla, spravaSbernychMist);
 
-            if (typKont.ShowDialog() == DialogResult.OK)
-            {
-                int soucet = 0;
-                while (soucet < spravaKontejneru.Pocet)
-                {
-                    soucet++;
-                }
-            }
+            typKont.ShowDialog();
         }
 
         //--------------------------------
@@ -1197,20 +1154,15 @@ namespace formulare
                     throw new ApplicationException("Nemáte nadefinovaná žádná vozidla. Nepůjde vytvořit vozový park. Nejprve zadejte typy vozidel.");
                 }
 
-                SpravaVozidelForm vozidlo = new SpravaVozidelForm(vozidla, spravaKontejneru, spravaTypuVozidel, spravaTras, vykresleni);
+                SpravaVozidelForm oknoVozidel = new SpravaVozidelForm(vozidla, spravaKontejneru, spravaTypuVozidel, spravaTras, vykresleni);
 
-                if (vozidlo.ShowDialog() == DialogResult.OK)
+                if (oknoVozidel.ShowDialog() == DialogResult.OK)
                 {
                     // With no routes computed, saved route settings and the one-day selection are
                     // reset, as in SmazTrasy, so the next computation uses the changed vehicles.
                     if (spravaTras == null)
                     {
                         string cestaBin = adresarNastaveni.FullName + "/nastaveniTras.bin";
-
-                        if (File.Exists(cestaBin))
-                            File.Delete(cestaBin);
-
-                        cestaBin = adresarNastaveni.FullName + "/nastaveniTras.bin";
 
                         if (File.Exists(cestaBin))
                             File.Delete(cestaBin);
@@ -1227,7 +1179,7 @@ namespace formulare
             {
                 MessageBox.Show(err.Message, "Chyba!", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
-            catch (Exception err)
+            catch (Exception)
             {
                 ChybaPripojeniDatabaze();
             }
@@ -1324,7 +1276,7 @@ namespace formulare
                 pbMap.Image = vykresleni.DejObrazekMapy(pbMap.Size);
                 pbMap.Refresh();
             }
-            catch (MySql.Data.MySqlClient.MySqlException kon)
+            catch (MySql.Data.MySqlClient.MySqlException)
             {
                 bwForm.CancelAsync();
                 ChybaPripojeniDatabaze();
@@ -1494,7 +1446,7 @@ namespace formulare
         {
             NacteniDM();
 
-            DateTime cas = dtpDatum.Value;
+            DateTime datum = dtpDatum.Value;
 
             try
             {
@@ -1517,14 +1469,12 @@ namespace formulare
                         if (!bwForm.IsBusy) bwForm.RunWorkerAsync();
                         using (StreamWriter sw = new StreamWriter(myStream, Encoding.UTF8))
                         {
-                            int den = 0;
-
                             sw.WriteLine("<!DOCTYPE html PUBLIC \"-//W3C//DTD XHTML 1.0 Transitional//EN\" \"http://www.w3.org/TR/xhtml1/DTD/xhtml1-transitional.dtd\">");
                             sw.WriteLine("<html xmlns=\"http://www.w3.org/1999/xhtml\">");
                             sw.WriteLine("<head><meta http-equiv=\"Content-Type\" content=\"text/html; charset=utf-8\" />");
                             sw.WriteLine("<title>Plány</title>");
                             sw.WriteLine("<link rel=\"stylesheet\" type=\"text/css\" href=\"style.css\"></head><body>");
-                            sw.WriteLine("<h1 >Plány  {0} </h1>", cas);
+                            sw.WriteLine("<h1 >Plány  {0} </h1>", datum);
                             sw.WriteLine("<table width = 45%  cellspacing=\"-1\" >");
 
                             int pocet = 0;
@@ -1541,7 +1491,7 @@ namespace formulare
                             if (pocet > 0)
                             {
                                 sw.WriteLine("<tr><th colspan = \"2\" >");
-                                sw.WriteLine("{0} - {1}", cas.ToString("dddd"), cas.ToString("d. MMMM. yyyy"));
+                                sw.WriteLine("{0} - {1}", datum.ToString("dddd"), datum.ToString("d. MMMM. yyyy"));
                                 sw.WriteLine("</th></tr>");
                             }
 
@@ -1573,8 +1523,6 @@ namespace formulare
                                     }
                                 }
                             }
-                            cas = cas.AddDays(1);
-                            den++;
                             sw.WriteLine("</table> </br> ");
                             sw.WriteLine("</body></html>");
                         }
@@ -1611,21 +1559,20 @@ namespace formulare
                 Dictionary<String, double> poctyKM = null;
                 Dictionary<String, double> poctySvezenehoOdpadu = null;
 
-                String soubor = "";
+                String vzorSouboru = "";
                 // SelectedIndex is 0-based, so January is index 0 and becomes month 1.
-                int mesic = int.Parse(cbMesic.SelectedIndex.ToString()) + 1;
+                int mesic = cbMesic.SelectedIndex + 1;
                 if(mesic < 10)
                 {
                     // Pads the month to two digits to match the "MM" part of the statistics file
                     // names, e.g. "*_03*".
-                    soubor = "*_0" + mesic + "*";
+                    vzorSouboru = "*_0" + mesic + "*";
                 }
                 else
                 {
-                    soubor = "*_" + mesic + "*";
+                    vzorSouboru = "*_" + mesic + "*";
                 }
-                FileInfo[] poleCest = adresarStatistik.GetFiles(soubor);
-                FileInfo[] pomPole = adresarStatistik.GetFiles();
+                FileInfo[] poleCest = adresarStatistik.GetFiles(vzorSouboru);
 
                 foreach (FileInfo cesta in poleCest)
                 {
@@ -1661,16 +1608,15 @@ namespace formulare
         /// </summary>
         private void lvInfo_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int pocet = lvInfo.SelectedIndices.Count;
             String nazevVozidla = "";
-            ListView.SelectedIndexCollection vozidla = lvInfo.SelectedIndices;
+            ListView.SelectedIndexCollection vybraneRadky = lvInfo.SelectedIndices;
             try
             {
                 IVozidlo vozidlo = null;
 
                 // The selected routes replace whatever was drawn before.
                 OdeberCary();
-                foreach (int idx in vozidla)
+                foreach (int idx in vybraneRadky)
                 {
                     nazevVozidla = lvInfo.Items[idx].SubItems[0].Text;
                     vozidlo = this.vozidla.DejVozidlo(nazevVozidla, spravaTypuVozidel);
@@ -1697,7 +1643,7 @@ namespace formulare
                 }
                 Prekresli();
             }
-            catch (MySql.Data.MySqlClient.MySqlException kon)
+            catch (MySql.Data.MySqlClient.MySqlException)
             {
                 ChybaPripojeniDatabaze();
             }
@@ -1778,10 +1724,7 @@ namespace formulare
                 if (vozs == null) return;
                 for (int i = 0; i < vozs.Count; i++)
                 {
-                    if (!vozs[i].Aktivni)
-                    {
-                    }
-                    else
+                    if (vozs[i].Aktivni)
                     {
                         // kontrolaPohybuVozidel and the glVozy rows are matched by vehicle name
                         // (Vozidlo.Equals), so vehicles added or removed since NacteniSeznamuVozidel
@@ -1820,7 +1763,7 @@ namespace formulare
                 Prekresli();
                 pbMap.Focus();
             }
-            catch (Exception chyba)
+            catch (Exception)
             {
                 ChybaPripojeniDatabaze();
             }
@@ -1831,7 +1774,7 @@ namespace formulare
         /// <summary>
         /// Při přepnutí záložky načte seznam vozidel, jinak zastaví sledování.
         /// </summary>
-        private void TabNastaveni_TabIndexChanged(object sender, EventArgs e)
+        private void TabNastaveni_SelectedIndexChanged(object sender, EventArgs e)
         {
             // The handler is wired to both Click and SelectedIndexChanged of the tab control.
             // Leaving the tracking tab always stops the timer, and the button offers to start it again.
@@ -1893,7 +1836,7 @@ namespace formulare
                     glVozy.Items.Add(it);
                 }
             }
-            catch (Exception err)
+            catch (Exception)
             {
                 ChybaPripojeniDatabaze();
             }
@@ -1956,7 +1899,7 @@ namespace formulare
                 Prekresli();
                 pbMap.Focus();
             }
-            catch (Exception err)
+            catch (Exception)
             {
                 ChybaPripojeniDatabaze();
             }
