@@ -59,15 +59,15 @@ namespace System
         /// The distance matrix is indexed by the collection-point indices that the routes return.
         /// The same matrix is passed to every split and distance calculation.
         /// </summary>
-        public Plany(ISpravaSbernychMist sbernaMista, double[,] matice, SpravaTypKontejneru stk, SpravaTypuVozidel stv, ISpravaVozidel sv)
+        public Plany(ISpravaSbernychMist sbernaMista, double[,] matice, SpravaTypKontejneru spravaTypuKontejneru, SpravaTypuVozidel spravaTypuVozidel, ISpravaVozidel spravaVozidel)
         {
             InitializeComponent();
             this.sbernaMista = sbernaMista;
             vypocty = new SpravaVypocetnichPrvku();
             distancniMatice = matice;
-            spravaTypuKontejneru = stk;
-            spravaTypuVozidel = stv;
-            spravaVozidel = sv;
+            this.spravaTypuKontejneru = spravaTypuKontejneru;
+            this.spravaTypuVozidel = spravaTypuVozidel;
+            this.spravaVozidel = spravaVozidel;
         }
 
         /// <summary>
@@ -284,14 +284,7 @@ namespace System
             double hodiny = Math.Floor(Math.Round(cas * 60) / 60);
             double minuty = Math.Round(cas * 60) - hodiny * 60;
             minuty = Math.Round(minuty, 0);
-            if (minuty < 10)
-            {
-                return string.Format("{0}:{1:00.}", hodiny, minuty);
-            }
-            else
-            {
-                return string.Format("{0}:{1:00.}", hodiny, minuty);
-            }
+            return string.Format("{0}:{1:00.}", hodiny, minuty);
         }
 
         /// <summary>

@@ -39,19 +39,19 @@ namespace formulare
         public void NactiVrstvy()
         {
             lwLayers.Items.Clear();
-            ListViewItem pom;
-            //litview
-            List<ListViewItem> listView = new List<ListViewItem>();
+            ListViewItem polozka;
+            //polozky listview
+            List<ListViewItem> polozky = new List<ListViewItem>();
             ListViewItem.ListViewSubItem sub;
                         
             //vrstvy pozadí
             foreach(Zobrazeni.Vrstva vrstva in vykresleni.ShowLayer.SeznamVrstev)
             {
                 //nactena vrstva
-                pom = new ListViewItem(vrstva.Nazev);//nazev vrstvy
+                polozka = new ListViewItem(vrstva.Nazev);//nazev vrstvy
                 // Without this the subitem colours set below would be ignored and every cell would
                 // take the row's style.
-                pom.UseItemStyleForSubItems = false;
+                polozka.UseItemStyleForSubItems = false;
 
                 //barva vrstvy
                 sub = new ListViewItem.ListViewSubItem();
@@ -63,14 +63,14 @@ namespace formulare
                 //pokud je výsledek 0, je barva vytvořena uživatelem
                 if(sub.Text == "0")
                     sub.Text = vrstva.Barva.Name;
-                pom.SubItems.Add(sub);
+                polozka.SubItems.Add(sub);
 
-                pom.SubItems.Add(vrstva.StylTvaru.Line.Width.ToString());
-                pom.SubItems.Add(vrstva.StylTvaru.Enabled.ToString());
+                polozka.SubItems.Add(vrstva.StylTvaru.Line.Width.ToString());
+                polozka.SubItems.Add(vrstva.StylTvaru.Enabled.ToString());
 
-                listView.Add(pom);
+                polozky.Add(polozka);
             }
-            lwLayers.Items.AddRange(listView.ToArray());
+            lwLayers.Items.AddRange(polozky.ToArray());
 
         
 
@@ -78,14 +78,14 @@ namespace formulare
             lwLayersWork.Items.Clear();
             //vymazu puvodni
 
-            listView = new List<ListViewItem>();
+            polozky = new List<ListViewItem>();
             
             //nacita pracovni vrstvy
             foreach (Zobrazeni.Vrstva vrstva in vykresleni.WorkLayer.SeznamVrstev)
             { 
                 //nactena vrstva
-                pom = new ListViewItem(vrstva.Nazev);//nazev vrstvy
-                pom.UseItemStyleForSubItems = false;
+                polozka = new ListViewItem(vrstva.Nazev);//nazev vrstvy
+                polozka.UseItemStyleForSubItems = false;
 
                 //barva vrstvy
                 sub = new ListViewItem.ListViewSubItem();
@@ -97,15 +97,15 @@ namespace formulare
 
                 sub.BackColor = vrstva.Barva;
 
-                pom.SubItems.Add(sub);
+                polozka.SubItems.Add(sub);
 
-                pom.SubItems.Add(vrstva.StylTvaru.Line.Width.ToString());
-                pom.SubItems.Add(vrstva.StylTvaru.Enabled.ToString());
+                polozka.SubItems.Add(vrstva.StylTvaru.Line.Width.ToString());
+                polozka.SubItems.Add(vrstva.StylTvaru.Enabled.ToString());
 
-                listView.Add(pom);
+                polozky.Add(polozka);
                
             }
-            lwLayersWork.Items.AddRange(listView.ToArray());
+            lwLayersWork.Items.AddRange(polozky.ToArray());
         }
 
 
@@ -189,7 +189,7 @@ namespace formulare
         {
             try
             {
-                ofdPridej.Filter = ofdPridej.Filter = "shp files (*.shp)|*.shp";
+                ofdPridej.Filter = "shp files (*.shp)|*.shp";
 
                 if (ofdPridej.ShowDialog() == DialogResult.OK)
                 {

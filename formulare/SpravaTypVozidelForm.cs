@@ -13,7 +13,7 @@ namespace formulare
         private SpravaTypuVozidel vozidlaTyp;
         private ISpravaVozidel vozidla;
 
-        private TypVozidla upravVozidlo = null;
+        private TypVozidla upravovanyTyp = null;
 
         private List<TypKontejneru> typKontejneru = null;
 
@@ -71,12 +71,11 @@ namespace formulare
 
                 // The working container list is passed in directly; it is replaced with a new list
                 // after saving so later edits in this dialog do not reach the saved type.
-                TypVozidla vozidlaTyp2 = new TypVozidla(tbNazev.Text, kapacita, typKontejneru, vysyp);
+                TypVozidla novyTyp = new TypVozidla(tbNazev.Text, kapacita, typKontejneru, vysyp);
 
                 if(!upravy)
                 {
-                    bool uspech = vozidlaTyp.PridejTypVozidla(vozidlaTyp2);
-                    if (!uspech)
+                    if (!vozidlaTyp.PridejTypVozidla(novyTyp))
                     {
                         throw new ApplicationException("Kontejner s těmito údaji již v seznamu kontejnerů existuje.");
                     }
@@ -84,16 +83,16 @@ namespace formulare
                 else
                 {
                     // The type is replaced in the store first; vehicles are then looked up by the
-                    // old instance, upravVozidlo, so each one can be pointed at the new type.
-                    vozidlaTyp.UpravTypVozidla(upravVozidlo, vozidlaTyp2);
-                    List<IVozidlo> pomSez = vozidla.DejVozidla(upravVozidlo);
+                    // old instance, upravovanyTyp, so each one can be pointed at the new type.
+                    vozidlaTyp.UpravTypVozidla(upravovanyTyp, novyTyp);
+                    List<IVozidlo> vozidlaTypu = vozidla.DejVozidla(upravovanyTyp);
 
-                    if (pomSez != null)
+                    if (vozidlaTypu != null)
                     {
-                        for (int i = 0; i < pomSez.Count; i++)
+                        for (int i = 0; i < vozidlaTypu.Count; i++)
                         {
-                            pomSez[i].TypVozu = vozidlaTyp2;
-                            vozidla.UpravVozidlo(pomSez[i]);
+                            vozidlaTypu[i].TypVozu = novyTyp;
+                            vozidla.UpravVozidlo(vozidlaTypu[i]);
                         }
                     }
                     // Leaving edit mode here means the next save adds a new type instead of
@@ -101,8 +100,8 @@ namespace formulare
                     upravy = false;
                 }
 
-                ListViewItem item = new ListViewItem(vozidlaTyp2.Nazev);
-                item.SubItems.Add(vozidlaTyp2.Kapacita.ToString());
+                ListViewItem item = new ListViewItem(novyTyp.Nazev);
+                item.SubItems.Add(novyTyp.Kapacita.ToString());
                 lvTypVozidla.Items.Add(item);
 
                 tbNazev.Text = "";
@@ -131,7 +130,7 @@ namespace formulare
                     // A placeholder built only from the name shown in the list; capacity,
                     // containers and emptyings are dummy values, so removal and the vehicle lookup
                     // below must match types by name alone for this to find anything.
-                    TypVozidla tV = new TypVozidla(nazev, 1, new List<TypKontejneru>(), 0);
+                    TypVozidla hledanyTyp = new TypVozidla(nazev, 1, new List<TypKontejneru>(), 0);
 
                     // Hands the removed type's container types back to the combo box and clears their
                     // assigned flag in the store, so other vehicle types can use them again.
@@ -142,18 +141,18 @@ namespace formulare
                         cbTypKontejneru.Items.Add(kontejnery.SeznamTypuKontejneru[ind]);
                     }
 
-                    vozidlaTyp.OdeberTypVozidla(tV);
+                    vozidlaTyp.OdeberTypVozidla(hledanyTyp);
                     lvTypVozidla.Items.RemoveAt(index);
 
-                    List<IVozidlo> vozidla2 = vozidla.DejVozidla(tV);
+                    List<IVozidlo> vozidlaTypu = vozidla.DejVozidla(hledanyTyp);
 
                     // A null result means no vehicles use the type; the type itself is already
                     // gone from the store and the list by this point.
-                    if (vozidla2 == null) return;
+                    if (vozidlaTypu == null) return;
 
-                    for (int i = 0; i < vozidla2.Count; i++)
+                    for (int i = 0; i < vozidlaTypu.Count; i++)
                     {
-                        vozidla.OdeberVozidlo(vozidla2[i]);
+                        vozidla.OdeberVozidlo(vozidlaTypu[i]);
                     }
                 }
             }
@@ -176,24 +175,24 @@ namespace formulare
                 // empty catch leaves it as it was, and the next save adds a new type.
                 int index = lvTypVozidla.SelectedIndices[0];
                 string nazev = lvTypVozidla.Items[index].SubItems[0].Text;
-                upravVozidlo = vozidlaTyp.DejTypVozidla(nazev);
+                upravovanyTyp = vozidlaTyp.DejTypVozidla(nazev);
                 upravy = true;
 
                 tbNazev.Text = nazev;
-                tbKapacita.Text = upravVozidlo.Kapacita.ToString();
-                tbVysyp.Text = upravVozidlo.PocetVysypu.ToString();
+                tbKapacita.Text = upravovanyTyp.Kapacita.ToString();
+                tbVysyp.Text = upravovanyTyp.PocetVysypu.ToString();
                 typKontejneru = new List<TypKontejneru>();
-                for (int j = 0; j < upravVozidlo.TypKont.Count; j++)
+                for (int j = 0; j < upravovanyTyp.TypKont.Count; j++)
                 {
-                    typKontejneru.Add(upravVozidlo.TypKont[j]);
+                    typKontejneru.Add(upravovanyTyp.TypKont[j]);
                 }
                
-                cbTypKontejneru.SelectedItem = upravVozidlo;
+                cbTypKontejneru.SelectedItem = upravovanyTyp;
 
                 // The row is taken out of the list while its values sit in the input fields;
                 // saving adds a fresh row, so without this the edited type would appear twice.
                 lvTypVozidla.Items.RemoveAt(index);
-                for (int j = 0; j < upravVozidlo.TypKont.Count; j++)
+                for (int j = 0; j < upravovanyTyp.TypKont.Count; j++)
                 {
                     lbKontejnery.Items.Add(typKontejneru[j]);
                 }               

@@ -85,23 +85,23 @@ namespace formulare
         /// <returns>Vozidlo, nebo null.</returns>
         public IVozidlo DejVozidlo(string nazev, SpravaTypuVozidel spravaTypuVozidel)
         {
-            System.webovaSluzba.VozidloDB pom = this.service.DejVozidlo(nazev);
+            System.webovaSluzba.VozidloDB vozidloDB = this.service.DejVozidlo(nazev);
 
             // A missing vehicle gives null here instead of an exception; the other calls in this
             // class let service errors propagate.
-            if (pom == null) return null;
+            if (vozidloDB == null) return null;
 
 
             // The type is looked up by the stored type name; what happens for an unknown name
             // depends on DejTypVozidla.
-            return new Vozidlo(pom.Nazev, spravaTypuVozidel.DejTypVozidla(pom.TypVozu))
+            return new Vozidlo(vozidloDB.Nazev, spravaTypuVozidel.DejTypVozidla(vozidloDB.TypVozu))
             {
 
-                X = pom.X,
-                Y = pom.Y,
-                Barva = SpravaVozidelDB.BarvaZNazvu(pom.Barva),
-                Prirazeno = pom.Prirazeno,
-                Aktivni = pom.Aktivni
+                X = vozidloDB.X,
+                Y = vozidloDB.Y,
+                Barva = SpravaVozidelDB.BarvaZNazvu(vozidloDB.Barva),
+                Prirazeno = vozidloDB.Prirazeno,
+                Aktivni = vozidloDB.Aktivni
 
             };
 
@@ -119,22 +119,22 @@ namespace formulare
             // through SpravaTypuVozidel.
             List<System.webovaSluzba.VozidloDB> seznamVozidel =  new List<System.webovaSluzba.VozidloDB>(this.service.DejVozidlaTyp(typVozu.Nazev));
 
-            List<IVozidlo> seznamObji = new List<IVozidlo>(seznamVozidel.Count);
+            List<IVozidlo> vozidla = new List<IVozidlo>(seznamVozidel.Count);
 
-            foreach(System.webovaSluzba.VozidloDB obj in seznamVozidel)
+            foreach(System.webovaSluzba.VozidloDB vozidloDB in seznamVozidel)
             {
-                Vozidlo v = new Vozidlo(obj.Nazev, typVozu);
-                v.X = obj.X;
-                v.Y = obj.Y;
-                v.Barva = SpravaVozidelDB.BarvaZNazvu(obj.Barva);
-                v.Prirazeno = obj.Prirazeno;
-                v.Aktivni = obj.Aktivni;
+                Vozidlo vozidlo = new Vozidlo(vozidloDB.Nazev, typVozu);
+                vozidlo.X = vozidloDB.X;
+                vozidlo.Y = vozidloDB.Y;
+                vozidlo.Barva = SpravaVozidelDB.BarvaZNazvu(vozidloDB.Barva);
+                vozidlo.Prirazeno = vozidloDB.Prirazeno;
+                vozidlo.Aktivni = vozidloDB.Aktivni;
 
-                seznamObji.Add(v);
+                vozidla.Add(vozidlo);
             }
 
 
-            return seznamObji;
+            return vozidla;
         }
 
         /// <summary>
@@ -145,26 +145,26 @@ namespace formulare
         public List<IVozidlo> DejAktivniVozidla(SpravaTypuVozidel spravaTypuVozidel)
         {
 
-            List<IVozidlo> seznamObji = new List<IVozidlo>();
+            List<IVozidlo> vozidla = new List<IVozidlo>();
 
             List<System.webovaSluzba.VozidloDB> pom = new List<System.webovaSluzba.VozidloDB>(this.service.DejAktivniVozidla());
 
-            foreach (System.webovaSluzba.VozidloDB obj in pom)
+            foreach (System.webovaSluzba.VozidloDB vozidloDB in pom)
             {
-                Vozidlo v = new Vozidlo(obj.Nazev, spravaTypuVozidel.DejTypVozidla(obj.TypVozu));
-                v.X = obj.X;
-                v.Y = obj.Y;
-                v.Barva = SpravaVozidelDB.BarvaZNazvu(obj.Barva);
-                v.Prirazeno = obj.Prirazeno;
-                v.Aktivni = obj.Aktivni;
+                Vozidlo vozidlo = new Vozidlo(vozidloDB.Nazev, spravaTypuVozidel.DejTypVozidla(vozidloDB.TypVozu));
+                vozidlo.X = vozidloDB.X;
+                vozidlo.Y = vozidloDB.Y;
+                vozidlo.Barva = SpravaVozidelDB.BarvaZNazvu(vozidloDB.Barva);
+                vozidlo.Prirazeno = vozidloDB.Prirazeno;
+                vozidlo.Aktivni = vozidloDB.Aktivni;
 
-                seznamObji.Add(v);
+                vozidla.Add(vozidlo);
             }
 
 
 
 
-            return seznamObji;
+            return vozidla;
         }
 
         /// <summary>
@@ -186,26 +186,26 @@ namespace formulare
         public List<IVozidlo> DejVozidla(SpravaTypuVozidel spravaTypuVozidel)
         {
 
-            List<IVozidlo> seznamObji = new List<IVozidlo>();
+            List<IVozidlo> vozidla = new List<IVozidlo>();
 
             List<System.webovaSluzba.VozidloDB> pom = new List<System.webovaSluzba.VozidloDB>(this.service.DejVozidla());
 
-            foreach (System.webovaSluzba.VozidloDB obj in pom)
+            foreach (System.webovaSluzba.VozidloDB vozidloDB in pom)
             {
-                Vozidlo v = new Vozidlo(obj.Nazev, spravaTypuVozidel.DejTypVozidla(obj.TypVozu));
-                v.X = obj.X;
-                v.Y = obj.Y;
-                v.Barva = SpravaVozidelDB.BarvaZNazvu(obj.Barva);
-                v.Prirazeno = obj.Prirazeno;
-                v.Aktivni = obj.Aktivni;
+                Vozidlo vozidlo = new Vozidlo(vozidloDB.Nazev, spravaTypuVozidel.DejTypVozidla(vozidloDB.TypVozu));
+                vozidlo.X = vozidloDB.X;
+                vozidlo.Y = vozidloDB.Y;
+                vozidlo.Barva = SpravaVozidelDB.BarvaZNazvu(vozidloDB.Barva);
+                vozidlo.Prirazeno = vozidloDB.Prirazeno;
+                vozidlo.Aktivni = vozidloDB.Aktivni;
 
-                seznamObji.Add(v);
+                vozidla.Add(vozidlo);
             }
 
 
 
 
-            return seznamObji;
+            return vozidla;
         }
 
         /// <summary>
@@ -216,18 +216,18 @@ namespace formulare
         {
             // The whole record is sent, so every field, not only changed ones, overwrites what the
             // service has stored under this name.
-            System.webovaSluzba.VozidloDB pom = new System.webovaSluzba.VozidloDB();
+            System.webovaSluzba.VozidloDB vozidloDB = new System.webovaSluzba.VozidloDB();
 
-            pom.Aktivni = vozidlo.Aktivni;
-            pom.Barva = vozidlo.Barva.Name;
-            pom.Nazev = vozidlo.Nazev;
-            pom.Prirazeno = vozidlo.Prirazeno;
-            pom.TypVozu = vozidlo.TypVozu.Nazev; //Typ vozidla
-            pom.X = vozidlo.X;
-            pom.Y = vozidlo.Y;
+            vozidloDB.Aktivni = vozidlo.Aktivni;
+            vozidloDB.Barva = vozidlo.Barva.Name;
+            vozidloDB.Nazev = vozidlo.Nazev;
+            vozidloDB.Prirazeno = vozidlo.Prirazeno;
+            vozidloDB.TypVozu = vozidlo.TypVozu.Nazev; //Typ vozidla
+            vozidloDB.X = vozidlo.X;
+            vozidloDB.Y = vozidlo.Y;
 
 
-            this.service.UpravVozidlo(pom);
+            this.service.UpravVozidlo(vozidloDB);
         }
 
         /// <summary>

@@ -41,7 +41,7 @@ namespace formulare
         /// </summary>
         /// <param name="spravaVozidelDB">metody pro praci s daty o vozidlech v databazi</param>
         /// <param name="typyVozu">metody pro spravu typu vozidel v databazi</param>
-        public SpravaVozidelForm(ISpravaVozidel spravaVozidelDB, SpravaTypKontejneru typyKontejneru, SpravaTypuVozidel typyVozu, List<ISpravaTras> trasy, IZobrazeni vykr)
+        public SpravaVozidelForm(ISpravaVozidel spravaVozidelDB, SpravaTypKontejneru typyKontejneru, SpravaTypuVozidel typyVozu, List<ISpravaTras> trasy, IZobrazeni vykresleni)
         {
             InitializeComponent();
             try
@@ -60,13 +60,13 @@ namespace formulare
                 for (int i = 0; i < vozs.Count; i++)
                 {
                     // vlozim do listview, tak, aby se zobrazily rovnou do tabulky
-                    ListViewItem itemX = new ListViewItem(vozs[i].Nazev);
-                    itemX.SubItems.Add(vozs[i].TypVozu.ToString());
-                    lvVozidla.Items.Add(itemX);
+                    ListViewItem polozka = new ListViewItem(vozs[i].Nazev);
+                    polozka.SubItems.Add(vozs[i].TypVozu.ToString());
+                    lvVozidla.Items.Add(polozka);
                 }
 
                 this.spravaTras = trasy;
-                this.vykresleni = vykr;
+                this.vykresleni = vykresleni;
             }
             catch (Exception ex)
             {
@@ -102,22 +102,21 @@ namespace formulare
                     {
                         // Names are the base name plus a zero-based suffix, e.g. base "A" with
                         // count 3 gives A_0, A_1, A_2.
-                        string nazevVluVozu = tbNazev.Text + "_" + i.ToString();
+                        string nazevVozu = tbNazev.Text + "_" + i.ToString();
 
-                        IVozidlo voz = new Vozidlo(nazevVluVozu, (TypVozidla)cbTypVozidla.SelectedItem);
+                        IVozidlo voz = new Vozidlo(nazevVozu, (TypVozidla)cbTypVozidla.SelectedItem);
 
                         // A false result means the name already exists. Vehicles added earlier in
                         // this loop stay stored and listed, and the inputs are not cleared.
-                        bool dobreZapsanoDoDB = vozidla.PridejVozidlo(voz);
-                        if (dobreZapsanoDoDB == false)
+                        if (!vozidla.PridejVozidlo(voz))
                         {
                             throw new ApplicationException("Vozidlo musí mít unikátní název.");
                         }
 
                         // vlozim do listview, tak, aby se zobrazily rovnou do tabulky
-                        ListViewItem itemX = new ListViewItem(voz.Nazev);
-                        itemX.SubItems.Add(voz.TypVozu.ToString());
-                        lvVozidla.Items.Add(itemX);
+                        ListViewItem polozka = new ListViewItem(voz.Nazev);
+                        polozka.SubItems.Add(voz.TypVozu.ToString());
+                        lvVozidla.Items.Add(polozka);
                     }
 
                     cbTypVozidla.SelectedItem = null;

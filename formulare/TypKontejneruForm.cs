@@ -100,7 +100,7 @@ namespace formulare
         /// <summary>
         /// Správa seznamu typů vozidel.
         /// </summary>
-        private DiplomovaPrace.SpravaTypuVozidel spravaVozidel;
+        private DiplomovaPrace.SpravaTypuVozidel spravaTypuVozidel;
 
         /// <summary>
         /// Interface zprostředkující informace o vozidlech.
@@ -161,7 +161,7 @@ namespace formulare
             this.btnPridejTypKontejneru.TabIndex = 2;
             this.btnPridejTypKontejneru.Text = "Přidej";
             this.btnPridejTypKontejneru.UseVisualStyleBackColor = true;
-            this.btnPridejTypKontejneru.Click += new System.EventHandler( this.btnOKTypKontejneru_Click );
+            this.btnPridejTypKontejneru.Click += new System.EventHandler( this.btnPridejTypKontejneru_Click );
             // 
             // label1
             // 
@@ -204,7 +204,7 @@ namespace formulare
             this.btnOKTypKontejneru.TabIndex = 1;
             this.btnOKTypKontejneru.Text = "OK";
             this.btnOKTypKontejneru.UseVisualStyleBackColor = true;
-            this.btnOKTypKontejneru.Click += new System.EventHandler( this.btnOKTypKontejneru_Click_1 );
+            this.btnOKTypKontejneru.Click += new System.EventHandler( this.btnOKTypKontejneru_Click );
             // 
             // btnObederTypKontejneru
             // 
@@ -333,19 +333,19 @@ namespace formulare
         /// <summary>
         /// Konstruktor formuláře pro správu typů kontejnerů.
         /// </summary>
-        /// <param name="spravaK">Správa seznamu druhů kontejnerů.</param>
-        /// <param name="spravaV">Správa seznamu typů vozidel.</param>
+        /// <param name="spravaKontejneru">Správa seznamu druhů kontejnerů.</param>
+        /// <param name="spravaTypuVozidel">Správa seznamu typů vozidel.</param>
         /// <param name="vozy">Interface zprostředkující informace o vozidlech.</param>
         /// <param name="spravaSbernychMist">Interface zprostředkující informace o sběrných místech.</param>
-        public TypKontejneruForm( SpravaTypKontejneru spravaK, SpravaTypuVozidel spravaV, ISpravaVozidel vozy, ISpravaSbernychMist spravaSbernychMist )
+        public TypKontejneruForm( SpravaTypKontejneru spravaKontejneru, SpravaTypuVozidel spravaTypuVozidel, ISpravaVozidel vozy, ISpravaSbernychMist spravaSbernychMist )
             : base()
         {
             // The controls must exist before the list below is filled.
             InitializeComponent();
 
             //Nastaveni správy typů
-            spravaKontejneru = spravaK;
-            spravaVozidel = spravaV;
+            this.spravaKontejneru = spravaKontejneru;
+            this.spravaTypuVozidel = spravaTypuVozidel;
             vozidla = vozy;
             sbernaMista = spravaSbernychMist;
 
@@ -367,7 +367,7 @@ namespace formulare
         /// </summary>
         /// <param name="sender">Objekt sender.</param>
         /// <param name="e">Objekt e.</param>
-        private void btnOKTypKontejneru_Click( object sender, System.EventArgs e )
+        private void btnPridejTypKontejneru_Click( object sender, System.EventArgs e )
         {
             try
             {
@@ -418,27 +418,25 @@ namespace formulare
                     // The change is carried over in this order: vehicle types, then individual
                     // vehicles, then collection points. This keeps every record that holds the old
                     // type in step with the new one.
-                    spravaVozidel.ZmenTypKontejneru( upravKontejner, typ );
+                    spravaTypuVozidel.ZmenTypKontejneru( upravKontejner, typ );
 
-                    List<TypVozidla> cisla = new List<TypVozidla>();
+                    List<TypVozidla> typyVozidel = spravaTypuVozidel.DejTypyVozidel( upravKontejner );
 
-                    cisla = spravaVozidel.DejTypyVozidel( upravKontejner );
-
-                    for ( int i = 0; i < cisla.Count; i++ )
+                    for ( int i = 0; i < typyVozidel.Count; i++ )
                     {
-                        for ( int j = 0; j < vozidla.DejVozidla( cisla[ i ] ).Count; j++ )
+                        for ( int j = 0; j < vozidla.DejVozidla( typyVozidel[ i ] ).Count; j++ )
                         {
-                            for ( int k = 0; k < vozidla.DejVozidla( cisla[ i ] )[ j ].TypVozu.TypKont.Count;
+                            for ( int k = 0; k < vozidla.DejVozidla( typyVozidel[ i ] )[ j ].TypVozu.TypKont.Count;
                                 k++ )
                             {
                                 // Each vehicle whose type list contains an entry equal to the old
                                 // type has that entry replaced. The vehicle is then saved back
                                 // through UpravVozidlo.
-                                if ( vozidla.DejVozidla( cisla[ i ] )[ j ].TypVozu.TypKont[ k ].Equals(
+                                if ( vozidla.DejVozidla( typyVozidel[ i ] )[ j ].TypVozu.TypKont[ k ].Equals(
                                     upravKontejner ) )
                                 {
-                                    vozidla.DejVozidla( cisla[ i ] )[ j ].TypVozu.TypKont[ k ] = typ;
-                                    vozidla.UpravVozidlo( vozidla.DejVozidla( cisla[ i ] )[ j ] );
+                                    vozidla.DejVozidla( typyVozidel[ i ] )[ j ].TypVozu.TypKont[ k ] = typ;
+                                    vozidla.UpravVozidlo( vozidla.DejVozidla( typyVozidel[ i ] )[ j ] );
                                 }
                             }
                         }
@@ -475,7 +473,7 @@ namespace formulare
         /// </summary>
         /// <param name="sender">Objekt sender.</param>
         /// <param name="e">Objekt e.</param>
-        private void btnOKTypKontejneru_Click_1( object sender, EventArgs e )
+        private void btnOKTypKontejneru_Click( object sender, EventArgs e )
         {
         }
 
@@ -494,13 +492,13 @@ namespace formulare
                 {
                     // If nothing is selected, this throws ArgumentOutOfRangeException. The catch
                     // below then asks the user to pick a row, and nothing is removed.
-                    int j = lvKontejnery.SelectedIndices[ 0 ];
+                    int radek = lvKontejnery.SelectedIndices[ 0 ];
 
-                    string nazevKontejneru = lvKontejnery.Items[ j ].SubItems[ 0 ].Text;
+                    string nazevKontejneru = lvKontejnery.Items[ radek ].SubItems[ 0 ].Text;
                     // Cell text was written with ToString in the current culture, so parsing it
                     // back with the same culture gives the same number.
-                    double obsahKontejneru = double.Parse( lvKontejnery.Items[ j ].SubItems[ 1 ].Text );
-                    double casObsluhy = double.Parse( lvKontejnery.Items[ j ].SubItems[ 2 ].Text );
+                    double obsahKontejneru = double.Parse( lvKontejnery.Items[ radek ].SubItems[ 1 ].Text );
+                    double casObsluhy = double.Parse( lvKontejnery.Items[ radek ].SubItems[ 2 ].Text );
                     // The type is rebuilt from the row values, so the managers find it by
                     // equality, not by reference. The Prirazen value of false here only serves
                     // that lookup.
@@ -510,20 +508,20 @@ namespace formulare
 
                     // Removing the vehicle types returns the types that were removed. Their
                     // vehicles are then checked for the removed container type.
-                    List<TypVozidla> cisla = spravaVozidel.OdeberTypVozidla( kont );
+                    List<TypVozidla> odebraneTypy = spravaTypuVozidel.OdeberTypVozidla( kont );
                     List<IVozidlo> smazanaVozidla = new List<IVozidlo>();
 
                     // Vehicles to delete are first collected and only removed afterwards. This way
                     // the lists returned by DejVozidla are not changed while they are being
                     // walked.
-                    for ( int i = 0; i < cisla.Count; i++ )
+                    for ( int i = 0; i < odebraneTypy.Count; i++ )
                     {
                         // The count is read once before the loop.
-                        int a = vozidla.DejVozidla( cisla[ i ] ).Count;
-                        for ( int k = 0; k < a; k++ )
+                        int pocetVozidel = vozidla.DejVozidla( odebraneTypy[ i ] ).Count;
+                        for ( int k = 0; k < pocetVozidel; k++ )
                         {
-                            if ( vozidla.DejVozidla( cisla[ i ] )[ k ].TypVozu.TypKont.Contains( kont ) )
-                                smazanaVozidla.Add( vozidla.DejVozidla( cisla[ i ] )[ k ] );
+                            if ( vozidla.DejVozidla( odebraneTypy[ i ] )[ k ].TypVozu.TypKont.Contains( kont ) )
+                                smazanaVozidla.Add( vozidla.DejVozidla( odebraneTypy[ i ] )[ k ] );
                         }
                     }
                     //Smazání vozidel
@@ -534,7 +532,7 @@ namespace formulare
 
                     // The list row is removed only after the managers have dropped the type. If an
                     // earlier step throws, the row stays visible.
-                    lvKontejnery.Items.RemoveAt( j );
+                    lvKontejnery.Items.RemoveAt( radek );
                     //Odebrání z míst
                     sbernaMista.UpravKontejnery( kont, null );
                 }
@@ -562,11 +560,11 @@ namespace formulare
             {
                 // With no row selected, SelectedIndices[0] throws. The empty catch then leaves the
                 // form unchanged, and edit mode is not switched on.
-                int j = lvKontejnery.SelectedIndices[ 0 ];
+                int radek = lvKontejnery.SelectedIndices[ 0 ];
 
-                string nazevKontejneru = lvKontejnery.Items[ j ].SubItems[ 0 ].Text;
-                double obsahKontejneru = double.Parse( lvKontejnery.Items[ j ].SubItems[ 1 ].Text );
-                double casObsluhy = double.Parse( lvKontejnery.Items[ j ].SubItems[ 2 ].Text );
+                string nazevKontejneru = lvKontejnery.Items[ radek ].SubItems[ 0 ].Text;
+                double obsahKontejneru = double.Parse( lvKontejnery.Items[ radek ].SubItems[ 1 ].Text );
+                double casObsluhy = double.Parse( lvKontejnery.Items[ radek ].SubItems[ 2 ].Text );
 
                 // The list row holds only text, so the stored type is found again by rebuilding an
                 // equal TypKontejneru from the parsed cells. The Prirazen value of false is only a
@@ -583,7 +581,7 @@ namespace formulare
                 tbCas.Text = casObsluhy.ToString();
                 // The row is taken out of the list here because saving the edit adds a fresh row
                 // for the changed type at the end of the list.
-                lvKontejnery.Items.RemoveAt( j );
+                lvKontejnery.Items.RemoveAt( radek );
             }
             catch
             {
