@@ -281,9 +281,9 @@ namespace System
         /// </summary>
         private string PrepoctiCas(double cas)
         {
-            double hodiny = Math.Floor(Math.Round(cas * 60) / 60);
-            double minuty = Math.Round(cas * 60) - hodiny * 60;
-            minuty = Math.Round(minuty, 0);
+            double minutCelkem = Math.Round(cas * 60);
+            double hodiny = Math.Floor(minutCelkem / 60);
+            double minuty = minutCelkem - hodiny * 60;
             return string.Format("{0}:{1:00.}", hodiny, minuty);
         }
 

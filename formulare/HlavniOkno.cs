@@ -951,9 +951,9 @@ namespace formulare
         {
             // Converts fractional hours to "h:mm", e.g. 2.5 gives "2:30" and 1.25 gives "1:15".
             // Whole minutes are rounded first, so 1.999 gives "2:00", not "1:60".
-            double hodiny = Math.Floor(Math.Round(cas * 60) / 60);
-            double minuty = Math.Round(cas * 60) - hodiny * 60;
-            minuty = Math.Round(minuty,0);
+            double minutCelkem = Math.Round(cas * 60);
+            double hodiny = Math.Floor(minutCelkem / 60);
+            double minuty = minutCelkem - hodiny * 60;
             return string.Format("{0}:{1:00.}", hodiny, minuty);
         }
 
